@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Ixvera;
+using Ixvera.Common;
+using Ixvera.Gs.Monster_Effect;
+using Swift;
+
+namespace Ixvera.Gs.Monster_Effect
+{
+    /// <summary>
+    /// 随机消除n个方块
+    /// </summary>
+    public class DestroyRandom : OperateRandomBase
+    {
+        public DestroyRandom() : base()
+        {
+        }
+
+        protected override bool CheckTarget(BlockData data)
+        {
+            // No check is made; every chosen cell is destroyed.
+            return true;
+        }
+
+        protected override void ProcessTarget(BlockData data)
+        {
+            cob.DestroyBlock(data);
+        }
+
+        protected override void SetParams(Dictionary<string, object> paras)
+        {
+            // The cast carries the monster's own property.
+            paras.Add("property", monster.Property);
+        }
+    }
+}

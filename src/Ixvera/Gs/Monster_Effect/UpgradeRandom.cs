@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+namespace Ixvera.Gs.Monster_Effect
+{
+    /// <summary>
+    /// Upgrades random tiles, or every tile when isAll is set, that are not empty and not at max
+    /// level.
+    /// </summary>
+    public class UpgradeRandom : OperateRandomBase
+    {
+        public UpgradeRandom()
+        {
+
+        }
+
+        protected override void OnInit()
+        {
+            base.OnInit();
+            hintType = Ixvera.Common.HintLevel.HintGreen;
+        }
+
+        protected override bool CheckTarget(BlockData data)
+        {
+            return !data.IsEmpty && !data.IsMaxLevel;
+        }
+
+        protected override void ProcessTarget(BlockData data)
+        {
+            cob.UpgradeBlock(data, false);
+        }
+        protected override void SetParams(Dictionary<string, object> paras)
+        {
+            // Tells the cast event to use each target's own property.
+            paras.Add("useTargetProperty", true);
+        }
+    }
+}

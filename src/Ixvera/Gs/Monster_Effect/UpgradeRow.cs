@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+namespace Ixvera.Gs.Monster_Effect
+{
+    /// <summary>
+    /// Upgrades the non-empty tiles below max level in random rows. The hint is green.
+    /// </summary>
+    public class UpgradeRow : OperateRowBase
+    {
+        public UpgradeRow()
+        {
+
+        }
+
+        protected override void OnInit()
+        {
+            base.OnInit();
+            hintType = Ixvera.Common.HintLevel.HintGreen;
+        }
+        protected override bool CheckTarget(BlockData data)
+        {
+            return !data.IsEmpty && !data.IsMaxLevel;
+        }
+        protected override void ProcessTarget(BlockData data)
+        {
+            cob.UpgradeBlock(data, false);
+        }
+        protected override void SetParams(Dictionary<string, object> paras)
+        {
+            // Tells the cast event to use each target's own property.
+            paras.Add("useTargetProperty", true);
+        }
+    }
+}

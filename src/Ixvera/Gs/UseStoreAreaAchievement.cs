@@ -1,0 +1,28 @@
+using Ixvera.Common;
+using Ixvera.Gs;
+
+namespace Ixvera.Gs
+{
+    /// <summary>
+    /// Achievement met by any store-area event, whatever its arguments.
+    /// </summary>
+    public class UseStoreAreaAchievement : AchievementBase
+    {
+
+        public override void Init(int id, string[] args)
+        {
+            base.Init(id, args);
+        }
+
+        public override void Trigger(params object[] args)
+        {
+            IsFinish = true;
+        }
+
+        public override string BuildDesc()
+        {
+            // The text comes from the "SingleDamageAchievement" key, not from a store-area key.
+            return LanguageMgr.Instance.GetValue("SingleDamageAchievement");
+        }
+    }
+}

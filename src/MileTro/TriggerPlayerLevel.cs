@@ -1,0 +1,34 @@
+using Ixvera.Db;
+using Ixvera.Gs;
+using Ixvera.Mgr;
+using Ixvera.Reflection;
+using Swift.Lib;
+using UnityEngine;
+
+
+namespace MileTro
+{
+	/// <summary>
+	/// Passes when the player level is at least cfg[1], so the bound is inclusive. No player means
+	/// fail.
+	/// </summary>
+	public class TriggerPlayerLevel : TriggerBase
+	{
+        int level;
+
+        public override void Init(string[] cfg)
+        {
+            level = int.Parse(cfg[1]);
+        }
+        
+        public override bool Run(params object[] args)
+        {
+            if (PlayerMgr.Instance.Player == null)
+            {
+                return false;
+            }
+
+            return PlayerMgr.Instance.Player.Profile.Level >= level;
+        }
+    }
+}
