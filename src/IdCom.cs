@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Swift;
 using Swift.Lib;
-using Swift.Util;
 
 /// <summary>
 /// Hands out short ids as indexes into an object array. Freed ids are reused, and the array grows

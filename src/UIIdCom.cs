@@ -1,6 +1,5 @@
 using Swift;
 using Swift.Lib;
-using Swift.Util;
 
 /// <summary>
 /// Same pool as IdCom, with no behavior of its own.

@@ -1,3 +1,4 @@
+using Swift;
 using Swift.Lib;
 using System.Text;
 using UnityEngine;

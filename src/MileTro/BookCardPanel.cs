@@ -2,7 +2,6 @@ using System;
 using Ixvera.Common;
 using Ixvera.Gs;
 using Swift.Lib;
-using SwiftData.Def;
 using UnityEngine;
 using UnityEngine.UI;
 

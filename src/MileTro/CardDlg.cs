@@ -10,7 +10,6 @@ using Ixvera.Common;
 using Swift;
 using Swift.Lib;
 using Swift.Server;
-using Swift.Rop;
 using MileTro;
 using MileTroUtils;
 

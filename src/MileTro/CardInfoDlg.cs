@@ -4,7 +4,6 @@ using Ixvera.Common;
 using Mer.Core;
 using Ixvera.Gs;
 using Swift;
-using Swift.Codec;
 using Swift.Lib;
 using Swift.Server;
 using UnityEngine;

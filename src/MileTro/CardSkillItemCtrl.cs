@@ -4,7 +4,6 @@ using Ixvera.Common;
 using Ixvera.Gs;
 using Swift.Lib;
 using Swift.Server;
-using Swift.Ui;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -5,7 +5,6 @@ using Ixvera.Common;
 using Ixvera.Gs;
 using Spine.Unity;
 using Swift.Lib;
-using Swift.Ui;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using Swift.Client;
 using Swift.Lib;
 using Swift.Server;
 using Ixvera.Common;

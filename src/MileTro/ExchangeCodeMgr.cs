@@ -1,6 +1,5 @@
 using Ixvera.Common;
 using Swift;
-using Swift.Client;
 using Swift.Lib;
 using Swift.Server;
 using Ixvera.Gs;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Swift.Lib;
-using Swift.Field;
 using Swift.Server;
 using Ixvera.Common;
 using Ixvera.Gs;

@@ -1,5 +1,4 @@
 using Ixvera.Common;
-using Swift.AOP;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,10 +1,7 @@
 using Ixvera.Common;
 using Ixvera.Gs;
 using Swift;
-using Swift.Collections;
-using Swift.IO;
 using Swift.Lib;
-using Swift.Utils;
 using System;
 using System.Runtime.CompilerServices;
 using UnityEngine;

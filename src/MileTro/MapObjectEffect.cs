@@ -2,6 +2,7 @@ namespace MileTro
 {
     using System;
     using UnityEngine;
+    using Random = UnityEngine.Random;
     using XLua;
 
     public class MapObjectEffect : MonoBehaviour

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using MileTro;
 using Ixvera.Gs;
-using Swift.Responsibility;
 using Swift.Lib;
-using Swift.Json;
 using XLua;
 
 namespace MileTro{

@@ -1,5 +1,4 @@
 using Swift.Lib;
-using Swift.Module;
 using Swift;
 namespace Ixvera.Common
 {

@@ -1,3 +1,4 @@
+using Swift;
 using System;
 using System.Collections.Generic;
 using Swift.Lib;

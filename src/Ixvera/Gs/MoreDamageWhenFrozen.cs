@@ -1,3 +1,4 @@
+using Swift;
 using Ixvera.Common;
 using Swift.Lib;
 

@@ -1,3 +1,4 @@
+using Swift;
 using System.Collections.Generic;
 using Ixvera.Common;
 

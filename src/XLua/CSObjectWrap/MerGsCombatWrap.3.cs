@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SwiftFramework.Core.Hotfix;
 using XLua;
 using Swift.Lib;
 namespace XLua.CSObjectWrap

@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine (UnityEngine.Events.UnityAction): the callback types that UnityEvent listeners have.
+namespace UnityEngine.Events {
+    public delegate void UnityAction();
+
+    public delegate void UnityAction<T0>(T0 arg0);
+}

@@ -1,0 +1,68 @@
+// Stand-in for the Unity engine (UnityEngine.Camera): an orthographic camera looking along +z, unrotated; maps points between the world, the viewport and the screen, and renders nothing.
+namespace UnityEngine {
+    public class Camera : Behaviour {
+        [SerializeField]
+        private float m_OrthographicSize = 5f;
+
+        // Unity's default near clip distance; a screen ray starts on this plane.
+        private const float NearClipPlane = 0.3f;
+
+        // The first enabled camera in the scene (Unity picks the first one tagged "MainCamera"; nothing
+        // here is tagged), or null.
+        public static Camera main {
+            get {
+                Object[] cameras = FindObjectsOfType(typeof(Camera));
+                if (cameras == null) {
+                    return null;
+                }
+                for (int i = 0; i < cameras.Length; i++) {
+                    Camera camera = cameras[i] as Camera;
+                    if (camera != null && camera.isActiveAndEnabled) {
+                        return camera;
+                    }
+                }
+                return null;
+            }
+        }
+
+        // Half the height of the view, in world units.
+        public float orthographicSize {
+            get { return m_OrthographicSize; }
+            set { m_OrthographicSize = value; }
+        }
+
+        // Viewport (0,0) is the bottom left of the view, (1,1) the top right; z is the distance in front
+        // of the camera.
+        public Vector3 WorldToViewportPoint(Vector3 position) {
+            Vector3 eye = transform.position;
+            float halfHeight = m_OrthographicSize;
+            float halfWidth = m_OrthographicSize * Aspect();
+            return new Vector3(
+                (position.x - eye.x) / (2f * halfWidth) + 0.5f,
+                (position.y - eye.y) / (2f * halfHeight) + 0.5f,
+                position.z - eye.z);
+        }
+
+        // The ray through a screen point (pixels, from the bottom left): it starts on the near plane and
+        // runs along the view direction.
+        public Ray ScreenPointToRay(Vector3 position) {
+            Vector3 eye = transform.position;
+            float halfHeight = m_OrthographicSize;
+            float halfWidth = m_OrthographicSize * Aspect();
+            float viewportX = Screen.width > 0 ? position.x / Screen.width : 0.5f;
+            float viewportY = Screen.height > 0 ? position.y / Screen.height : 0.5f;
+            Vector3 origin = new Vector3(
+                eye.x + (viewportX - 0.5f) * 2f * halfWidth,
+                eye.y + (viewportY - 0.5f) * 2f * halfHeight,
+                eye.z + NearClipPlane);
+            return new Ray(origin, new Vector3(0f, 0f, 1f));
+        }
+
+        private static float Aspect() {
+            if (Screen.width <= 0 || Screen.height <= 0) {
+                return 1f;
+            }
+            return (float)Screen.width / Screen.height;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine (UnityEngine.Gizmos): editor-only debug drawing; draws nothing.
+namespace UnityEngine {
+    public class Gizmos {
+        private static Color s_Color = Color.white;
+
+        public static Color color {
+            get { return s_Color; }
+            set { s_Color = value; }
+        }
+
+        public static void DrawLine(Vector3 from, Vector3 to) {
+        }
+    }
+}
