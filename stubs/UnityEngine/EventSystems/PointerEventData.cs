@@ -18,6 +18,8 @@ namespace UnityEngine.EventSystems {
 
         public Vector2 delta { get; set; }
 
+        public Vector2 scrollDelta { get; set; }
+
         public InputButton button { get; set; }
 
         public bool dragging { get; set; }

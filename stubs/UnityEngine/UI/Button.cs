@@ -12,12 +12,7 @@ namespace UnityEngine.UI {
         private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
 
         public ButtonClickedEvent onClick {
-            get {
-                if (m_OnClick == null) {
-                    m_OnClick = new ButtonClickedEvent();
-                }
-                return m_OnClick;
-            }
+            get { return m_OnClick; }
             set { m_OnClick = value; }
         }
     }

@@ -47,12 +47,7 @@ namespace UnityEngine.UI {
         }
 
         public ScrollRectEvent onValueChanged {
-            get {
-                if (m_OnValueChanged == null) {
-                    m_OnValueChanged = new ScrollRectEvent();
-                }
-                return m_OnValueChanged;
-            }
+            get { return m_OnValueChanged; }
             set { m_OnValueChanged = value; }
         }
 

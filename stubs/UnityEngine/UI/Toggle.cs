@@ -11,18 +11,8 @@ namespace UnityEngine.UI {
         [SerializeField]
         private bool m_IsOn;
 
-        [SerializeField]
-        private ToggleEvent m_OnValueChanged = new ToggleEvent();
-
-        public ToggleEvent onValueChanged {
-            get {
-                if (m_OnValueChanged == null) {
-                    m_OnValueChanged = new ToggleEvent();
-                }
-                return m_OnValueChanged;
-            }
-            set { m_OnValueChanged = value; }
-        }
+        // A field, as in Unity.
+        public ToggleEvent onValueChanged = new ToggleEvent();
 
         public bool isOn {
             get { return m_IsOn; }
