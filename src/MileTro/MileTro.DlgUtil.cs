@@ -79,8 +79,8 @@ namespace MileTro
             {
                 int cardId1 = d1.QueryInt("cardId");
                 int cardId2 = d2.QueryInt("cardId");
-                var card1 = MileTro.ConfigMgr.Instance.GetCard(cardId1);
-                var card2 = MileTro.ConfigMgr.Instance.GetCard(cardId2);
+                var card1 = ConfigMgr.Instance.GetCard(cardId1);
+                var card2 = ConfigMgr.Instance.GetCard(cardId2);
                 if (card1 != null && card2 != null)
                 {
                     if (card1.rarity < card2.rarity)
@@ -1348,7 +1348,7 @@ namespace MileTro
 					return __Hotfix_GetChapterShop.__Gen_Delegate_Imp584(chapter);
 				}
 			
-            var shops = MileTro.ConfigMgr.Instance.GetShops();
+            var shops = ConfigMgr.Instance.GetShops();
             // This returns the first shown Chapter shop for the chapter, in the order GetShops
             // enumerates. If none matches, it returns null.
             foreach (var kv in shops)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Ixvera.Common;
 using Ixvera.Gs;
 using Swift.Lib;
 using UnityEngine;

@@ -21,6 +21,9 @@ namespace UnityEngine {
             }
         }
 
+        // The packed assets as a URL into the package, as on Android: "jar:file://<dataPath>!/assets".
+        public static string streamingAssetsPath { get { return "jar:file://" + dataPath + "!/assets"; } }
+
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 
         public static string productName { get { return "MileTro"; } }

@@ -70,6 +70,7 @@ namespace Ixvera.Common
     {
         public const int Move = 1;
         public const int Time = 2;
+        public const int CheckRound = Move;
 
         public StageCheckType()
         {

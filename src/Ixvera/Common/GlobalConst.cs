@@ -316,6 +316,7 @@ namespace Ixvera.Common
 			Def_Language = ConstDb.QueryString("Def_Language");
 
 			EnableChangeLang = ConstDb.QueryBoolean("EnableChangeLang");
+			Foreign = ConstDb.QueryBoolean("Foreign");
 			
 			Combat_Ver = ConstDb.QueryString("Combat_Ver");
 			CombatLog = ConstDb.QueryBoolean("CombatLog");
@@ -380,6 +381,7 @@ namespace Ixvera.Common
 
 			Max_Stage_Count = ConstDb.QueryInt("Max_Stage_Count");
 			Max_Hard_Stage_Count = ConstDb.QueryInt("Max_Hard_Stage_Count");
+			Max_Guess_Stage_Count = ConstDb.QueryInt("Max_Guess_Stage_Count");
 
 
 			ResetGetCardTimesCostGem = ConstDb.QueryInt("ResetGetCardTimesCostGem");
