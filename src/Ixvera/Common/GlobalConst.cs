@@ -40,6 +40,9 @@ namespace Ixvera.Common
         public static bool NeedResendFinishCombat;
 
         public static int PvpWinCup;		//Pvp胜利获得的奖杯
+        public static long Rpc_Timeout;
+        public static int GameMode_Chapter;
+        public static int GameMode_Battle;
         public static int PvpLostCup;		//Pvp失败扣除的奖杯
         public static int PvpRewardCup;		//Pvp享受奖励要求的奖杯
 		public static int PvpMaxRewardTimes;	//单日pvp奖励次数
@@ -341,6 +344,9 @@ namespace Ixvera.Common
             NeedResendFinishCombat = ConstDb.QueryBoolean("NeedResendFinishCombat");
 
             PvpWinCup = ConstDb.QueryInt("PvpWinCup");
+            Rpc_Timeout = ConstDb.QueryLong("Rpc_Timeout");
+            GameMode_Chapter = ConstDb.QueryInt("GameMode_Chapter");
+            GameMode_Battle = ConstDb.QueryInt("GameMode_Battle");
             PvpLostCup = ConstDb.QueryInt("PvpLostCup");
             PvpRewardCup = ConstDb.QueryInt("PvpRewardCup");
 			PvpMaxRewardTimes = ConstDb.QueryInt("PvpMaxRewardTimes");

@@ -49,11 +49,11 @@ namespace Ixvera.Gs
 		}
 
 		/// <summary>
-		/// Labels coins with the "Card" text, so the shown number is coins, not cards.
+		/// The number shown is coins, so it is labelled with the "Coin" text.
 		/// </summary>
 		public override string GetBonusDesc(Dbase db)
 		{
-			return string.Format("{0}x{1}", LanguageMgr.Instance.GetValue("Card"), db.QueryInt("num"));
+			return string.Format("{0}x{1}", LanguageMgr.Instance.GetValue("Coin"), db.QueryInt("num"));
 		}
 	}
 }
