@@ -2,6 +2,7 @@ using Swift.Lib;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using MileTro;
 
 /// <summary>
 /// Compares the local and remote client versions and, on a problem, offers to open the official

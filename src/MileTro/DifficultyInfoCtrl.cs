@@ -70,7 +70,7 @@ namespace MileTro
             }
 
             // The lock compares against stars earned on normal campaign stages only.
-            int stars = CommonLayerExtra.GetStagesStars(PlayerMgr.Instance.Player, (int)StageType.CampaignNormal);
+            int stars = CommonLayerExtra.GetStagesStars(PlayerMgr.Instance.Player, (int)Difficulty.Normal);
             // A lockStarts of zero or less means the mode is never locked; this check also keeps
             // the division from being by zero.
             if (staticData.lockStarts > 0 && staticData.lockStarts > stars)
