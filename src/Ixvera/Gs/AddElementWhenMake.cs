@@ -31,7 +31,7 @@ namespace Ixvera.Gs
             substractLv = GetArg<int>("substractLv");
             includeElementInSword = GetArg<bool>("includeElementInSword");
 
-            cob.EventTrigger.Register(CombatEventTrigger.EventType.CombineBlock, EventHandler);
+            cob.EventTrigger.Register((int)CombatEventId.EvtMakeObject, EventHandler);
         }
 
         void EventHandler(params object[] args)

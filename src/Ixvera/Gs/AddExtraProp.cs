@@ -30,7 +30,7 @@ namespace Ixvera.Gs
             destLv = GetArg<int>("destLv");
 
             cob.Prop.AddElementTranslator(chance, destType, destLv);
-            cob.EventTrigger.Register(CombatEventTrigger.EventType.CombineBlock, OnEvtMakeObject);
+            cob.EventTrigger.Register((int)CombatEventId.EvtMakeObject, OnEvtMakeObject);
         }
 
         void OnEvtMakeObject(params object[] args)

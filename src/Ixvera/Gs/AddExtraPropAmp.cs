@@ -1,7 +1,6 @@
 using System;
 using Swift.Lib;
 using Ixvera.Common;
-using Mer.Data;
 
 namespace Ixvera.Gs
 {

@@ -18,7 +18,7 @@ namespace Ixvera.Gs
             needHeroLv = GetArg<int>("needHeroLv");
             substractLv = GetArg<int>("substractLv");
 
-            cob.EventTrigger.Register(CombatEventTrigger.EventType.Attack, EventHandler);
+            cob.EventTrigger.Register((int)CombatEventId.EvtHeroAttack, EventHandler);
         }
 
         void EventHandler(params object[] args)

@@ -24,7 +24,7 @@ namespace Ixvera.Gs
             power = GetPowerValue<int>(0);
             round = GetPowerValue<int>(1);
 
-            cob.EventTrigger.Register(CombatEventTrigger.EventType.CombineBlock, OnEvtMakeObject);
+            cob.EventTrigger.Register((int)CombatEventId.EvtMakeObject, OnEvtMakeObject);
         }
 
         /// <summary>

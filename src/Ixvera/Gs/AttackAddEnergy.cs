@@ -26,7 +26,7 @@ namespace Ixvera.Gs
                             && !c.Passive 
                             && c != this.card;
 
-            cob.EventTrigger.Register(CombatEventTrigger.EventType.Attack, OnHeroAttack);
+            cob.EventTrigger.Register((int)CombatEventId.EvtHeroAttack, OnHeroAttack);
         }
 
         void OnHeroAttack(params object[] args)

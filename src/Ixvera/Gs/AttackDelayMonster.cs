@@ -1,7 +1,6 @@
 using System;
 using Swift.Lib;
 using Ixvera.Common;
-using Mer.Data;
 
 namespace Ixvera.Gs
 {
@@ -18,7 +17,7 @@ namespace Ixvera.Gs
             weaponType = GetArg<int>("weaponType");
             round = GetArg<int>("round");
 
-            cob.EventTrigger.Register(CombatEventTrigger.EventType.Attack, OnHeroAttack);
+            cob.EventTrigger.Register((int)CombatEventId.EvtHeroAttack, OnHeroAttack);
         }
 
         void OnHeroAttack(params object[] args)

@@ -17,7 +17,7 @@ namespace Ixvera.Gs
             round = GetArg<int>("round");
             weaponType = GetArg<int>("weaponType");
 
-            cob.EventTrigger.Register(CombatEventTrigger.EventType.Attack, EventHandler);
+            cob.EventTrigger.Register((int)CombatEventId.EvtHeroAttack, EventHandler);
         }
 
         void EventHandler(params object[] args)

@@ -22,7 +22,7 @@ namespace Ixvera.Gs
             // The first power value becomes the extra damage multiplier in every attack info this
             // card builds.
             amp = Float.New(GetPowerValue<int>(0));
-            cob.EventTrigger.Register(CombatEventTrigger.EventType.CombineBlock, EventHandler);
+            cob.EventTrigger.Register((int)CombatEventId.EvtMakeObject, EventHandler);
         }
 
         void EventHandler(params object[] args)

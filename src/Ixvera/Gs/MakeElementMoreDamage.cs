@@ -26,7 +26,7 @@ namespace Ixvera.Gs
 
             // The handler stays registered for the effect's lifetime and fires on every MakeObject
             // event, not only the first.
-            this.cob.EventTrigger.Register(CombatEventType.MakeObject, OnEvtMakeObject);
+            this.cob.EventTrigger.Register((int)CombatEventId.EvtMakeObject, OnEvtMakeObject);
         }
 
         private void OnEvtMakeObject(object[] args)

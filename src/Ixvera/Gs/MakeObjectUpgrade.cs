@@ -58,7 +58,7 @@ namespace Ixvera.Gs
                 return (d.Type == destType) && (!d.IsMaxLevel);
             };
 
-            cob.EventTrigger.Register(CombatEventType.MakeObject, OnEvtMakeObject);
+            cob.EventTrigger.Register((int)CombatEventId.EvtMakeObject, OnEvtMakeObject);
         }
 
         private void OnEvtMakeObject(object[] args)

@@ -36,7 +36,7 @@ namespace Ixvera.Gs
             
             // The handler listens on AfterAttack, so the lightning follows the attack instead of
             // joining its damage.
-            this.cob.EventTrigger.Register(CombatEventType.AfterAttack, EventHandler);
+            this.cob.EventTrigger.Register((int)CombatEventId.EvtHeroAttack, EventHandler);
         }
 
         private void EventHandler(object[] args)
@@ -82,7 +82,7 @@ namespace Ixvera.Gs
 
             // WeaponSameEffectStart is raised after the damage is queued and before the action is
             // announced.
-            cob.EventTrigger.Trigger(CombatEventType.WeaponSameEffectStart, true);
+            cob.EventTrigger.Trigger((int)CombatEventId.EvtLightningAttack, true);
 
             Dictionary<string, object> param = new Dictionary<string, object>();
             param.Add("damage", damageContainer);

@@ -17,9 +17,9 @@ namespace Ixvera.Gs
             destType = GetArg<int>("destType");
             amp = Float.New(GetPowerValue<int>(0));
             // 运行时，重写属性转换表，保证宝剑能攻击对应元素
-            cob.combineMatrix[(int)BlockType.Sword, destType] = (int)AttackType.Always;
+            cob.combineMatrix[(int)BlockType.Sword, destType] = (int)HitType.Always;
             // 对于宝石击破宝剑时，不应该改变命中类型
-            cob.combineMatrix[destType, (int)BlockType.Sword] = (int)AttackType.Freeze;
+            cob.combineMatrix[destType, (int)BlockType.Sword] = (int)HitType.Freeze;
         }
 
         protected override void OnBeforeAttack(List<Swift.Lib.Dbase> attackList)

@@ -548,8 +548,8 @@ namespace Ixvera.Gs
                         SurviveInfo tactic1;
                         // Uses skillNames[0] as a dictionary key. If slot 0 fell back to "NONE",
                         // this lookup has no matching key.
-                        tactic1 = dic[skillNames[0]];
-                        if (tactic1.needs.Count > 0)
+                        dic.TryGetValue(skillNames[0], out tactic1);
+                        if (tactic1 != null && tactic1.needs.Count > 0)
                         {
                             topic = tactic1.needs[random.Random(tactic1.needs.Count)];
                         }
@@ -853,9 +853,9 @@ namespace Ixvera.Gs
                 {
                     // 随机获得升级格子
                     List<BlockData> blocks = GetBlocks(
-                        (BlockData data) =>
+                        (BlockData block) =>
                         {
-                            return (!data.IsEmpty && !data.IsMaxLevel);
+                            return (!block.IsEmpty && !block.IsMaxLevel);
                         });
 
                     BlockData randomBlock = CombatUtil.RandomSelect(random, blocks);

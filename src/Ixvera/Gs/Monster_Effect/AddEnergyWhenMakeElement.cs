@@ -35,7 +35,7 @@ namespace Ixvera.Gs.Monster_Effect
                     && !data.IsEnergyFull && !data.Passive);
             };
 
-            entry = cob.EventTrigger.Register(CombatEventTrigger.Event.BlockExtracted, OnEvtExsitObject);
+            entry = cob.EventTrigger.Register((int)CombatEventId.EvtExsitObject, OnEvtExsitObject);
         }
 
         public override void OnMoveEnd()

@@ -34,7 +34,7 @@ namespace Ixvera.Gs.Monster_Effect
             if (count > 0)
             {
                 cob.Prop.AddElementTranslator(activeCount, srcType, 1);
-                cob.EventTrigger.Register(CombatEventTrigger.Event.BlockReset, OnEvtMakeObject);
+                cob.EventTrigger.Register((int)CombatEventId.EvtMakeObject, OnEvtMakeObject);
             }
         }
 

@@ -32,7 +32,7 @@ namespace Ixvera.Gs.Monster_Effect
         {
             var type = args.QueryInt("elementType");
             // Type 0 and sword types get the boost; every other element type deals normal damage.
-            if (type != 0 && !type.IsSword())
+            if (type != 0 && !CombatUtil.IsSword(type))
                 return Float.unit;
             else
                 return amp;

@@ -27,7 +27,7 @@ namespace Ixvera.Gs.Monster_Effect
             // The prop info is looked up once at init and shared by every block it is set on.
             info = ConfigMgr.Instance.GetExtraProp(extraProp);
 
-            cob.EventTrigger.Register(CombatEventTrigger.Event.NewBlockExtracted, OnEvtGenerateNext);
+            cob.EventTrigger.Register((int)CombatEventId.EvtGenerateNext, OnEvtGenerateNext);
         }
 
         void OnEvtGenerateNext(params object[] args)

@@ -24,7 +24,7 @@ namespace Ixvera.Gs.Monster_Effect
         protected override void OnInit()
         {
             destType = GetArg<int[]>("destType");
-            cob.EventTrigger.Register(CombatEventTrigger.Event.BlockOver, EventHandler);
+            cob.EventTrigger.Register((int)CombatEventId.EvtMakeSameObject, EventHandler);
         }
 
         private void EventHandler(params object[] args)
