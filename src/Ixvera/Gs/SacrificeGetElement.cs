@@ -50,7 +50,7 @@ namespace Ixvera.Gs
                         }
                         // 先判断该类型宝石是否有足够多的等级匹配
                         // 宝剑需要先判断是不是弱, 再判断等级
-                        if (val.IsSword && val.SwordLv != srcLv)
+                        if (val.IsSword && val.SwordLv != cob.Prop.SwordLevel - 1 + srcLv)
                         {
                             continue;
                         }
