@@ -1,0 +1,166 @@
+using System;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Does the engine's part of a run: sets the paths, creates each scene's root objects from its
+/// view "Views/&lt;Scene&gt;Scene" (as the scene file would), runs the frames, and plays the user's
+/// part from plain commands, answering each with the screen as text.
+/// </summary>
+public static class Host
+{
+    public const float FrameTime = 1f / 30f;
+
+    /// <summary>Frames run after each command, so that what it sets off shows on the screen.</summary>
+    const int SettleFrames = 3;
+
+    public static bool Quit { get; private set; }
+
+    public static void Start(string scene, string saveDir)
+    {
+        Directory.CreateDirectory(saveDir);
+        Application.dataPath = Path.Combine(AppContext.BaseDirectory, "assets.zip");
+        Application.persistentDataPath = saveDir;
+        SceneManager.sceneLoader = LoadScene;
+        Quit = false;
+        LoadScene(scene);
+        RunFrames(SettleFrames);
+    }
+
+    static void LoadScene(string scene)
+    {
+        GameObject view = Resources.Load<GameObject>("Views/" + scene + "Scene");
+        if (view == null)
+            throw new InvalidOperationException("No view for scene " + scene);
+        Object.Instantiate(view).name = view.name;
+    }
+
+    public static void RunFrames(int count)
+    {
+        for (int i = 0; i < count && !Quit; i++)
+        {
+            PlayerLoop.RunFrame(FrameTime);
+            Quit = Application.isQuitRequested;
+        }
+    }
+
+    /// <summary>
+    /// Runs one command: click PATH, toggle PATH, type PATH TEXT, key NAME, swipe up|down|left|right,
+    /// wait N, quit. PATH starts with the name of an active object, e.g. LoginDlg/StartBtn.
+    /// </summary>
+    public static void Run(string line)
+    {
+        string[] words = line.Trim().Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
+            return;
+        switch (words[0])
+        {
+            case "click":
+                Click(Find(words[1]));
+                break;
+            case "toggle":
+                Toggle toggle = Find(words[1]).GetComponent<Toggle>();
+                toggle.isOn = !toggle.isOn;
+                break;
+            case "type":
+                Find(words[1]).GetComponent<InputField>().text = words.Length > 2 ? words[2] : "";
+                break;
+            case "key":
+                KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1], true);
+                Input.SetKey(key, true);
+                RunFrames(1);
+                Input.SetKey(key, false);
+                break;
+            case "swipe":
+                Swipe(words[1]);
+                break;
+            case "wait":
+                RunFrames(int.Parse(words[1]));
+                return;
+            case "quit":
+                Quit = true;
+                return;
+            default:
+                throw new ArgumentException("Unknown command: " + words[0]);
+        }
+        RunFrames(SettleFrames);
+    }
+
+    static GameObject Find(string path)
+    {
+        int slash = path.IndexOf('/');
+        GameObject root = GameObject.Find(slash < 0 ? path : path.Substring(0, slash));
+        Transform found = root == null ? null : slash < 0 ? root.transform : root.transform.Find(path.Substring(slash + 1));
+        if (found == null || !found.gameObject.activeInHierarchy)
+            throw new ArgumentException("Nothing active at " + path);
+        return found.gameObject;
+    }
+
+    static void Click(GameObject target)
+    {
+        Button button = target.GetComponent<Button>();
+        if (button != null)
+            button.onClick.Invoke();
+        else
+            ExecuteEvents.ExecuteHierarchy(target, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+    }
+
+    /// <summary>A finger pressed in the middle of the screen, moved a third of the screen, released.</summary>
+    static void Swipe(string direction)
+    {
+        float dx = direction == "left" ? -1f : direction == "right" ? 1f : 0f;
+        float dy = direction == "down" ? -1f : direction == "up" ? 1f : 0f;
+        float cx = Screen.width / 2f, cy = Screen.height / 2f, length = Screen.width / 3f;
+        Touch(new Vector2(cx, cy), TouchPhase.Began);
+        for (int i = 1; i <= 4; i++)
+            Touch(new Vector2(cx + dx * length * i / 4f, cy + dy * length * i / 4f), TouchPhase.Moved);
+        Vector2 to = new Vector2(cx + dx * length, cy + dy * length);
+        Touch(to, TouchPhase.Ended);
+        Input.SetTouches(new Touch[0]);
+    }
+
+    static void Touch(Vector2 position, TouchPhase phase)
+    {
+        Touch touch = new Touch();
+        touch.position = position;
+        touch.phase = phase;
+        Input.SetTouches(new Touch[] { touch });
+        RunFrames(1);
+    }
+
+    /// <summary>The open dialogs (active objects whose script's name ends in "Dlg") and their visible texts.</summary>
+    public static string ScreenText()
+    {
+        StringBuilder sb = new StringBuilder();
+        foreach (MonoBehaviour script in Object.FindObjectsOfType(typeof(MonoBehaviour)))
+        {
+            if (!script.GetType().Name.EndsWith("Dlg") || !script.gameObject.activeInHierarchy || !Visible(script.transform))
+                continue;
+            sb.Append('[').Append(script.gameObject.name).Append(']');
+            foreach (Text text in script.GetComponentsInChildren<Text>())
+            {
+                if (text.enabled && !string.IsNullOrEmpty(text.text) && Visible(text.transform))
+                    sb.Append(' ').Append(text.text.Replace('\n', ' ')).Append(" |");
+            }
+            sb.AppendLine();
+        }
+        return sb.ToString();
+    }
+
+    /// <summary>False when a CanvasGroup on the way up hides it (dialogs hidden by alpha).</summary>
+    static bool Visible(Transform t)
+    {
+        for (; t != null; t = t.parent)
+        {
+            CanvasGroup group = t.GetComponent<CanvasGroup>();
+            if (group != null && group.alpha <= 0f)
+                return false;
+        }
+        return true;
+    }
+}
