@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Swift;
 namespace XLua {
 public partial class DelegateBridge : DelegateBridgeBase {
 public Ixvera.Common.AttackType __Gen_Delegate_Imp280(object p0)

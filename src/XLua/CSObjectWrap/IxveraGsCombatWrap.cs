@@ -8,7 +8,7 @@ using Ixvera.Gs;
 
 namespace XLua.CSObjectWrap
 {
-    public partial class IxveraGsCombatWrap
+    public partial class MerGsCombatWrap
     {
 		/// <summary>
 		/// Exposes Ixvera.Gs.Combat members to Lua. Each static method reads its arguments from

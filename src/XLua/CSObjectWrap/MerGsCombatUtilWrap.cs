@@ -5,6 +5,7 @@ using LuaCSFunction = XLua.LuaDLL.lua_CSFunction;
 using System;
 using XLua;
 using System.Collections.Generic;
+using Swift;
 
 namespace XLua.CSObjectWrap
 {

@@ -3,6 +3,7 @@ namespace XLua.CSObjectWrap
     using System;
     using XLua;
 	using Ixvera.Gs;
+	using Swift;
     using LuaCSFunction = XLua.LuaDLL.lua_CSFunction;
 	
     /// <summary>

@@ -28,31 +28,31 @@ namespace XLua.CSObjectWrap
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "Init", _m_Init);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "InitApk", _m_InitApk);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "Dispose", _m_Dispose);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "ResourcePrepareOK", _m_ResourcePrepareOK);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GetResInfo", _m_GetResInfo);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GetEditorResInfo", _m_GetEditorResInfo);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "LoadResourceCfgs", _m_LoadResourceCfgs);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "ReadBytes", _m_ReadBytes);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "ReadString", _m_ReadString);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "Exist", _m_Exist);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "ReadBytesFromLocalPatch", _m_ReadBytesFromLocalPatch);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GetFilePathInLocalPatch", _m_GetFilePathInLocalPatch);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "ExistInLocalPatch", _m_ExistInLocalPatch);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "ReadBytesFromPackage", _m_ReadBytesFromPackage);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "ExistInPackage", _m_ExistInPackage);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "CreateRequestSyn", _m_CreateRequestSyn);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "CreateRequestSynPreloading", _m_CreateRequestSynPreloading);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "CreateRequestAsyn", _m_CreateRequestAsyn);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "CreateRequestAsynPreloading", _m_CreateRequestAsynPreloading);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "EnableAutoUnloadUnusedAssets", _m_EnableAutoUnloadUnusedAssets);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "UnloadUnusedAssets", _m_UnloadUnusedAssets);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Init", _m_Init);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "InitApk", _m_InitApk);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Dispose", _m_Dispose);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ResourcePrepareOK", _m_ResourcePrepareOK);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetResInfo", _m_GetResInfo);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetEditorResInfo", _m_GetEditorResInfo);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "LoadResourceCfgs", _m_LoadResourceCfgs);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ReadBytes", _m_ReadBytes);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ReadString", _m_ReadString);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Exist", _m_Exist);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ReadBytesFromLocalPatch", _m_ReadBytesFromLocalPatch);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetFilePathInLocalPatch", _m_GetFilePathInLocalPatch);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ExistInLocalPatch", _m_ExistInLocalPatch);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ReadBytesFromPackage", _m_ReadBytesFromPackage);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ExistInPackage", _m_ExistInPackage);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "CreateRequestSyn", _m_CreateRequestSyn);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "CreateRequestSynPreloading", _m_CreateRequestSynPreloading);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "CreateRequestAsyn", _m_CreateRequestAsyn);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "CreateRequestAsynPreloading", _m_CreateRequestAsynPreloading);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "EnableAutoUnloadUnusedAssets", _m_EnableAutoUnloadUnusedAssets);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "UnloadUnusedAssets", _m_UnloadUnusedAssets);
 			// Lua name lookup is case-sensitive, so scripts must use this exact casing. It differs
 			// from UnloadUnusedAssets registered just above.
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "UnLoadUnUsedAssetsOnly", _m_UnLoadUnUsedAssetsOnly);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "BuildResourcesUsageInfoString", _m_BuildResourcesUsageInfoString);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "UnLoadUnUsedAssetsOnly", _m_UnLoadUnUsedAssetsOnly);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "BuildResourcesUsageInfoString", _m_BuildResourcesUsageInfoString);
 			
 			
 			// The getter and setter share the name allResInfos. A read goes through the getter

@@ -16,8 +16,8 @@ namespace XLua.CSObjectWrap
             // The counts declare no metamethods, two methods and no getters or setters. The 2 must
             // match the RegisterFunc calls below.
             Utils.BeginObjectRegister(type, L, translator, 0, 2, 0, 0, -1);
-            Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "Run", new lua_CSFunction(_m_Run));
-            Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "End", new lua_CSFunction(_m_End));
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "Run", new lua_CSFunction(_m_Run));
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "End", new lua_CSFunction(_m_End));
             Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
 
             Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
