@@ -20,8 +20,9 @@ namespace UnityEngine {
             return (T)Load(path, typeof(T));
         }
 
-        // A text file ("assets/<path>.txt|.json|.bytes|.csv" or without extension) gives a TextAsset;
-        // art gives a blank placeholder; views (GameObject) and missing assets give null.
+        // A view ("assets/<path>.json" holding a prefab's GameObject tree, see ViewLoader) gives its template
+        // GameObject when a GameObject (or any Object) is asked for; a text file ("assets/<path>.txt|.json|.bytes|.csv"
+        // or without extension) gives a TextAsset; art gives a blank placeholder; missing assets give null.
         public static Object Load(string path, Type systemTypeInstance) {
             if (path == null || systemTypeInstance == null) return null;
             string assetName = path.Substring(path.LastIndexOf('/') + 1);
@@ -30,8 +31,12 @@ namespace UnityEngine {
                 art.name = assetName;
                 return art;
             }
+            if (systemTypeInstance.IsAssignableFrom(typeof(GameObject))) {
+                GameObject view = ViewLoader.Load(path);
+                if (view != null) return view;
+            }
             if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
-            byte[] bytes = ReadAsset(path);
+            byte[] bytes = ReadAsset(path, s_Extensions);
             if (bytes == null) return null;
             TextAsset asset = new TextAsset(bytes);
             asset.name = assetName;
@@ -56,12 +61,13 @@ namespace UnityEngine {
             return false;
         }
 
-        static byte[] ReadAsset(string path) {
+        // The bytes of the first of "assets/<path><extension>" found in the package.
+        internal static byte[] ReadAsset(string path, params string[] extensions) {
             string dataPath = Application.dataPath;
             if (string.IsNullOrEmpty(dataPath)) return null;
             if (File.Exists(dataPath)) {
                 using (ZipArchive zip = ZipFile.OpenRead(dataPath)) {
-                    foreach (string ext in s_Extensions) {
+                    foreach (string ext in extensions) {
                         ZipArchiveEntry entry = zip.GetEntry("assets/" + path + ext);
                         if (entry == null || entry.FullName.EndsWith("/")) continue;
                         using (Stream s = entry.Open()) {
@@ -73,7 +79,7 @@ namespace UnityEngine {
                 }
                 return null;
             }
-            foreach (string ext in s_Extensions) {
+            foreach (string ext in extensions) {
                 string file = Path.Combine(dataPath, "assets", path + ext);
                 if (File.Exists(file)) return File.ReadAllBytes(file);
             }
