@@ -3,11 +3,9 @@ using UnityEngine;
 using Swift;
 using Swift.Lib;
 
-using SkyPlayer = MileTro.BaseHuman;
-
 namespace MileTro
 {
-	public delegate void RpcRequestCallback(NetworkBehaviour.RpcRequestInfo info);
+	public delegate void RpcRequestCallback(Dbase response);
 
 	public class NetworkBehaviour : MonoBehaviour
 	{
@@ -110,7 +108,7 @@ namespace MileTro
 						_requestLists.Remove(req);
 						// The entry is removed before its callback runs, so it is gone even if the
 						// callback throws.
-						req.Callback(req);
+						req.Callback(data);
 						break;
 					}
 				}
