@@ -1,7 +1,6 @@
 using System.Collections;
 using Mer;
 using Ixvera.Common;
-using Mer.Core;
 using Ixvera.Gs;
 using Swift;
 using Swift.Lib;
@@ -114,7 +113,7 @@ namespace MileTro
             SetMonsterMaterial();
         }
 
-        public void SetData(int cardId, bool canUpgrade, bool canEquip, bool canUnEquip, System.Action onCloseEvent, System.Action onEquipEvent = null, System.Action onUnEquipEvent = null, bool isPvp = false)
+        public void SetData(int cardId, bool canUpgrade, bool canEquip = false, bool canUnEquip = false, System.Action onCloseEvent = null, System.Action onEquipEvent = null, System.Action onUnEquipEvent = null, bool isPvp = false)
         {
             this.cardId = cardId;
             this.canUpgrade = canUpgrade;

@@ -27,7 +27,7 @@ namespace MileTro
         public void SetData(long nextTime, 
             Action<Dbase> onPlayerDataChange, 
             Action<long> onTimeLeft, 
-            Action onTimeArrival)
+            Action onTimeArrival = null)
         {
             _nextTime = nextTime;
             this.onPlayerDataChange = onPlayerDataChange;

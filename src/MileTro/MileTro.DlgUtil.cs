@@ -110,7 +110,7 @@ namespace MileTro
 		/// decides when the dialog closes. The back fade only plays in reverse. When hide is true,
 		/// the dialog is disabled and kept. Otherwise it is closed.
 		/// </summary>
-		public static void PlayCloseDlg(string name, UnityEngine.GameObject back, UnityEngine.GameObject panel, UnityEngine.GameObject bottom, bool hide = false) {
+		public static void PlayCloseDlg(string name, UnityEngine.GameObject back, UnityEngine.GameObject panel, UnityEngine.GameObject bottom = null, bool hide = false) {
 			
 				// Every method starts this way. If the script patch field is set, it runs in place
 				// of the whole C# body, and the method returns what the patch returns.

@@ -204,7 +204,7 @@ namespace MileTro
         /// <summary>
         /// 设置数据
         /// </summary>
-        public void SetData(int cardId, bool canUpgrade, bool canEquip, bool canUnEquip, System.Action onCloseEvent, System.Action onEquipEvent = null, System.Action onUnEquipEvent = null, bool isPvp = false)
+        public void SetData(int cardId, bool canUpgrade, bool canEquip = false, bool canUnEquip = false, System.Action onCloseEvent = null, System.Action onEquipEvent = null, System.Action onUnEquipEvent = null, bool isPvp = false)
         {
             this.cardId = cardId;
             this.canUpgrade = canUpgrade;

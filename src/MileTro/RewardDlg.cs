@@ -34,7 +34,7 @@ namespace MileTro
             closeBtn.onClick.AddListener(OnCloseBtn);
         }
 
-        public void SetData(string caption, Dbase[] rewards, Action onClose)
+        public void SetData(string caption, Dbase[] rewards, Action onClose = null)
         {
             captionText.text = caption;
             this.onClose = onClose;

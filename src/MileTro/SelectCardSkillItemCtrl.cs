@@ -1,7 +1,6 @@
 using Ixvera;
 using Ixvera.Common;
 using Ixvera.Gs;
-using Stores;
 using Swift;
 using Swift.Lib;
 using System;

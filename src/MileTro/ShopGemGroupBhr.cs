@@ -4,7 +4,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using Mer.Protocol;
 using Ixvera.Common;
 
 namespace MileTro

@@ -16,6 +16,8 @@ namespace MileTro
         public const int AniState_Unlock = 2;
         public const int AniState_Unlocked = 3;
 
+        public enum UnlockState { NotUnlocked = AniState_Locked, Normal = AniState_Unlocked }
+
         public Action onUnlockCompleted;
 
         public Image iconImg;

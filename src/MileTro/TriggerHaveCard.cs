@@ -1,7 +1,4 @@
-using Ixvera.Db;
 using Ixvera.Gs;
-using Ixvera.Mgr;
-using Ixvera.Reflection;
 using Swift.Lib;
 using UnityEngine;
 

@@ -1,6 +1,3 @@
-using Ixvera.Reflection;
-using Ixvera.Db;
-using Ixvera.Mgr;
 using Swift.Lib;
 using Ixvera.Gs;
 using System.Collections.Generic;

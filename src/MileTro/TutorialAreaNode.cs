@@ -1,6 +1,4 @@
 using UnityEngine;
-using IxveraTutorial;
-using Ixvera.Reflection;
 using UnityEngine.UI;
 
 namespace MileTro

@@ -20,7 +20,7 @@ namespace Ixvera.Gs
         /// end reads the last, and a null or empty list gives default(T). Each of these cases logs
         /// a warning.
         /// </summary>
-        public static T SafeAccessArray<T>(IList<T> arr, int index)
+        public static T SafeAccessArray<T>(this IList<T> arr, int index)
         {
             if( arr == null || arr.Count == 0)
             {
