@@ -96,7 +96,7 @@ namespace Ixvera.Gs
             }
             return true;
         }
-        public virtual bool CanCastSkill(int[] args)
+        public virtual bool CanCastSkill(params int[] args)
         {
             string msg = String.Empty;
             return CheckCastSkill(args,out msg);
