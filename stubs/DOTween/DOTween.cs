@@ -28,7 +28,7 @@ namespace DG.Tweening {
             active.Remove(t);
         }
 
-        internal static void Step(float deltaTime) {
+        internal static void Step(float deltaTime, float unscaledDeltaTime) {
             Tween[] now = active.ToArray();
             for (int i = 0; i < now.Length; i++) {
                 Tween t = now[i];
@@ -39,9 +39,12 @@ namespace DG.Tweening {
                     Kill(t);
                     continue;
                 }
-                t.elapsed += deltaTime;
+                t.elapsed += t.ignoreTimeScale ? unscaledDeltaTime : deltaTime;
                 if (t.Goto(t.elapsed)) {
                     Kill(t);
+                    if (t.onComplete != null) {
+                        t.onComplete();
+                    }
                 }
             }
         }
@@ -53,10 +56,10 @@ namespace DG.Tweening {
         }
     }
 
-    // The hidden object's behaviour: advances the tweens by the frame's scaled time.
+    // The hidden object's behaviour: advances the tweens by the frame's time (scaled, or real for tweens that ignore the time scale).
     internal sealed class DOTweenComponent : MonoBehaviour {
         private void Update() {
-            DOTween.Step(Time.deltaTime);
+            DOTween.Step(Time.deltaTime, Time.unscaledDeltaTime);
         }
     }
 
@@ -65,6 +68,14 @@ namespace DG.Tweening {
             if (!t.isKilled && t.parent == null) {
                 t.isPlaying = true;
             }
+            return t;
+        }
+    }
+
+    public static class TweenSettingsExtensions {
+        /// <summary>Marks the tween for DOTween's pool; tweens here are never pooled, so it only records the choice.</summary>
+        public static T SetRecyclable<T>(this T t) where T : Tween {
+            t.isRecyclable = true;
             return t;
         }
     }

@@ -12,6 +12,10 @@ namespace DG.Tweening {
         internal bool isPlaying = true;
         internal bool isKilled;
         internal Sequence parent;
+        // Runs on unscaled time (Time.timeScale ignored).
+        internal bool ignoreTimeScale;
+        // Called once the tween reaches its end by itself.
+        internal TweenCallback onComplete;
         // The object the tween changes; the tween dies with it (null for a Sequence).
         internal UnityEngine.Object target;
         private bool startupDone;
