@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using IxveraCommon.Data;
 using Ixvera.Common;
 using System;
-using Ixvera.Utils;
 using Ixvera.Gs;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using MileTroUtils;
-using MerProto;
 using Ixvera.Common;
 using Ixvera.Gs;
 using Mer;
@@ -69,7 +68,7 @@ namespace MileTro {
 		void Awake() {
 			trans = transform;
 			obj = gameObject;
-			objectHintKey = CCombatUtil.GetCombatRes("$objectHint");
+			objectHintKey = CCombatUtil.GetCombatRes("$objectHint", PropertyType.None);
 			elementLabelKey = "ElementLabel";
 			elementForbidKey = "ElementForbid";
 		}

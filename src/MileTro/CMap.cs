@@ -768,7 +768,7 @@ namespace MileTro
 		{
 			CBlock target = GetCBlock(one);
 			CBlock current = GetCBlock(other);
-			current.gameObject.CallBackLater(moveTime, () =>
+			sTweenUtil.CallBackLater(current.gameObject, moveTime, () =>
 			{
 				CElement element = current.Element;
 				if (null != element)
@@ -921,7 +921,7 @@ namespace MileTro
 		public void PlayHeroEffect(DamageContainer damage)
 		{
 			CBlock block = Blocks[damage.Row][damage.Col];
-			block.gameObject.CallBackLater(moveTime, () =>
+			sTweenUtil.CallBackLater(block.gameObject, moveTime, () =>
 			{
 				var hero = GetHeroInPool();
 				hero.SetData(block, damage);

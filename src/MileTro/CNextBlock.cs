@@ -1,6 +1,5 @@
 using UnityEngine;
 using Ixvera.Gs;
-using IxveraCommon.Data;
 using Ixvera.Common;
 
 namespace MileTro

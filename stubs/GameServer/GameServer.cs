@@ -50,6 +50,7 @@ namespace MileTroServer
             BaseDir = baseDir ?? Directory.GetCurrentDirectory();
             LoginHandlers.Register(this);
             PlayerHandlers.Register(this);
+            CombatHandlers.Register(this);
         }
 
         public Dbase Settings { get; private set; }
