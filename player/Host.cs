@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -19,12 +20,15 @@ public static class Host
     /// <summary>Frames run after each command, so that what it sets off shows on the screen.</summary>
     const int SettleFrames = 3;
 
+    /// <summary>The navmesh demo's scene, which runs as in the editor: its data folder (beside assets/) is Application.dataPath.</summary>
+    const string NavMeshScene = "Control";
+
     public static bool Quit { get; private set; }
 
     public static void Start(string scene, string saveDir)
     {
         Directory.CreateDirectory(saveDir);
-        Application.dataPath = Path.Combine(AppContext.BaseDirectory, "assets.zip");
+        Application.dataPath = scene == NavMeshScene ? Path.GetFullPath("navmesh") : Path.Combine(AppContext.BaseDirectory, "assets.zip");
         Application.persistentDataPath = saveDir;
         SceneManager.sceneLoader = LoadScene;
         Quit = false;
@@ -51,7 +55,8 @@ public static class Host
 
     /// <summary>
     /// Runs one command: click PATH, toggle PATH, type PATH TEXT, key NAME, swipe up|down|left|right,
-    /// wait N, quit. PATH starts with the name of an active object, e.g. LoginDlg/StartBtn.
+    /// mouse X Y, wait N, quit. PATH starts with the name of an active object, e.g. LoginDlg/StartBtn;
+    /// X Y is a screen point in pixels from the bottom left, where the left mouse button is pressed and released.
     /// </summary>
     public static void Run(string line)
     {
@@ -78,6 +83,12 @@ public static class Host
                 break;
             case "swipe":
                 Swipe(words[1]);
+                break;
+            case "mouse":
+                Input.SetMousePosition(new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), 0f));
+                Input.SetMouseButton(0, true);
+                RunFrames(1);
+                Input.SetMouseButton(0, false);
                 break;
             case "wait":
                 RunFrames(int.Parse(words[1]));
@@ -133,7 +144,10 @@ public static class Host
         RunFrames(1);
     }
 
-    /// <summary>The open dialogs (active objects whose script's name ends in "Dlg") and their visible texts.</summary>
+    /// <summary>
+    /// The open dialogs (active objects whose script's name ends in "Dlg") and their visible texts, then the
+    /// lines the scripts draw as gizmos.
+    /// </summary>
     public static string ScreenText()
     {
         StringBuilder sb = new StringBuilder();
@@ -149,6 +163,8 @@ public static class Host
             }
             sb.AppendLine();
         }
+        foreach (string line in Gizmos.Repaint())
+            sb.Append("[gizmo] ").AppendLine(line);
         return sb.ToString();
     }
 

@@ -2,7 +2,8 @@ using System;
 using System.IO;
 
 /// <summary>
-/// dotnet run --project player [-- SCENE [SAVE_FOLDER]]: starts scene SCENE ("Prepare" unless given),
+/// dotnet run --project player [-- SCENE [SAVE_FOLDER]]: starts scene SCENE ("Prepare" unless given;
+/// "Control", the navmesh demo, reads its data from the folder navmesh of the current folder),
 /// keeping saved data in SAVE_FOLDER ("save" unless given), then reads one command a line from
 /// standard input (see Host.Run) and prints the screen after each, until "quit" or the end of input.
 /// </summary>

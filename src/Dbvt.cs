@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Swift;
 
 
 
@@ -238,8 +239,9 @@ public class Dbvt
             RemoveLeaf(free[i]);
         free.Clear();
 
+        // A dirty leaf already holds its new box: taking it out and putting it back refits the boxes above it.
         for (int i = 0; i < dirty.Count; i++)
-            UpdateLeaf(dirty[i], dirty[i].volume);
+            InsertLeaf(RemoveLeaf(dirty[i]), dirty[i]);
         dirty.Clear();
     }
 

@@ -123,7 +123,7 @@ public class FindPath
                 {
                     Grid termgrid = new Grid();
                     termgrid.g_val = MinFgrid.g_val + distance[RightIndex, insert_elem];
-                    termgrid.h_val = 10 * Vector3.Distance(centerpoints[RightIndex], centerpoints[finish]);
+                    termgrid.h_val = 10 * Vector3.Distance(centerpoints[insert_elem], centerpoints[finish]);
                     termgrid.index = insert_elem;
                     termgrid.parent = MinFgrid;
                     // An open face is replaced only by a lower F. Faces already closed are never

@@ -440,22 +440,22 @@ public class PathSmooth
         start = moveface;
         if(!srcisloc)
         start =ComputeNearest.ComputeLocation(ref src, x1, z1, ref rm, ref r.mesh, ref g,false, ref des, start);
-        finish = ComputeNearest.ComputeLocation(ref des, x1, z1, ref rm, ref r.mesh, ref g,true, ref des, start);
+        // The destination is looked up in the start's cluster, so an unlocated start is moved to its nearest triangle first.
+        if (start == -1)
+        {
+            ComputeNearest m = new ComputeNearest(ref g, ref r.mesh, ref rm.rectmesh, ref src, ref z1, ref x1, ref rm.blockZsize, ref rm.blockXsize,ref start,true);
+            src = m.nearestpoint;
+            start = m.nearestindex;
+        }
+        finish = start == -1 ? -1 : ComputeNearest.ComputeLocation(ref des, x1, z1, ref rm, ref r.mesh, ref g,true, ref des, start);
         
         //如果极限情况找不到原点或者终点的最近点，本来想用暴力法求，碰到flat不起作用，算了
         if (start != -1 && finish != -1)
         {
             AsAndSmooth(ref r, ref g,ref rm, src, des);
         }
-        else
+        else if (start != -1)
         {
-            
-            if (start == -1)
-            {
-                ComputeNearest m = new ComputeNearest(ref g, ref r.mesh, ref rm.rectmesh, ref src, ref z1, ref x1, ref rm.blockZsize, ref rm.blockXsize,ref start,true);
-                src = m.nearestpoint;
-                start = m.nearestindex;
-            }
             if (finish == -1)
             {
                 ComputeNearest n = new ComputeNearest(ref g, ref r.mesh, ref rm.rectmesh, ref des, ref z1, ref x1, ref rm.blockZsize, ref rm.blockXsize, ref start, false);

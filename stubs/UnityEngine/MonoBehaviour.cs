@@ -140,7 +140,7 @@ namespace UnityEngine {
         static readonly Type[] s_Bool = { typeof(bool) };
 
         internal MethodInfo Awake, Start, Update, LateUpdate, FixedUpdate, OnEnable, OnDisable, OnDestroy;
-        internal MethodInfo OnApplicationFocus, OnApplicationQuit, OnTransformChildrenChanged;
+        internal MethodInfo OnApplicationFocus, OnApplicationQuit, OnTransformChildrenChanged, OnGUI, OnDrawGizmos;
 
         internal static ScriptMethods For(Type type) {
             ScriptMethods m;
@@ -157,6 +157,8 @@ namespace UnityEngine {
             m.OnApplicationFocus = Find(type, "OnApplicationFocus", s_Bool);
             m.OnApplicationQuit = Find(type, "OnApplicationQuit", Type.EmptyTypes);
             m.OnTransformChildrenChanged = Find(type, "OnTransformChildrenChanged", Type.EmptyTypes);
+            m.OnGUI = Find(type, "OnGUI", Type.EmptyTypes);
+            m.OnDrawGizmos = Find(type, "OnDrawGizmos", Type.EmptyTypes);
             s_Cache[type] = m;
             return m;
         }

@@ -26,8 +26,8 @@ namespace UnityEngine {
         static float s_FixedTime;
 
         // One frame: advances Time by deltaTime (scaled by Time.timeScale), then async operations, pending Start
-        // calls, FixedUpdate steps, Update, due Invokes and coroutines, LateUpdate, end-of-frame coroutines, and
-        // last the destroys requested during the frame.
+        // calls, FixedUpdate steps, Update, due Invokes and coroutines, LateUpdate, OnGUI, end-of-frame coroutines,
+        // and last the destroys requested during the frame.
         public static void RunFrame(float deltaTime) {
             if (deltaTime < 0f) deltaTime = 0f;
             s_InFrame = true;
@@ -49,6 +49,7 @@ namespace UnityEngine {
                 RunInvokes();
                 RunCoroutines(false);
                 RunScripts(LateUpdateMethod);
+                RunScripts(OnGUIMethod);
                 s_InEndOfFrame = true;
                 RunCoroutines(true);
                 s_InEndOfFrame = false;
@@ -100,6 +101,7 @@ namespace UnityEngine {
         static MethodInfo UpdateMethod(ScriptMethods m) { return m.Update; }
         static MethodInfo LateUpdateMethod(ScriptMethods m) { return m.LateUpdate; }
         static MethodInfo FixedUpdateMethod(ScriptMethods m) { return m.FixedUpdate; }
+        static MethodInfo OnGUIMethod(ScriptMethods m) { return m.OnGUI; }
 
         static void RunStarts() {
             while (s_PendingStart.Count > 0) {

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.Camera): an orthographic camera looking along +z, unrotated; maps points between the world, the viewport and the screen, and renders nothing.
+// Stand-in for the Unity engine (UnityEngine.Camera): an orthographic camera looking along its transform's forward (z) axis; maps points between the world, the viewport and the screen, and renders nothing.
 namespace UnityEngine {
     public class Camera : Behaviour {
         [SerializeField]
@@ -34,28 +34,28 @@ namespace UnityEngine {
         // Viewport (0,0) is the bottom left of the view, (1,1) the top right; z is the distance in front
         // of the camera.
         public Vector3 WorldToViewportPoint(Vector3 position) {
-            Vector3 eye = transform.position;
+            Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
             float halfHeight = m_OrthographicSize;
             float halfWidth = m_OrthographicSize * Aspect();
             return new Vector3(
-                (position.x - eye.x) / (2f * halfWidth) + 0.5f,
-                (position.y - eye.y) / (2f * halfHeight) + 0.5f,
-                position.z - eye.z);
+                local.x / (2f * halfWidth) + 0.5f,
+                local.y / (2f * halfHeight) + 0.5f,
+                local.z);
         }
 
         // The ray through a screen point (pixels, from the bottom left): it starts on the near plane and
         // runs along the view direction.
         public Ray ScreenPointToRay(Vector3 position) {
-            Vector3 eye = transform.position;
+            Quaternion rotation = transform.rotation;
             float halfHeight = m_OrthographicSize;
             float halfWidth = m_OrthographicSize * Aspect();
             float viewportX = Screen.width > 0 ? position.x / Screen.width : 0.5f;
             float viewportY = Screen.height > 0 ? position.y / Screen.height : 0.5f;
-            Vector3 origin = new Vector3(
-                eye.x + (viewportX - 0.5f) * 2f * halfWidth,
-                eye.y + (viewportY - 0.5f) * 2f * halfHeight,
-                eye.z + NearClipPlane);
-            return new Ray(origin, new Vector3(0f, 0f, 1f));
+            Vector3 local = new Vector3(
+                (viewportX - 0.5f) * 2f * halfWidth,
+                (viewportY - 0.5f) * 2f * halfHeight,
+                NearClipPlane);
+            return new Ray(transform.position + rotation * local, rotation * new Vector3(0f, 0f, 1f));
         }
 
         private static float Aspect() {

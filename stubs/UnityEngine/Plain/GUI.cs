@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.GUI, GUIStyle, GUIStyleState): the immediate-mode GUI; nothing is drawn and no button is ever pressed.
+// Stand-in for the Unity engine (UnityEngine.GUI, GUIStyle, GUIStyleState): the immediate-mode GUI; nothing is drawn, and a button is pressed by the host's mouse.
 namespace UnityEngine {
     public class GUIStyleState {
         public Color textColor { get; set; }
@@ -38,9 +38,13 @@ namespace UnityEngine {
     }
 
     public class GUI {
-        // Nobody clicks the immediate-mode GUI here.
+        // True in the OnGUI call of the frame in which the left mouse button is released over the button. GUI
+        // positions are pixels from the top left of the screen; Input.mousePosition counts from the bottom left.
         public static bool Button(Rect position, string text) {
-            return false;
+            if (!Input.GetMouseButtonUp(0)) return false;
+            Vector3 mouse = Input.mousePosition;
+            float guiY = Screen.height - mouse.y;
+            return mouse.x >= position.x && mouse.x < position.x + position.width && guiY >= position.y && guiY < position.y + position.height;
         }
 
         public static void Label(Rect position, string text, GUIStyle style) {
