@@ -21,6 +21,7 @@ namespace MileTro
 
             if (null == damage)
             {
+                finish = true;
                 return;
             }
 

@@ -39,7 +39,8 @@ namespace MileTro
 
         /// <summary>
         /// Loads the dialog on first use and shows it at the front of the group's canvas. Returns
-        /// null, with an error logged, when its view does not load.
+        /// null, with an error logged, when its view does not load; a name missing from the
+        /// resource index (AllRes) throws, as the loaders do.
         /// </summary>
         public GameObject OpenDlg(string name, DlgGroup group = DlgGroup.Normal)
         {
