@@ -504,7 +504,7 @@ namespace MileTro
                 return 1;
             }
             int index = level < table.Length ? level : table.Length - 1;
-            return table[index] / 100.0;
+            return table[index];
         }
 
         /// <summary>

@@ -293,9 +293,9 @@ namespace Ixvera.Gs
             {
                 damage *= LevelAmp(GlobalConst.SwordLvDamageAmp, swordLv);
             }
-            if (combo > 0)
+            if (combo > 0 && GlobalConst.ComboDamageAmp != null && GlobalConst.ComboDamageAmp.Length > 0)
             {
-                damage *= LevelAmp(GlobalConst.ComboDamageAmp, combo);
+                damage *= 1 + LevelAmp(GlobalConst.ComboDamageAmp, combo) / 100;
             }
             damage *= PropertyGroupAmp((PropertyType)info.QueryInt("property"));
             Float extraAmp = info.QueryFixedFloat("extraAmp");
@@ -308,7 +308,8 @@ namespace Ixvera.Gs
         }
 
         /// <summary>
-        /// Entry level of a percentage table (100 = no change); the last entry serves higher
+        /// Entry level of a level table: the damage multiplier of a hero, element or sword level
+        /// (the combo table holds a bonus in percent instead); the last entry serves higher
         /// levels, and a missing table changes nothing.
         /// </summary>
         private static Float LevelAmp(int[] table, int level)
@@ -318,7 +319,7 @@ namespace Ixvera.Gs
                 return Float.unit;
             }
             int index = level < table.Length ? level : table.Length - 1;
-            return Float.New(table[index]) / 100;
+            return Float.New(table[index]);
         }
 
         /// <summary>
