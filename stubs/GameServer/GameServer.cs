@@ -39,6 +39,7 @@ namespace MileTroServer
         volatile bool running;
         PatchHttpServer patchServer;
         int lastGuid;
+        DateTime nextTick;
 
         /// <summary>
         /// settings is the settings file's tree; baseDir is the folder relative paths in it
@@ -51,6 +52,7 @@ namespace MileTroServer
             LoginHandlers.Register(this);
             PlayerHandlers.Register(this);
             CombatHandlers.Register(this);
+            MetaHandlers.Register(this);
         }
 
         public Dbase Settings { get; private set; }
@@ -73,6 +75,17 @@ namespace MileTroServer
         {
             handlers[requestId] = handler;
         }
+
+        /// <summary>The handler registered for a request id, or null (to wrap it).</summary>
+        public Handler GetHandler(ushort requestId)
+        {
+            Handler handler;
+            handlers.TryGetValue(requestId, out handler);
+            return handler;
+        }
+
+        /// <summary>Runs about once a second on the request loop, under the state lock.</summary>
+        public event Action Tick;
 
         /// <summary>
         /// Listens on 127.0.0.1:port (0 takes a free port) and returns the port. When the settings
@@ -265,6 +278,12 @@ namespace MileTroServer
                         lock (stateLock)
                             Drop(session);
                     }
+                }
+                if (Tick != null && DateTime.UtcNow >= nextTick)
+                {
+                    nextTick = DateTime.UtcNow.AddSeconds(1);
+                    lock (stateLock)
+                        Tick();
                 }
                 if (!busy)
                     Thread.Sleep(1);
