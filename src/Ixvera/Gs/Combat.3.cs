@@ -297,7 +297,7 @@ namespace Ixvera.Gs
             {
                 damage *= 1 + LevelAmp(GlobalConst.ComboDamageAmp, combo) / 100;
             }
-            damage *= PropertyGroupAmp((PropertyType)info.QueryInt("property"));
+            damage *= PropertyGroupAmp();
             Float extraAmp = info.QueryFixedFloat("extraAmp");
             if (extraAmp > 0)
             {
@@ -323,30 +323,17 @@ namespace Ixvera.Gs
         }
 
         /// <summary>
-        /// CardPropertyGroupAmp maps the number of equipped cards of the attack's property (as
-        /// text) to a percentage bonus.
+        /// The bonus in percent that the property mix of the equipped cards gives every strike
+        /// (CardUtil.GetCardsExtraAmp, as the combat power counts it).
         /// </summary>
-        private Float PropertyGroupAmp(PropertyType property)
+        private Float PropertyGroupAmp()
         {
-            var table = GlobalConst.CardPropertyGroupAmp;
-            if (table == null || property == PropertyType.None)
-            {
-                return Float.unit;
-            }
-            int count = 0;
+            int[] ids = new int[cards.Count];
             for (int i = 0; i < cards.Count; i++)
             {
-                if (cards[i].Info != null && cards[i].Info.propertyType == property)
-                {
-                    count++;
-                }
+                ids[i] = cards[i].Info != null ? cards[i].Info.id : 0;
             }
-            var key = count.ToString();
-            if (count == 0 || !table.ContainsKey(key))
-            {
-                return Float.unit;
-            }
-            return 1 + table.QueryInt(key) / GlobalConst.FLOAT_UNIT_100;
+            return 1 + CardUtil.GetCardsExtraAmp(ids) / GlobalConst.FLOAT_UNIT_100;
         }
 
         private Float RollCritical(Float damage, out bool critical)
