@@ -2,11 +2,13 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
+using Stopwatch = System.Diagnostics.Stopwatch;
 
 /// <summary>
 /// Does the engine's part of a run: sets the paths, creates each scene's root objects from its
@@ -18,13 +20,14 @@ public static class Host
     public const float FrameTime = 1f / 30f;
 
     /// <summary>Frames run after each command, so that what it sets off shows on the screen.</summary>
-    const int SettleFrames = 3;
+    public const int SettleFrames = 3;
 
     /// <summary>The navmesh demo's scene, which runs as in the editor: its data folder (beside assets/) is Application.dataPath.</summary>
     const string NavMeshScene = "Control";
 
     public static bool Quit { get; private set; }
 
+    /// <summary>Sets the paths and loads the scene, whose first frame runs (the player shows its screen, then settles).</summary>
     public static void Start(string scene, string saveDir)
     {
         Directory.CreateDirectory(saveDir);
@@ -33,7 +36,7 @@ public static class Host
         SceneManager.sceneLoader = LoadScene;
         Quit = false;
         LoadScene(scene);
-        RunFrames(SettleFrames);
+        RunFrames(1);
     }
 
     static void LoadScene(string scene)
@@ -44,12 +47,20 @@ public static class Host
         Object.Instantiate(view).name = view.name;
     }
 
+    /// <summary>
+    /// Runs count frames at the engine's pace, FrameTime of real time each (the network, the real-time
+    /// timers and the threads the game starts keep to the clock, as on a device).
+    /// </summary>
     public static void RunFrames(int count)
     {
+        Stopwatch clock = Stopwatch.StartNew();
         for (int i = 0; i < count && !Quit; i++)
         {
             PlayerLoop.RunFrame(FrameTime);
             Quit = Application.isQuitRequested;
+            int ahead = (int)((i + 1) * FrameTime * 1000f - clock.ElapsedMilliseconds);
+            if (ahead > 0)
+                Thread.Sleep(ahead);
         }
     }
 
@@ -66,14 +77,16 @@ public static class Host
         switch (words[0])
         {
             case "click":
-                Click(Find(words[1]));
+                GameObject target = Find(words[1]);
+                Act(() => Click(target));
                 break;
             case "toggle":
                 Toggle toggle = Find(words[1]).GetComponent<Toggle>();
-                toggle.isOn = !toggle.isOn;
+                Act(() => toggle.isOn = !toggle.isOn);
                 break;
             case "type":
-                Find(words[1]).GetComponent<InputField>().text = words.Length > 2 ? words[2] : "";
+                InputField input = Find(words[1]).GetComponent<InputField>();
+                Act(() => input.text = words.Length > 2 ? words[2] : "");
                 break;
             case "key":
                 KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1], true);
@@ -100,6 +113,19 @@ public static class Host
                 throw new ArgumentException("Unknown command: " + words[0]);
         }
         RunFrames(SettleFrames);
+    }
+
+    /// <summary>Runs what a user's action sets off: an exception in the game's handlers is logged and the run goes on, as the engine's event system does.</summary>
+    static void Act(Action action)
+    {
+        try
+        {
+            action();
+        }
+        catch (Exception e)
+        {
+            Debug.LogException(e);
+        }
     }
 
     static GameObject Find(string path)

@@ -15,6 +15,8 @@ public static class Program
         string save = Path.GetFullPath(args.Length > 1 ? args[1] : "save");
         Host.Start(scene, save);
         Console.Write(Host.ScreenText());
+        Host.RunFrames(Host.SettleFrames);
+        Console.Write(Host.ScreenText());
         string line;
         while (!Host.Quit && (line = Console.ReadLine()) != null)
         {

@@ -21,8 +21,10 @@ namespace UnityEngine {
         }
 
         // A view ("assets/<path>.json" holding a prefab's GameObject tree, see ViewLoader) gives its template
-        // GameObject when a GameObject (or any Object) is asked for; a text file ("assets/<path>.txt|.json|.bytes|.csv"
-        // or without extension) gives a TextAsset; art gives a blank placeholder; missing assets give null.
+        // GameObject when a GameObject (or any Object) is asked for; an art placeholder ("assets/<path>.json" holding
+        // {"asset": "UnityEngine.AudioClip"}, an art type) gives a blank asset of that type when any Object is asked
+        // for; a text file ("assets/<path>.txt|.json|.bytes|.csv" or without extension) gives a TextAsset; art asked
+        // for by its type gives a blank placeholder; missing assets give null.
         public static Object Load(string path, Type systemTypeInstance) {
             if (path == null || systemTypeInstance == null) return null;
             string assetName = path.Substring(path.LastIndexOf('/') + 1);
@@ -34,6 +36,12 @@ namespace UnityEngine {
             if (systemTypeInstance.IsAssignableFrom(typeof(GameObject))) {
                 GameObject view = ViewLoader.Load(path);
                 if (view != null) return view;
+                Type placeholder = ViewLoader.PlaceholderType(path);
+                if (placeholder != null && IsArt(placeholder) && systemTypeInstance.IsAssignableFrom(placeholder)) {
+                    Object art = (Object)Activator.CreateInstance(placeholder, true);
+                    art.name = assetName;
+                    return art;
+                }
             }
             if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
             byte[] bytes = ReadAsset(path, s_Extensions);

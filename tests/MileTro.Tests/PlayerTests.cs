@@ -1,0 +1,103 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using MileTroServer;
+using UnityEngine;
+using Xunit;
+
+namespace MileTro.Tests
+{
+    // Jobs 1, 3 and 6 through the player's host: from scene Prepare to the login screen, a new guest
+    // logs in against the game-server stand-in (started in-process on a free port, which the channel
+    // config of the local patch folder names), names the player and reaches the main screen; a second
+    // start with the same saved data comes back to it as the same player.
+    public class PlayerTests : IDisposable
+    {
+        readonly GameServer server;
+        readonly string save = GameData.NewFolder();
+
+        public PlayerTests()
+        {
+            GameData.Load();
+            server = new GameServer(GameServer.LoadSettings(Path.Combine(AppContext.BaseDirectory, "settings.json")), AppContext.BaseDirectory);
+            int port = server.Start(0);
+            string cfg = Path.Combine(save, "LocalPatch", "Configs", "Client");
+            Directory.CreateDirectory(cfg);
+            File.WriteAllText(Path.Combine(cfg, "ChannelCfg_json.txt"),
+                "{\"channel\": \"Local\", \"channelId\": 0, \"servers\": [{\"LoginIp\": \"127.0.0.1\", \"Port\": " + port + "}]}");
+            GameQuit.onGameQuit += RefuseQuit;
+        }
+
+        public void Dispose()
+        {
+            GameQuit.onGameQuit -= RefuseQuit;
+            if (GameSession.Instance != null)
+            {
+                GameSession.Instance.Dispose();
+            }
+            server.Stop();
+        }
+
+        /// <summary>GameQuit.Exit ends the process: a quit fails the test instead.</summary>
+        static void RefuseQuit()
+        {
+            throw new InvalidOperationException("the game quit");
+        }
+
+        /// <summary>A new start of the program with the saved data of the folder save: a fresh engine world and managers.</summary>
+        void StartPlayer()
+        {
+            PlayerLoop.Reset();
+            ResourceLoadMgr.Instance = new ResourceLoadMgr();
+            DlgMgr.Instance = new DlgMgr();
+            StageMgr.Instance = new StageMgr();
+            TriggerMgr.Instance = new TriggerMgr();
+            GameSession.onEvBackToLogin = null;
+            Host.Start("Prepare", save);
+        }
+
+        /// <summary>Runs the player's "wait" until the screen shows the text (or 20 seconds have passed); the screen.</summary>
+        static string WaitFor(string text)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            string screen = Host.ScreenText();
+            while (!screen.Contains(text) && clock.Elapsed.TotalSeconds < 20)
+            {
+                Host.Run("wait 3");
+                screen = Host.ScreenText();
+            }
+            Assert.True(screen.Contains(text), "no " + text + " on the screen:\n" + screen);
+            return screen;
+        }
+
+        [Fact]
+        public void ANewGuestReachesTheMainScreenAndComesBackAsTheSamePlayer()
+        {
+            StartPlayer();
+            WaitFor("[LoginDlg] Tap to start");
+
+            Host.Run("click LoginDlg/Back");
+            Host.Run("toggle PrivacyDlg/PrivacyCheck");
+            Host.Run("click PrivacyDlg/GuestLogin");
+            WaitFor("[NamedDlg]");
+            Host.Run("type NamedDlg/Input Tester");
+            Host.Run("click NamedDlg/ConfirmBtn");
+            string screen = WaitFor("[MainTopDlg] Level | 1 |");
+            Assert.Contains("Coin | 500 |", screen);
+            Assert.Contains("[MainDlg] Settings | Cards |", screen);
+            Assert.DoesNotContain("[LoginDlg]", screen);
+            string guid = PlayerMgr.Instance.Player.Guid;
+
+            GameSession.Instance.Dispose();
+            StartPlayer();
+            WaitFor("[LoginDlg]");
+            Host.Run("click LoginDlg/Back");
+            screen = WaitFor("[MainTopDlg]");
+
+            Assert.DoesNotContain("[PrivacyDlg]", screen);
+            Assert.DoesNotContain("[NamedDlg]", screen);
+            Assert.Equal(guid, PlayerMgr.Instance.Player.Guid);
+            Assert.Equal("Tester", PlayerMgr.Instance.Player.Profile.Name);
+        }
+    }
+}
