@@ -34,13 +34,14 @@ namespace UnityEngine {
             return message == null ? "Null" : message.ToString();
         }
 
+        // The log is not the screen: all of it goes to standard error, as a player's log goes to its log file.
         static void Write(LogType type, string text, string stackTrace) {
             switch (type) {
                 case LogType.Log:
-                    Console.Out.WriteLine(text);
+                    Console.Error.WriteLine(text);
                     break;
                 case LogType.Warning:
-                    Console.Out.WriteLine("Warning: " + text);
+                    Console.Error.WriteLine("Warning: " + text);
                     break;
                 case LogType.Exception:
                     Console.Error.WriteLine(text + Environment.NewLine + stackTrace);
