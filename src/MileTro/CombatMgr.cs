@@ -508,8 +508,9 @@ namespace MileTro
 
         /// <summary>
         /// Gives the combat up: lost (from the defeat dialog, with the "cancelReason" the player
-        /// chose) or quit from the settings. The server drops the combat as lost; back on the
-        /// main stage the reason leads to the screen that makes the player stronger.
+        /// chose) or quit from the settings. The server drops the combat as lost and counts its
+        /// daily-task events as this side did; back on the main stage the reason leads to the
+        /// screen that makes the player stronger.
         /// </summary>
         public void CancelCombat(bool lost, Dbase info)
         {
@@ -529,6 +530,7 @@ namespace MileTro
             data["subStage"] = cob.SubStage;
             data["lost"] = lost;
             data["oper"] = cob.ExportOperate().Query("oper");
+            data["task"] = cob.ExportDailyTask();
 
             var result = new Dbase();
             result["type"] = cob.Input.Type;

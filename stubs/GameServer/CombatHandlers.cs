@@ -19,8 +19,9 @@ namespace MileTroServer
     /// the result the rules give is stored (stage records, progress, cups, rank) and answered
     /// with the rewards, which both sides grant (the client with BonusMgr, on its copy of the
     /// player). A changed player field the client does not work out itself goes back as a refresh
-    /// record in "extraResponse". Sub-stages of the challenge, survive and select-card modes are
-    /// counted here; their record is the client's.
+    /// record in "extraResponse", and so do the daily tasks the combat counted (the client's
+    /// combat counts them on its copy as it plays). Sub-stages of the challenge, survive and
+    /// select-card modes are counted here; their record is the client's.
     /// </summary>
     public class CombatHandlers
     {
@@ -233,7 +234,7 @@ namespace MileTroServer
                     return "HeartNotEnough";
                 if (profile.GemTotal < missing)
                     return "GemNotEnough";
-                CostGem(profile, missing, changes);
+                CostGem(player, missing, changes);
                 profile.AddHeart(missing);
             }
             profile.AddHeart(-info.CostHeart);
@@ -242,13 +243,12 @@ namespace MileTroServer
             return null;
         }
 
-        static void CostGem(PlayerProfile profile, int cost, Dbase changes)
+        /// <summary>Takes gems as the meta-game requests do (GlobalConst.UseDiamondFirst).</summary>
+        static void CostGem(PlayerData player, int cost, Dbase changes)
         {
-            int fromGem = Math.Min(cost, profile.Gem);
-            profile.AddGem(-fromGem);
-            profile.AddDiamond(-(cost - fromGem));
-            changes["gem"] = profile.Gem;
-            changes["diamond"] = profile.Diamond;
+            MetaHandlers.Pay(player, (int)MoneyType.Gem, cost);
+            changes["gem"] = player.Profile.Gem;
+            changes["diamond"] = player.Profile.Diamond;
         }
 
         /// <summary>
@@ -319,10 +319,11 @@ namespace MileTroServer
         }
 
         /// <summary>
-        /// The client's result (Combat.BuildClientResult: cGuid, type, stage, win, oper, score...)
-        /// -> {result: {type, stage, subStage, win, score, stat {maxDamage}, reward, isPassLatest,
-        /// cup}}. The rules play the record again and their outcome counts (a GM quick win is
-        /// taken as sent).
+        /// The client's result (Combat.BuildClientResult: cGuid, type, stage, win, oper, score,
+        /// ach, task...) -> {result: {type, stage, subStage, win, score, stat {maxDamage}, reward,
+        /// isPassLatest, cup}}. The rules play the record again and their outcome counts, with the
+        /// stage achievements and daily-task events of that play (a GM quick win, and a sub-stage
+        /// mode's combat, is taken as sent). A pvp win's cups also count towards today's.
         /// </summary>
         Dbase Finish(ClientSession session, Account acc, PlayerData player, List<Dbase> refresh, Dbase args)
         {
@@ -336,6 +337,8 @@ namespace MileTroServer
             bool win = args.QueryBoolean("win");
             int score = args.QueryInt("score");
             long maxDamage = 0;
+            string[] ach = args.QueryArray<string>("ach");
+            Dbase tasks = args.QueryDbase("task");
             if (!args.QueryBoolean("quickWin") && IsChecked(type))
             {
                 Combat cob = Replay(sOper, args);
@@ -346,6 +349,8 @@ namespace MileTroServer
                 }
                 score = cob.GetScore();
                 maxDamage = cob.Prop.MaxDamage;
+                ach = type == (int)COD.CombatType.Campaign ? cob.Achievement.BuildFinishAchievements() : null;
+                tasks = cob.ExportDailyTask();
             }
             running.Remove(acc);
 
@@ -366,17 +371,20 @@ namespace MileTroServer
                 int cup = win ? GlobalConst.PvpWinCup : -Math.Min(GlobalConst.PvpLostCup, profile.Cup);
                 profile.Cup = profile.Cup + cup;
                 profileChanges["cup"] = profile.Cup;
+                if (win)
+                    profileChanges["todayCup"] = profile.TodayCup = profile.TodayCup + cup;
                 result["cup"] = cup;
                 lastPvp[acc] = new RankEntry { guid = acc.Guid, cOper = args, sOper = sOper };
             }
             else if (win)
             {
-                StoreStage(player, sOper, score, maxDamage, result, profileChanges, refresh);
+                StoreStage(player, sOper, score, ach, result, profileChanges, rewards, refresh);
                 rewards.AddRange(StageRewards(player, stage, type == (int)COD.CombatType.Campaign ? args : null));
                 if (type == (int)COD.CombatType.Campaign)
                     AddRank(acc, player, stage, score, maxDamage, args, sOper);
             }
             refresh.Add(Record("profile", profileChanges));
+            TriggerTasks(player, tasks, refresh);
 
             Dbase[] reward = rewards.ToArray();
             BonusMgr.Instance.DoBonus(player, reward, "combat");
@@ -451,10 +459,11 @@ namespace MileTroServer
         }
 
         /// <summary>
-        /// A won stage's record: best score and stars, the progress of its mode, and whether it
-        /// was the newest stage passed (isPassLatest).
+        /// A won stage's record: best score and stars, the stage achievements done (ach, the keys
+        /// the combat gives; each one done for the first time adds its reward to rewards), the
+        /// progress of its mode, and whether it was the newest stage passed (isPassLatest).
         /// </summary>
-        static void StoreStage(PlayerData player, Dbase sOper, int score, long maxDamage, Dbase result, Dbase profileChanges, List<Dbase> refresh)
+        static void StoreStage(PlayerData player, Dbase sOper, int score, string[] ach, Dbase result, Dbase profileChanges, List<Dbase> rewards, List<Dbase> refresh)
         {
             int type = sOper.QueryInt("type");
             int stage = sOper.QueryInt("stage");
@@ -474,6 +483,16 @@ namespace MileTroServer
                 changes["bestStar"] = star;
             if (data.BestScore == 0 || score < data.BestScore)
                 changes["bestScore"] = score;
+            var achieved = new List<string>(data.Export().QueryArray<string>("achievements") ?? new string[0]);
+            foreach (StageAchievementInfo achInfo in info.achLs)
+            {
+                string key = CommonLayerExtra.BuildAchievementKey(achInfo.ach, achInfo.id);
+                if (ach == null || Array.IndexOf(ach, key) < 0 || achieved.Contains(key))
+                    continue;
+                achieved.Add(key);
+                changes["achievements"] = achieved.ToArray();
+                rewards.AddRange(BonusUtil.ParseBonusFromString(achInfo.reward, "combat") ?? new Dbase[0]);
+            }
             if (changes.Count > 0)
             {
                 data.Refresh(changes);
@@ -494,9 +513,9 @@ namespace MileTroServer
                         profileChanges["currentStageHard"] = profile.CurrentStageHard = stage;
                     break;
                 case (int)Difficulty.Guess:
-                    latest = info.StageNumber > profile.LastMaxStageGuess;
+                    latest = stage > profile.LastMaxStageGuess;
                     if (latest)
-                        profileChanges["lastMaxStageGuess"] = profile.LastMaxStageGuess = info.StageNumber;
+                        profileChanges["lastMaxStageGuess"] = profile.LastMaxStageGuess = stage;
                     break;
                 case (int)Difficulty.BattleForChallenge:
                     latest = info.StageNumber > profile.CurrentStageChallenge;
@@ -547,7 +566,38 @@ namespace MileTroServer
         }
 
         /// <summary>
-        /// {cGuid, type, stage, subStage, lost, oper}: the combat is given up, as lost.
+        /// Counts a combat's daily-task events (Combat.ExportDailyTask: trigger type to the
+        /// arguments of each event) on the player's tasks with the shared rules, as the client's
+        /// combat counted them on its copy; the tasks' changes go back as a refresh record.
+        /// Returns the ids of the tasks finished.
+        /// </summary>
+        static List<int> TriggerTasks(PlayerData player, Dbase events, List<Dbase> refresh)
+        {
+            var finished = new List<int>();
+            if (events == null)
+                return finished;
+            Dbase before = player.DailyTask.Export();
+            foreach (KeyValuePair<string, object> kv in events)
+            {
+                var list = kv.Value as Array;
+                for (int i = 0; list != null && i < list.Length; i++)
+                {
+                    var one = list.GetValue(i) as Array;
+                    var eventArgs = new object[one != null ? one.Length : 0];
+                    if (one != null)
+                        Array.Copy(one, eventArgs, one.Length);
+                    foreach (DailyTaskData task in TaskTriggerMgr.Trigger(player.DailyTask.Values, kv.Key, eventArgs))
+                        finished.Add(task.TaskId);
+                }
+            }
+            string key = player.DailyTask.RefreshKey;
+            MetaHandlers.Diff(new Dbase(key, before), new Dbase(key, player.DailyTask.Export()), refresh);
+            return finished;
+        }
+
+        /// <summary>
+        /// {cGuid, type, stage, subStage, lost, oper, task}: the combat is given up, as lost; the
+        /// daily-task events of its play count (task, as in the finish).
         /// </summary>
         Dbase Cancel(ClientSession session, Account acc, PlayerData player, List<Dbase> refresh, Dbase args)
         {
@@ -556,6 +606,7 @@ namespace MileTroServer
                 running.Remove(acc);
             player.Profile.CurCombat = null;
             refresh.Add(Record("profile", new Dbase("curCombat", null)));
+            TriggerTasks(player, args.QueryDbase("task"), refresh);
             GameServer.Log("{0} gave up combat {1} ({2})", acc.Guid, args.QueryInt("cGuid"), args.QueryBoolean("lost") ? "lost" : "quit");
             return null;
         }
@@ -572,9 +623,10 @@ namespace MileTroServer
         #region sweep and drops
 
         /// <summary>
-        /// {stage, passCount} -> {rewards: {"1": the rewards of the first pass}, finishedTask}. A
-        /// stage passed with three stars and all its achievements is swept with clear tickets and
-        /// its hearts, one card drop a pass.
+        /// {stage, passCount} -> {rewards: {"1": the rewards of the first pass}, finishedTask: the
+        /// ids of the daily tasks the passes finished}. A stage passed with three stars and all its
+        /// achievements is swept with clear tickets and its hearts, one card drop a pass; each
+        /// pass counts as a campaign win for the daily tasks.
         /// </summary>
         Dbase Mopup(ClientSession session, Account acc, PlayerData player, List<Dbase> refresh, Dbase args)
         {
@@ -594,14 +646,17 @@ namespace MileTroServer
 
             var rewards = new Dbase();
             var all = new List<Dbase>();
+            var wins = new object[passCount];
             for (int i = 1; i <= passCount; i++)
             {
                 Dbase[] reward = StageRewards(player, stage, null).ToArray();
                 rewards[i.ToString()] = reward;
                 all.AddRange(reward);
+                wins[i - 1] = new object[] { (int)COD.CombatType.Campaign, info.Difficulty };
             }
             BonusMgr.Instance.DoBonus(player, all.ToArray(), "mopup");
-            return new Dbase("rewards", rewards, "finishedTask", new List<int>());
+            List<int> finished = TriggerTasks(player, new Dbase(TaskTriggerType.CombatWin, wins), refresh);
+            return new Dbase("rewards", rewards, "finishedTask", finished);
         }
 
         /// <summary>
@@ -615,7 +670,7 @@ namespace MileTroServer
             if (!string.IsNullOrEmpty(error))
                 return RpcResponseUtil.CommonError(error);
             var changes = new Dbase();
-            CostGem(player.Profile, cost, changes);
+            CostGem(player, cost, changes);
             refresh.Add(Record("profile", changes));
             StageData data = CommonLayerExtra.GetStageData(player, stage);
             int difficulty = GlobalConst.GetStageDifficulty(stage);

@@ -156,7 +156,7 @@ namespace MileTroServer
         /// "after": the changed fields of the profile, and per container the new objects, the
         /// changed fields of the others and null for the removed ones.
         /// </summary>
-        static void Diff(Dbase before, Dbase after, List<Dbase> records)
+        internal static void Diff(Dbase before, Dbase after, List<Dbase> records)
         {
             foreach (KeyValuePair<string, object> kv in after)
             {
@@ -263,7 +263,7 @@ namespace MileTroServer
         /// Takes a price: coins, or gems (the bought "diamond" ones first when
         /// GlobalConst.UseDiamondFirst, else the free ones first). Null when paid, else the reason.
         /// </summary>
-        static string Pay(PlayerData player, int costType, int cost)
+        internal static string Pay(PlayerData player, int costType, int cost)
         {
             Dbase error = CommonLayerExtra.CheckCashEnough(player, costType, cost);
             if (error != null)

@@ -991,6 +991,7 @@ namespace Ixvera.Gs
                     eventTrigger.Trigger((int)CombatEventId.EvtExsitObject, block);
                     TriggerAchievement("MakeObject", block);
                     TriggerAchievement("MakeObjectQuickly", block, TotalMoveCount + 1);
+                    TriggerDailyTask("MakeObject", block.Type, block.Level);
                 }
                 else if (!block.IsEmpty && block.Type == type)
                 {

@@ -157,6 +157,7 @@ namespace Ixvera.Gs
                 if (combo > 0)
                 {
                     lastCombo = combo;
+                    TriggerDailyTask("MakeCombo", combo);
                     if (combo > prop.MaxCombo)
                     {
                         prop.MaxCombo = combo;

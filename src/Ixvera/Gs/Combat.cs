@@ -55,7 +55,8 @@ namespace Ixvera.Gs
         private int replaySpeed = 1;
         private List<UserOperate> replayOperates;
         private int replayIndex;
-        private Dbase dailyTasks = new Dbase();
+        private DailyTaskContainer dailyTasks;
+        private Dictionary<string, List<object>> taskEvents = new Dictionary<string, List<object>>();
         private List<DailyTaskData> finishedTasks = new List<DailyTaskData>();
 
         public Combat(CombatInput input)
@@ -71,6 +72,12 @@ namespace Ixvera.Gs
             Cache = new Dbase();
             Log = GlobalConst.CombatLog;
             IsInReplay = input.IsInReplay;
+            // The daily tasks counted are those of the player (the one logged in); a replay
+            // counts none.
+            if (!IsInReplay && PlayerDataOperator.Current != null)
+            {
+                dailyTasks = PlayerDataOperator.Current.DailyTask;
+            }
         }
 
         #region life cycle
@@ -679,30 +686,43 @@ namespace Ixvera.Gs
         #region daily tasks
 
         /// <summary>
-        /// Counts a daily-task event of this combat (kept for ExportDailyTask, which the client
-        /// sends with its result) and remembers its last arguments.
+        /// A daily-task event of this combat (TaskTriggerType, with its processor's arguments):
+        /// counted at once on the player's tasks, and kept for ExportDailyTask.
         /// </summary>
         public void TriggerDailyTask(string taskName, params object[] args)
         {
-            var task = dailyTasks.QueryDbase(taskName);
-            if (task == null)
+            List<object> events;
+            if (!taskEvents.TryGetValue(taskName, out events))
             {
-                task = new Dbase();
-                dailyTasks[taskName] = task;
+                events = new List<object>();
+                taskEvents[taskName] = events;
             }
-            task["count"] = task.QueryInt("count") + 1;
-            task["args"] = args;
+            events.Add(args);
+            if (dailyTasks != null)
+            {
+                finishedTasks.AddRange(TaskTriggerMgr.Trigger(dailyTasks.Values, taskName, args));
+            }
         }
 
+        /// <summary>
+        /// The player's tasks this combat finished.
+        /// </summary>
         public List<DailyTaskData> GetFinishedTasks()
         {
             return finishedTasks;
         }
 
+        /// <summary>
+        /// The events of this combat, trigger type to the arguments of each event in order, for
+        /// the server to count them on its copy of the player.
+        /// </summary>
         public Dbase ExportDailyTask()
         {
             var db = new Dbase();
-            db.CopyDbase(dailyTasks);
+            foreach (var kv in taskEvents)
+            {
+                db[kv.Key] = kv.Value.ToArray();
+            }
             return db;
         }
 
