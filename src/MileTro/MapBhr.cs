@@ -150,7 +150,7 @@ namespace MileTro
             }
             if (isLoadMap)
             {
-                moveBhr.ForcePos(pos);
+                moveBhr.ForcePos(new Vector3(pos.x, pos.y, moveBhr.moveCamera.transform.position.z));
                 return;
             }
             moveBhr.LerpToStage(pos, () => { EasyTouch.SetEnabled(true); });

@@ -1,4 +1,6 @@
-// Stand-in for the Unity engine (UnityEngine.Physics, Physics2D, RaycastHit, RaycastHit2D, Collider, BoxCollider, Collider2D): no simulation; a ray hits the box colliders of active objects, and nothing in 2D.
+// Stand-in for the Unity engine (UnityEngine.Physics, Physics2D, RaycastHit, RaycastHit2D, Collider, BoxCollider, Collider2D, BoxCollider2D): no simulation; a ray hits the box colliders of active objects, and in 2D the enabled box colliders whose box holds the point where it crosses their plane.
+using System.Collections.Generic;
+
 namespace UnityEngine {
     public struct RaycastHit {
         private Vector3 m_Point;
@@ -58,12 +60,41 @@ namespace UnityEngine {
     public struct RaycastHit2D {
         private Collider2D m_Collider;
 
+        internal RaycastHit2D(Collider2D collider) {
+            m_Collider = collider;
+        }
+
         public Collider2D collider {
             get { return m_Collider; }
         }
     }
 
     public class Collider2D : Behaviour {
+        // The collider's shape, moved by this in the object's local space.
+        [SerializeField]
+        internal Vector2 m_Offset;
+
+        // The distance along the ray to where it crosses the plane z of the object, when the shape
+        // holds that point; else -1.
+        internal virtual float Enter(Ray ray) {
+            return -1f;
+        }
+    }
+
+    // A rectangle of the given size around the offset, in the object's local x-y plane.
+    public class BoxCollider2D : Collider2D {
+        [SerializeField]
+        private Vector2 m_Size = new Vector2(1f, 1f);
+
+        internal override float Enter(Ray ray) {
+            float z = transform.position.z;
+            if (ray.direction.z == 0f) return -1f;
+            float distance = (z - ray.origin.z) / ray.direction.z;
+            if (distance < 0f) return -1f;
+            Vector3 local = transform.InverseTransformPoint(ray.origin + ray.direction * distance);
+            if (System.Math.Abs(local.x - m_Offset.x) > m_Size.x / 2f || System.Math.Abs(local.y - m_Offset.y) > m_Size.y / 2f) return -1f;
+            return distance;
+        }
     }
 
     public class Physics {
@@ -87,9 +118,23 @@ namespace UnityEngine {
     }
 
     public class Physics2D {
-        // No 2D colliders exist: no hit is written and the count is 0.
+        // The enabled 2D colliders of active objects in layerMask's layers that the ray meets within
+        // distance, nearest first, as many as results holds; returns how many were written.
         public static int GetRayIntersectionNonAlloc(Ray ray, RaycastHit2D[] results, float distance, int layerMask) {
-            return 0;
+            List<KeyValuePair<float, Collider2D>> hits = new List<KeyValuePair<float, Collider2D>>();
+            foreach (GameObject go in PlayerLoop.LiveGameObjects()) {
+                if (!go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
+                foreach (Collider2D collider in go.GetComponents<Collider2D>()) {
+                    if (!collider.enabled) continue;
+                    float d = collider.Enter(ray);
+                    if (d < 0f || d > distance) continue;
+                    hits.Add(new KeyValuePair<float, Collider2D>(d, collider));
+                }
+            }
+            hits.Sort((a, b) => a.Key.CompareTo(b.Key));
+            int count = System.Math.Min(hits.Count, results.Length);
+            for (int i = 0; i < count; i++) results[i] = new RaycastHit2D(hits[i].Value);
+            return count;
         }
     }
 }
