@@ -130,11 +130,12 @@ namespace MileTroUtils
             httpRequest.ContentType = "application/x-www-form-urlencoded";
             httpRequest.ContentLength = data.LongLength;
 
-            // The response is never read, so only the request body is written.
+            // The request goes out when its response is asked for; the response itself is not read.
             Stream dataSteam = httpRequest.GetRequestStream();
             // 写入请求流
             dataSteam.Write(data, 0, data.Length);
             dataSteam.Close();
+            httpRequest.GetResponse().Close();
         }
 
         public static void SendInfoToCrashServer(string info)
