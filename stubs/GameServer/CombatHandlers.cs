@@ -632,6 +632,7 @@ namespace MileTroServer
         {
             int stage = args.QueryInt("stage");
             int passCount = args.QueryInt("passCount");
+            player.Profile.UpdateHeart();
             string error = CommonLayerExtra.CheckCombatMopup(player, stage, passCount);
             if (!string.IsNullOrEmpty(error))
                 return RpcResponseUtil.CommonError(error);
