@@ -65,7 +65,7 @@ public static class Host
     }
 
     /// <summary>
-    /// Runs one command: click PATH, toggle PATH, type PATH TEXT, key NAME, swipe up|down|left|right,
+    /// Runs one command: click PATH, toggle PATH, type PATH TEXT, key NAME, swipe up|down|left|right [PATH],
     /// mouse X Y, wait N, quit. PATH starts with the name of an active object, e.g. LoginDlg/StartBtn;
     /// X Y is a screen point in pixels from the bottom left, where the left mouse button is pressed and released.
     /// </summary>
@@ -95,7 +95,7 @@ public static class Host
                 Input.SetKey(key, false);
                 break;
             case "swipe":
-                Swipe(words[1]);
+                Swipe(words[1], words.Length > 2 ? Find(words[2]) : null);
                 break;
             case "mouse":
                 Input.SetMousePosition(new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), 0f));
@@ -147,18 +147,50 @@ public static class Host
             ExecuteEvents.ExecuteHierarchy(target, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
     }
 
-    /// <summary>A finger pressed in the middle of the screen, moved a third of the screen, released.</summary>
-    static void Swipe(string direction)
+    /// <summary>
+    /// A finger pressed in the middle of the screen, moved a third of the screen, released. With a target
+    /// (the object under the finger, as the event system's raycast would find it) the finger also drags it:
+    /// the drag begins on the first move, follows each move and ends at the release.
+    /// </summary>
+    static void Swipe(string direction, GameObject target)
     {
         float dx = direction == "left" ? -1f : direction == "right" ? 1f : 0f;
         float dy = direction == "down" ? -1f : direction == "up" ? 1f : 0f;
         float cx = Screen.width / 2f, cy = Screen.height / 2f, length = Screen.width / 3f;
-        Touch(new Vector2(cx, cy), TouchPhase.Began);
+        PointerEventData drag = new PointerEventData(EventSystem.current);
+        drag.pointerId = 0;
+        drag.position = new Vector2(cx, cy);
+        Touch(drag.position, TouchPhase.Began);
         for (int i = 1; i <= 4; i++)
-            Touch(new Vector2(cx + dx * length * i / 4f, cy + dy * length * i / 4f), TouchPhase.Moved);
+        {
+            Vector2 at = new Vector2(cx + dx * length * i / 4f, cy + dy * length * i / 4f);
+            if (target != null)
+                Drag(target, drag, at, i == 1 ? ExecuteEvents.beginDragHandler : null);
+            Touch(at, TouchPhase.Moved);
+        }
         Vector2 to = new Vector2(cx + dx * length, cy + dy * length);
+        if (target != null)
+            Drag(target, drag, to, null);
         Touch(to, TouchPhase.Ended);
+        if (target != null)
+            Act(() => ExecuteEvents.ExecuteHierarchy(target, drag, ExecuteEvents.endDragHandler));
         Input.SetTouches(new Touch[0]);
+    }
+
+    /// <summary>The dragged finger moves to position: the drag begins there first when begin is given, then drags.</summary>
+    static void Drag(GameObject target, PointerEventData drag, Vector2 position, ExecuteEvents.EventFunction<IBeginDragHandler> begin)
+    {
+        drag.delta = position - drag.position;
+        drag.position = position;
+        Act(() =>
+        {
+            if (begin != null)
+            {
+                drag.dragging = true;
+                ExecuteEvents.ExecuteHierarchy(target, drag, begin);
+            }
+            ExecuteEvents.ExecuteHierarchy(target, drag, ExecuteEvents.dragHandler);
+        });
     }
 
     static void Touch(Vector2 position, TouchPhase phase)
@@ -171,15 +203,16 @@ public static class Host
     }
 
     /// <summary>
-    /// The open dialogs (active objects whose script's name ends in "Dlg") and their visible texts, then the
-    /// lines the scripts draw as gizmos.
+    /// The open dialogs (active objects whose script's name ends in "Dlg") and the combat's view, with their
+    /// visible texts (the combat's board as its rows of pieces), then the lines the scripts draw as gizmos.
     /// </summary>
     public static string ScreenText()
     {
         StringBuilder sb = new StringBuilder();
         foreach (MonoBehaviour script in Object.FindObjectsOfType(typeof(MonoBehaviour)))
         {
-            if (!script.GetType().Name.EndsWith("Dlg") || !script.gameObject.activeInHierarchy || !Visible(script.transform))
+            MileTro.CFCombat combat = script as MileTro.CFCombat;
+            if (!(script.GetType().Name.EndsWith("Dlg") || combat != null) || !script.gameObject.activeInHierarchy || !Visible(script.transform))
                 continue;
             sb.Append('[').Append(script.gameObject.name).Append(']');
             foreach (Text text in script.GetComponentsInChildren<Text>())
@@ -188,10 +221,27 @@ public static class Host
                     sb.Append(' ').Append(text.text.Replace('\n', ' ')).Append(" |");
             }
             sb.AppendLine();
+            if (combat != null && combat.map != null && combat.map.Blocks != null)
+                Board(sb, combat.map.Blocks);
         }
         foreach (string line in Gizmos.Repaint())
             sb.Append("[gizmo] ").AppendLine(line);
         return sb.ToString();
+    }
+
+    /// <summary>The board's rows from the top, each cell the key of the piece shown on it ("." for none).</summary>
+    static void Board(StringBuilder sb, MileTro.CBlock[][] blocks)
+    {
+        foreach (MileTro.CBlock[] row in blocks)
+        {
+            sb.Append("[board]");
+            foreach (MileTro.CBlock block in row)
+            {
+                string key = block.Element == null ? null : block.Element.ElementKey;
+                sb.Append(' ').Append(string.IsNullOrEmpty(key) ? "." : key);
+            }
+            sb.AppendLine();
+        }
     }
 
     /// <summary>False when a CanvasGroup on the way up hides it (dialogs hidden by alpha).</summary>
