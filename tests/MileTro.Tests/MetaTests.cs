@@ -420,11 +420,10 @@ namespace MileTro.Tests
             Assert.Equal(Text("PurchasingUnavailable"), Prompted());
             Assert.Equal(gem, Player.Profile.GemTotal);
 
-            // Paid: the receipt goes to the server (4024); IAPMgr's handler of push 1805 grants
+            // Paid: IAPMgr sends the receipt to the server (4024); its handler of push 1805 grants
             // the gems, 300 bought and 10 more.
             Press(() => ShopMgr.Instance.PurchaseProduct(102));
             Dbase receipt = Paid("gem_300", "order-1");
-            Assert.True(RpcResponseUtil.IsSuccessAll(Send(4024, receipt)));
             Assert.True(Until(() => Player.Profile.Diamond == diamond + 300));
             Assert.Equal(gem + 300 + 10, Player.Profile.GemTotal);
             Assert.Equal("DuplicateTransaction", RpcResponseUtil.Desc(Send(4024, receipt)));
@@ -433,7 +432,7 @@ namespace MileTro.Tests
             Host.Run("click MainDlg/SigningBtn");
             Button buy = GameObject.Find("TaskSignDlg").transform.Find("SignPanel/MonthCard/MonthCardBtn").GetComponent<Button>();
             Press(() => buy.onClick.Invoke());
-            Assert.True(RpcResponseUtil.IsSuccessAll(Send(4024, Paid("month_card", "order-2"))));
+            Paid("month_card", "order-2");
             Assert.True(Until(() => Player.Profile.MonthCardExpiredTime > CommonLayer.GetServerTime()));
             Assert.Equal(gem + 310 + GlobalConst.MonthCardFirstRewardGemNum, Player.Profile.GemTotal);
             AssertInStep();
@@ -446,9 +445,8 @@ namespace MileTro.Tests
 
         /// <summary>
         /// The store stand-in is paid for the product's purchase pending: it gives the product its
-        /// receipt and calls IAPMgr.ProcessPurchase. IAPMgr.ValidateReceipt shows its wait dialog
-        /// before sending, and that dialog has no view yet (PurchasingWaitDlg throws): so the
-        /// receipt request is made here as ValidateReceipt makes it.
+        /// receipt and calls IAPMgr.ProcessPurchase, whose ValidateReceipt sends it to the server.
+        /// Returns the receipt request as ValidateReceipt makes it, to send it once more.
         /// </summary>
         static Dbase Paid(string productId, string orderId)
         {
