@@ -85,11 +85,6 @@ namespace UnityEngine {
             Input.Reset();
         }
 
-        // Sends OnApplicationFocus(focus) to the scripts, as when the player window gains or loses focus.
-        public static void SendApplicationFocus(bool focus) {
-            SendMessage(m => m.OnApplicationFocus, new object[] { focus });
-        }
-
         internal static void SendMessage(Func<ScriptMethods, MethodInfo> pick, object[] args) {
             foreach (MonoBehaviour s in s_Scripts.ToArray()) {
                 if (s.m_Destroyed || !s.m_Awoken || !s.gameObject.activeInHierarchy) continue;
