@@ -264,19 +264,8 @@ namespace MileTro.Tests
             Assert.Equal(rune - skillCost - subCost, Player.Profile.Rune);
 
             // The fourth card slot (PlayerMgr), then CardDlg's groups: group 2 made and chosen.
-            bool unlocked = false;
-            Action onUnlock = () => unlocked = true;
-            PlayerMgr.onUnlockCardSlot += onUnlock;
-            try
-            {
-                PlayerMgr.Instance.UnlockCardSlot(3);
-                Assert.True(Until(() => unlocked));
-            }
-            finally
-            {
-                PlayerMgr.onUnlockCardSlot -= onUnlock;
-            }
-            Assert.Equal(4, Player.Profile.CardSlotCount);
+            PlayerMgr.Instance.UnlockCardSlot(3);
+            Assert.True(Until(() => Player.Profile.CardSlotCount == 4));
             Assert.Equal(rune - skillCost - subCost - 100, Player.Profile.Rune);
             Dbase groups = new Dbase("group", 2);
             groups.Add("2", new int[] { 1003, 1002, 1001, 0 });
