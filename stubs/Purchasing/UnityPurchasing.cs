@@ -6,23 +6,18 @@ using System.Text.Json;
 namespace UnityEngine.Purchasing {
     /// <summary>
     /// Initialize answers on a later frame: OnInitialized with every product the builder declared
-    /// (OnInitializeFailed(NoProductsAvailable) when there is none). A product's metadata comes from
-    /// the catalogue given to SetCatalog, else it is "$0.01" / "Fake title for {id}" / "Fake
-    /// description" / "USD" / 0.01. InitiatePurchase fails on a later frame with
+    /// (OnInitializeFailed(NoProductsAvailable) when there is none), each with the metadata
+    /// "$0.01" / "Fake title for {id}" / "Fake description" / "USD" / 0.01. InitiatePurchase fails on a later frame with
     /// PurchasingUnavailable; ConfirmPendingPurchase does nothing. Nothing but a test's own call to
     /// CompletePurchaseForTest makes a purchase go through.
     /// </summary>
     public static class UnityPurchasing {
-        static IDictionary<string, ProductMetadata> s_Catalog;
         static Store s_Store;
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder) {
             List<Product> products = new List<Product>();
             foreach (ProductDefinition d in builder.m_Products) {
-                ProductMetadata metadata;
-                if (s_Catalog == null || !s_Catalog.TryGetValue(d.id, out metadata)) {
-                    metadata = new ProductMetadata("$0.01", "Fake title for " + d.id, "Fake description", "USD", 0.01m);
-                }
+                ProductMetadata metadata = new ProductMetadata("$0.01", "Fake title for " + d.id, "Fake description", "USD", 0.01m);
                 products.Add(new Product(d, metadata));
             }
             Store store = new Store(listener, new ProductCollection(products.ToArray()));
@@ -31,12 +26,6 @@ namespace UnityEngine.Purchasing {
                 if (store.products.all.Length == 0) listener.OnInitializeFailed(InitializationFailureReason.NoProductsAvailable);
                 else listener.OnInitialized(store, store);
             });
-        }
-
-        // The stand-in's price list (product id to metadata) for the stores initialized after this call;
-        // null goes back to the fixed metadata.
-        public static void SetCatalog(IDictionary<string, ProductMetadata> catalog) {
-            s_Catalog = catalog;
         }
 
         /// <summary>
