@@ -164,7 +164,7 @@ namespace MileTro {
             GameSession.WaitingNetwork(true);
             try {
                 //platform FaceBook 10
-                var ret = SdkMgr.Authorize(cn.sharesdk.unity3d.PlatformType.Facebook);
+                var ret = SdkMgr.Authorize(cn.sharesdk.unity3d.PlatformType.FaceBook);
                 // Authorize returning -1 means no auth callback will come, so the waiting overlay
                 // is closed here. Otherwise OnAuthResultHandler closes it.
                 if (ret == -1) {
@@ -182,8 +182,8 @@ namespace MileTro {
         GameSession.WaitingNetwork(false);
         if (state == cn.sharesdk.unity3d.ResponseState.Success) {
           if (result != null && result.Count > 0) {
-            if (type == cn.sharesdk.unity3d.PlatformType.Facebook) {
-              Hashtable userInfo = SdkMgr.GetAuthInfo(cn.sharesdk.unity3d.PlatformType.Facebook);
+            if (type == cn.sharesdk.unity3d.PlatformType.FaceBook) {
+              Hashtable userInfo = SdkMgr.GetAuthInfo(cn.sharesdk.unity3d.PlatformType.FaceBook);
               if (userInfo == null) {
                 Debug.Log("auth info is null!!");
                 return;

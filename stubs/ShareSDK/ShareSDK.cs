@@ -5,7 +5,8 @@ using UnityEngine;
 
 namespace cn.sharesdk.unity3d {
     public enum PlatformType {
-        Facebook = 10
+        Facebook = 10,
+        FaceBook = Facebook
     }
 
     public enum ResponseState {

@@ -29,12 +29,11 @@ namespace UnityEngine {
         public TouchPhase phase { get; set; }
     }
 
-    // "Down" and "Up" are true during the one frame after the host changed the state.
+    // "Down" is true during the one frame after the host changed the state.
     // Host API (not Unity API): SetKey, SetMouseButton, SetMousePosition, SetTouches, called before PlayerLoop.RunFrame.
     public static class Input {
         static readonly HashSet<KeyCode> s_Keys = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> s_KeysUp = new HashSet<KeyCode>();
         static readonly bool[] s_Mouse = new bool[3];
         static readonly bool[] s_MouseDown = new bool[3];
         static readonly bool[] s_MouseUp = new bool[3];
@@ -43,7 +42,6 @@ namespace UnityEngine {
 
         public static bool GetKey(KeyCode key) { return s_Keys.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return s_KeysDown.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return s_KeysUp.Contains(key); }
 
         public static bool GetMouseButton(int button) { return button >= 0 && button < 3 && s_Mouse[button]; }
         public static bool GetMouseButtonDown(int button) { return button >= 0 && button < 3 && s_MouseDown[button]; }
@@ -59,7 +57,7 @@ namespace UnityEngine {
         // Host: a key goes down (true) or up (false).
         public static void SetKey(KeyCode key, bool down) {
             if (down && s_Keys.Add(key)) s_KeysDown.Add(key);
-            if (!down && s_Keys.Remove(key)) s_KeysUp.Add(key);
+            if (!down) s_Keys.Remove(key);
         }
 
         // Host: mouse button 0 (left), 1 (right) or 2 (middle) goes down or up.
@@ -82,7 +80,6 @@ namespace UnityEngine {
 
         internal static void EndFrame() {
             s_KeysDown.Clear();
-            s_KeysUp.Clear();
             for (int i = 0; i < 3; i++) {
                 s_MouseDown[i] = false;
                 s_MouseUp[i] = false;

@@ -107,14 +107,6 @@ namespace XLua {
                     return fromUserData(L, idx, type);
                 };
             }
-            if (type.IsInterface && translator.HasInterfaceBridge(type)) {
-                return (L, idx, target) => {
-                    if (LuaAPI.lua_type(L, idx) == LuaTypes.LUA_TTABLE) {
-                        return translator.CreateInterfaceBridge(L, type, idx);
-                    }
-                    return fromUserData(L, idx, type);
-                };
-            }
             if (type.IsArray) {
                 return genArrayCaster(type);
             }
@@ -322,8 +314,7 @@ namespace XLua {
             }
             // A struct reads from a table only through its registered (generated) getter.
             bool tableFits = type.IsArray || (type.IsValueType && translator.HasCustomGet(type))
-                || (type.IsGenericType && (typeof(IList).IsAssignableFrom(type) || typeof(IDictionary).IsAssignableFrom(type)))
-                || (type.IsInterface && translator.HasInterfaceBridge(type));
+                || (type.IsGenericType && (typeof(IList).IsAssignableFrom(type) || typeof(IDictionary).IsAssignableFrom(type)));
             bool nilFits = !type.IsValueType;
             return (L, idx) => {
                 LuaTypes t = LuaAPI.lua_type(L, idx);

@@ -22,7 +22,6 @@ namespace XLua {
         readonly Dictionary<int, Type> typeMap = new Dictionary<int, Type>();
         readonly HashSet<Type> loaded_types = new HashSet<Type>();
         readonly Dictionary<Type, Action<IntPtr>> delayWrap = new Dictionary<Type, Action<IntPtr>>();
-        readonly Dictionary<Type, Func<int, LuaEnv, LuaBase>> interfaceBridgeCreators = new Dictionary<Type, Func<int, LuaEnv, LuaBase>>();
 
         readonly Dictionary<Type, Delegate> push_func_with_type = new Dictionary<Type, Delegate>();
         readonly Dictionary<Type, Delegate> get_func_with_type = new Dictionary<Type, Delegate>();
@@ -75,10 +74,6 @@ namespace XLua {
 
         public void DelayWrapLoader(Type type, Action<IntPtr> loader) {
             delayWrap[type] = loader;
-        }
-
-        public void AddInterfaceBridgeCreator(Type type, Func<int, LuaEnv, LuaBase> creator) {
-            interfaceBridgeCreators.Add(type, creator);
         }
 
         // Loads the type's metatable and class table once: through its registered wrapper, or, for a type
@@ -463,19 +458,6 @@ namespace XLua {
 
         internal bool HasCustomGet(Type type) {
             return custom_get_funcs.ContainsKey(type);
-        }
-
-        internal bool HasInterfaceBridge(Type type) {
-            return interfaceBridgeCreators.ContainsKey(type);
-        }
-
-        internal object CreateInterfaceBridge(IntPtr L, Type interfaceType, int idx) {
-            Func<int, LuaEnv, LuaBase> creator;
-            if (!interfaceBridgeCreators.TryGetValue(interfaceType, out creator)) {
-                throw new InvalidCastException("This type must add to CSharpCallLua: " + interfaceType);
-            }
-            LuaAPI.lua_pushvalue(L, idx);
-            return creator(LuaAPI.luaL_ref(L, LuaIndexes.LUA_REGISTRYINDEX), luaEnv);
         }
 
         // Values from oldTop + 1 to the top as C# objects, popped; null when there are none.

@@ -12,7 +12,7 @@ using static MileTro.Tests.SessionTests;
 
 namespace MileTro.Tests
 {
-    // Jobs 9, 10, 11 and 18 on the client: a new guest enters the world through the program's own
+    // Campaign and challenge combats, their replays and a sweep on the client: a new guest enters the world through the program's own
     // start (SessionTests' helpers), then combats go through CombatMgr and the combat view CFCombat
     // against the game-server stand-in in-process, which checks each finished combat by playing
     // its record again. Each combat's seed is the test's (the stand-in's start reply, which is also
@@ -253,6 +253,14 @@ namespace MileTro.Tests
             Assert.Equal(string.Empty, CombatMgr.Instance.StartChallenge(floors[floors.Count - 1].id, null));
             Combat cob = Started();
             Assert.Equal(floors[0].id, cob.StageInfo.id);
+            int leftRound = -1, upgrades = -1;
+            var onChangeStage = cob.onChangeStage;
+            cob.onChangeStage = (left, upgraded) =>
+            {
+                leftRound = left;
+                upgrades = upgraded.Count;
+                onChangeStage(left, upgraded);
+            };
 
             Play(cob, () => cob.IsEnd || cob.IsSuspend || cob.SubStage > 0);
 
@@ -261,6 +269,10 @@ namespace MileTro.Tests
             Assert.True(Frames(() => cob.SubStage == 1 && CF.CanMove()), "the next floor did not come");
             Assert.Equal(floors[1].id, cob.StageInfo.id);
             Assert.Equal(cob.Enemy.MaxLife, cob.Enemy.Life);
+            Assert.Equal(0, cob.TotalMoveCount);
+            // each full ChallengeUpgradeBlockLeftRound of the rounds left raised a piece
+            Assert.True(leftRound > 0);
+            Assert.Equal(leftRound / GlobalConst.ChallengeUpgradeBlockLeftRound, upgrades);
 
             // Quit from the combat's settings, confirmed: the server drops it, back on the main screen.
             Click(CF.gameObject, "SetBtn");

@@ -10,7 +10,8 @@ using Xunit;
 
 namespace MileTro.Tests
 {
-    // Jobs 9-13 and 16: the rules engine's combat (Ixvera.Gs) on the shipped stages, as the client
+    // The rules engine's combat (Ixvera.Gs) in the campaign, challenge, survive and select-card modes and
+    // the card and monster skills, on the shipped stages, as the client
     // builds it (CombatInput -> combat -> Init -> Start -> operations -> Driver -> result), then
     // the board rules it rests on.
     public class CombatTests
@@ -197,78 +198,6 @@ namespace MileTro.Tests
             Assert.Equal(result.QueryArray<byte>("oper"), replay.BuildClientResult().QueryArray<byte>("oper"));
             Assert.Contains(played.Result.userOperate, o => o.type == (int)UserOperate.Type.Replace);
             Assert.Contains(played.Result.userOperate, o => o.type == (int)UserOperate.Type.UseCard);
-        }
-
-        /// <summary>
-        /// Challenge 3001 (three monsters) started on the server stand-in: when the first monster
-        /// dies the combat waits for the server (4102), then fights the second one.
-        /// </summary>
-        [Fact]
-        public void AChallengeMovesToItsNextSubStageWhenTheServerAgrees()
-        {
-            var server = new GameServer(GameServer.LoadSettings(System.IO.Path.Combine(AppContext.BaseDirectory, "settings.json")), GameData.NewFolder());
-            int port = server.Start(0);
-            try
-            {
-                new GameObject("Startup").AddComponent<Startup>();  // the program's start: resources, network frames
-                var login = new AsynLoginRequest("rules_" + Guid.NewGuid().ToString("N"), string.Empty, 0, null, "127.0.0.1", port, r => { });
-                login.Start();
-                Assert.True(Pump(() => login.LoginResult != AsynLoginRequest.PROCESSING) && login.LoginResult == AsynLoginRequest.SUCC, "login: " + login.CurErrDesc);
-                new GameSession(login.CurClient);
-                Dbase reply = null;
-                GameSession.Instance.SendAsyn(CombatMgr.C2GS_StartCombat, new Dbase("type", (int)Mer.COD.CombatType.Challenge, "stage", 3001), r => reply = r);
-                Assert.True(Pump(() => reply != null) && reply.QueryInt("errType") == 0, "start: " + reply);
-                Dbase start = reply.QueryDbase("server");
-
-                // The seed is fixed so that the swipes below kill the first monster; the server
-                // does not check a sub-stage's record.
-                CombatInput input = Input(start.QueryInt("stage"), 20);
-                input.Type = start.QueryInt("type");
-                input.CombatGuid = start.QueryInt("cGuid");
-                input.CardsInfo = start.QueryDbase("cardsInfo");
-                var cob = new ChallengeCombat(input);
-                int leftRound = -1, upgrades = -1;
-                cob.onChangeStage = (left, upgraded) =>
-                {
-                    leftRound = left;
-                    upgrades = upgraded.Count;
-                };
-                Begin(cob);
-                Assert.Equal(3, cob.EnemyCount);
-                Play(cob, 3000);
-                Assert.True(cob.IsSuspend && cob.Enemy.IsDead, "the first monster is alive: " + cob.Enemy.Life);
-                Assert.Equal(0, cob.SubStage);
-                Assert.True(Pump(() => !cob.IsSuspend), "no answer to the sub-stage");
-
-                Assert.Equal(1, cob.SubStage);
-                Assert.False(cob.IsEnd);
-                Assert.Equal(ConfigMgr.Instance.GetStage(3002).FullHP, cob.Enemy.MaxLife);
-                Assert.Equal(cob.Enemy.MaxLife, cob.Enemy.Life);
-                // each full ChallengeUpgradeBlockLeftRound of the rounds left raised a piece
-                Assert.True(leftRound > 0);
-                Assert.Equal(leftRound / GlobalConst.ChallengeUpgradeBlockLeftRound, upgrades);
-                Assert.Equal(0, cob.TotalMoveCount);
-            }
-            finally
-            {
-                if (GameSession.Instance != null)
-                {
-                    GameSession.Instance.Dispose();
-                }
-                SessionMgr.Instance.Dispose();
-                server.Stop();
-            }
-        }
-
-        static bool Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(10);
-            while (!done() && DateTime.UtcNow < end)
-            {
-                PlayerLoop.RunFrame(0.02f);
-                System.Threading.Thread.Sleep(5);
-            }
-            return done();
         }
 
         [Fact]

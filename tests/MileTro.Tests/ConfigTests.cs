@@ -10,7 +10,7 @@ using Xunit;
 
 namespace MileTro.Tests
 {
-    // Job 1's config step (GlobalConst, languages, the client and shared tables) and the rules of
+    // The start's config step (GlobalConst, languages, the client and shared tables) and the rules of
     // the loaders: the local patch folder over the package, CSV comments and row filters, missing
     // keys and tables.
     public class ConfigTests : IDisposable

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace MileTro.Tests
 {
-    // Job 30: the short id pool.
+    // The short id pool.
     public class IdComTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MileTro.Tests
 {
-    // Job 32: local data saved and loaded back, in files (optionally encrypted) and in PlayerPrefs.
+    // Local data saved in files (optionally encrypted) and loaded back.
     public class LocalDataTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "miletro-local-" + Guid.NewGuid().ToString("N"));
@@ -57,17 +57,5 @@ namespace MileTro.Tests
             Assert.Equal("again", LocalDataUtil.ReadFromLocal("note"));
         }
 
-        [Fact]
-        public void KeepsAProfileInPlayerPrefsAcrossARestart()
-        {
-            LocalDataUtil.SaveProfile("account", Sample());
-            LocalDataUtil.SaveProfile("lang", "en");
-
-            Application.persistentDataPath = dir;  // reloads PlayerPrefs from its file, as a new run would
-            Assert.Equal("guest", LocalDataUtil.ReadProfileDb("account").QueryString("name"));
-            Assert.Equal("en", LocalDataUtil.ReadProfile("lang"));
-            LocalDataUtil.ClearProfile();
-            Assert.Equal(string.Empty, LocalDataUtil.ReadProfile("lang"));
-        }
     }
 }

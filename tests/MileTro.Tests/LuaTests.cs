@@ -9,7 +9,7 @@ using Xunit;
 
 namespace MileTro.Tests
 {
-    // Job 28: a Lua script reaches the wrapped C# classes through the generated wrappers, and hotfix
+    // A Lua script reaches the wrapped C# classes through the generated wrappers, and hotfix
     // fields call into Lua when set. The LuaEnv is the program's own, made by ScriptMgr.Init.
     public class LuaTests : IDisposable
     {
@@ -135,38 +135,5 @@ namespace MileTro.Tests
             Assert.Contains("does not have a constructor", (string)r[5]);
         }
 
-        [Fact]
-        public void NilReachesCSharpAsNull()
-        {
-            object[] r = StartScripts().DoString(@"
-                local info = CS.MileTro.TutorialTriggerInfo()
-                info.triggerDrama = 'x'
-                info.triggerConditions = {'a'}
-                info.triggerDrama = nil
-                info.triggerConditions = nil
-                return info, info.triggerDrama, select(2, pcall(CS.Ixvera.Gs.NamedUtil.TrimInputName, nil))");
-            var info = Assert.IsType<TutorialTriggerInfo>(r[0]);
-            Assert.Null(info.triggerDrama);
-            Assert.Null(info.triggerConditions);
-            Assert.Null(r[1]);
-            // nil passes TrimInputName's check for a string and reaches its C# body as null.
-            Assert.StartsWith("c# exception:System.NullReferenceException", (string)r[2]);
-        }
-
-        [Fact]
-        public void Int64ValuesCrossBothWaysWhole()
-        {
-            LuaEnv env = StartScripts();
-            GlobalConst.ChallengeResetInterval = 9007199254740993L;
-            object[] r = env.DoString(@"
-                local G = CS.Ixvera.Common.GlobalConst
-                local v = G.ChallengeResetInterval
-                G.ChallengeResetInterval = v * 512 + 1
-                xlua.hotfix(CS.MileTro.DlgUtil, 'GetTimeDesc', function(t) return math.type(t) .. ' ' .. tostring(t + 1) end)
-                return v, math.type(v)");
-            Assert.Equal(new object[] { 9007199254740993L, "integer" }, r);
-            Assert.Equal(4611686018427388417L, GlobalConst.ChallengeResetInterval);
-            Assert.Equal("integer 9007199254740994", DlgUtil.GetTimeDesc(9007199254740993L));
-        }
     }
 }

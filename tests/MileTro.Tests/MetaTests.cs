@@ -20,7 +20,8 @@ using Stopwatch = System.Diagnostics.Stopwatch;
 
 namespace MileTro.Tests
 {
-    // Jobs 19-27 and 31, the meta game: each test starts the program through the player's host
+    // The meta game (card room, talents, draws, shop, mail, sign-in and tasks, star book, settings,
+    // tutorial and ads) and the error report: each test starts the program through the player's host
     // (scene Prepare), logs a new guest in against the game-server stand-in (in-process, on a free
     // port that the channel config of the local patch folder names) and enters the world; then it
     // presses the buttons that have views, or calls the manager or sends the request the dialog
@@ -228,8 +229,6 @@ namespace MileTro.Tests
             return Convert.ToDecimal(value).ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        // ---------------------------------------------------------------- 19 card room
-
         [Fact]
         public void TheCardRoomUpgradesACardAndItsSkillsUnlocksASlotAndKeepsTheGroups()
         {
@@ -303,8 +302,6 @@ namespace MileTro.Tests
             Assert.Equal(before, Canon(Player.Export()));
         }
 
-        // ---------------------------------------------------------------- 20 talents
-
         [Fact]
         public void TheSwordButtonUpgradesATalentWhileTheRunesLast()
         {
@@ -332,8 +329,6 @@ namespace MileTro.Tests
             AssertInStep();
         }
 
-        // ---------------------------------------------------------------- 21 draws
-
         [Fact]
         public void FreeDrawsComeFromTheMainScreenThenWaitAndPaidDrawsCostGems()
         {
@@ -360,8 +355,6 @@ namespace MileTro.Tests
             Assert.True(Player.Cards.Values.Sum(c => c.Count) > cards);
             AssertInStep();
         }
-
-        // ---------------------------------------------------------------- 22 shop
 
         [Fact]
         public void TheShopSellsForCoinsAndGemsAndTheDailyOffersOnce()
@@ -447,8 +440,6 @@ namespace MileTro.Tests
                 "currencyCode", product.metadata.isoCurrencyCode, "price", product.metadata.localizedPrice);
         }
 
-        // ---------------------------------------------------------------- 23 mail
-
         [Fact]
         public void TheWelcomeMailIsReadClaimedOnceAndOnlyThenDeleted()
         {
@@ -486,8 +477,6 @@ namespace MileTro.Tests
             AssertInStep();
         }
 
-        // ---------------------------------------------------------------- 24 sign-in and daily tasks
-
         [Fact]
         public void TheDailyDialogSignsInOnceADayAndPaysAFinishedTask()
         {
@@ -523,8 +512,6 @@ namespace MileTro.Tests
             AssertInStep();
         }
 
-        // ---------------------------------------------------------------- 25 collect-star book
-
         [Fact]
         public void StarRewardsAreClaimedInOrderOnceTheStarsAreThere()
         {
@@ -555,8 +542,6 @@ namespace MileTro.Tests
             Assert.Null(Player.Cards.GetCard(1009));
             AssertInStep();
         }
-
-        // ---------------------------------------------------------------- 26 settings and account
 
         [Fact]
         public void GiftCodesPayOnceAndTheSettingsOutliveARestart()
@@ -593,8 +578,6 @@ namespace MileTro.Tests
             Assert.False(LocalNotificationMgr.Instance.IsNotificationOn);
             Assert.Equal(language, LanguageMgr.Instance.Language);
         }
-
-        // ---------------------------------------------------------------- 27 tutorial, ads, notifications
 
         [Fact]
         public void ATutorialPlaysOnceAnAdRewardNeedsAWatchedVideoAndRemindersFollowTheDraws()
@@ -637,8 +620,6 @@ namespace MileTro.Tests
             LocalNotificationMgr.Instance.Schedule_HeartAndFreeCard_Notification();
             Assert.Empty(NotificationManager.Requested);
         }
-
-        // ---------------------------------------------------------------- 31 error report
 
         [Fact]
         public void AnErrorIsPostedToTheReportUrlOfTheClientConfig()

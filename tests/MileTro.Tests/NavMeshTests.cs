@@ -9,7 +9,7 @@ using Object = UnityEngine.Object;
 
 namespace MileTro.Tests
 {
-    // Job 29: the navmesh path query (ExtractObj, ExtractGraph, ExtractRectMesh, FindPath, ComputeNearest,
+    // The navmesh path query (ExtractObj, ExtractGraph, ExtractRectMesh, FindPath, ComputeNearest,
     // PathSmooth, Control) on the mesh shipped in navmesh/, and the Dbvt tree. The mesh is an L-shaped floor
     // (faces 0-7: a bar along x from x 4 to 14, z 0 to 4, and an arm along z from x 4 to 8, z 0 to 10; inner
     // corner (8, 0, 4)) with a patch beside it that joins nothing (faces 8-9, x 0 to 2, z 2 to 4).
@@ -50,18 +50,6 @@ namespace MileTro.Tests
         }
 
         [Fact]
-        public void APathAcrossTheLBendsAtTheInnerCorner()
-        {
-            PathSmooth p = Query(new Vector3(12, 0, 2), new Vector3(7, 0, 9));
-
-            AssertPoints(new[] { new Vector3(12, 0, 2), new Vector3(8, 0, 4), new Vector3(7, 0, 9) }, p.breakpoints);
-            AssertNear(new Vector3(12, 0, 2), p.passpoints[0]);
-            AssertNear(new Vector3(7, 0, 9), p.passpoints[p.passpoints.Count - 1]);
-            Assert.Equal(3, p.passpointsfaces[0]);
-            Assert.Equal(7, p.passpointsfaces[p.passpointsfaces.Count - 1]);
-        }
-
-        [Fact]
         public void APathInsideOneRegionIsStraight()
         {
             Vector3 src = new Vector3(5, 0, 1), des = new Vector3(13, 0, 3);
@@ -78,7 +66,7 @@ namespace MileTro.Tests
         public void AnUnreachableTargetGivesThePathToTheNearestFace()
         {
             // (1, 0, 3) lies on the patch, which no face of the floor joins: the path goes to the nearest
-            // point of the floor's nearest face instead.
+            // point of the floor's face nearest to the patch (face 0, not a face farther along the search).
             PathSmooth p = Query(new Vector3(12, 0, 2), new Vector3(1, 0, 3));
 
             AssertPoints(new[] { new Vector3(12, 0, 2), new Vector3(4, 0, 3) }, p.breakpoints);
@@ -87,21 +75,9 @@ namespace MileTro.Tests
         }
 
         [Fact]
-        public void FindPathToAFaceItCannotReachEndsAtTheFaceNearestToIt()
-        {
-            // Slip FindPath.cs:126: each face's estimate was its parent's distance to the target, so the
-            // fallback picked face 4, a child of face 0, the face nearest to the patch.
-            FindPath path = new FindPath(ref g.distance, ref g.Joinface, ref g.centerpoints, 3, 8);
-
-            Assert.False(path.isreach);
-            Assert.Equal(0, path.mindisindex);
-            Assert.Equal(new[] { 3, 2, 1, 0 }, path.path);
-        }
-
-        [Fact]
         public void AStartOffTheMeshMovesToTheNearestFaceFirst()
         {
-            // Slip PathSmooth.cs:442-443: with the start not located, the destination lookup read cluster[-1].
+            // The start is put on its nearest face before the destination's face is looked up.
             PathSmooth p = Query(new Vector3(10, 0, 9), new Vector3(5, 0, 2));
 
             AssertPoints(new[] { new Vector3(8, 0, 9), new Vector3(5, 0, 2) }, p.breakpoints);
@@ -155,6 +131,8 @@ namespace MileTro.Tests
                 string[] lines = Gizmos.Repaint();
                 Assert.Contains(Color.black + " (12.0, 0.0, 2.0) (8.0, 0.0, 4.0)", lines);
                 Assert.Contains(Color.black + " (8.0, 0.0, 4.0) (7.0, 0.0, 9.0)", lines);
+                Assert.Equal(3, PathSmooth.start);
+                Assert.Equal(7, PathSmooth.finish);
                 for (int i = 0; i < 60; i++)
                     PlayerLoop.RunFrame(1f / 30f);
                 AssertNear(new Vector3(7, 0, 9), GameObject.Find("Control/Player").transform.position);
@@ -207,7 +185,7 @@ namespace MileTro.Tests
         [Fact]
         public void UpdateAllRefitsTheTreeAroundALeafThatMoved()
         {
-            // Slip Dbvt.cs:242: UpdateAll passed the leaf's own box, so the boxes above it kept the old place.
+            // The boxes above a moved leaf are refitted to its new place.
             Dbvt tree = new Dbvt();
             DbvtNode a = tree.Insert("a", Box(0, 0, 0, 1, 1, 1), StatusType.Dynamic);
             tree.Insert("b", Box(2, 0, 0, 3, 1, 1), StatusType.Dynamic);

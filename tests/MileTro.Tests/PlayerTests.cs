@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MileTro.Tests
 {
-    // Jobs 1, 3 and 6 through the player's host: from scene Prepare to the login screen, a new guest
+    // The start, a guest's login and the entry into the world through the player's host: from scene Prepare to the login screen, a new guest
     // logs in against the game-server stand-in (started in-process on a free port, which the channel
     // config of the local patch folder names), names the player and reaches the main screen; a second
     // start with the same saved data comes back to it as the same player.

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MileTro.Tests
 {
-    // Jobs 9, 16, 18, 19, 21, 24, 5: the rest of the rules (stage achievements and stars,
+    // The rest of the rules (stage achievements and stars,
     // terrain, rewards, cards, daily tasks, names) on the shipped data, with the player the
     // client builds from its login reply.
     public class RulesTests

@@ -13,7 +13,7 @@ using Object = UnityEngine.Object;
 
 namespace MileTro.Tests
 {
-    // Jobs 3, 4, 5, 6 and 8 (and job 2's too-old client): the login screen, the session and its
+    // The login screen (and the version check's too-old client), the session and its
     // re-login, naming the player and going back to login, against the game-server stand-in
     // started in-process on a free port of 127.0.0.1. Replies come in on engine frames. The
     // helpers that start the program and enter its world serve ClientCombatTests too.

@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 
 namespace MileTro.Tests
 {
-    // Job 1 (Startup -> StageMgr -> InitStage -> LoginDlg) and the rules of the client shell:
+    // The start (Startup -> StageMgr -> InitStage -> LoginDlg) and the rules of the client shell:
     // dialogs by name (DlgMgr, DlgScript), the message box, the stages and the push dispatcher.
     // Each test starts the Startup scene as the host does; its Init stage sets DlgMgr's canvases
     // from UICanvasGroup and loads the static dialogs.
