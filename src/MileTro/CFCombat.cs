@@ -662,6 +662,8 @@ namespace MileTro
                 var dlg = go.GetComponent<CombatSetDlg>();
                 if (null != dlg)
                 {
+                    // Held while the dialog is open; its close goes on with the combat.
+                    Suspend(true);
                     dlg.SetData(this);
                 }
             }

@@ -94,6 +94,12 @@ namespace MileTro
             }
             go.transform.SetParent(parent);
             GameObjectUtil.Normalize(go.transform);
+            // Hidden while the combat stage is not entered; its Enable shows the view again.
+            var stage = parent.GetComponent<Stage>();
+            if (null != stage && !stage.IsEnable())
+            {
+                stage.Disable();
+            }
             CFCombat = go.GetComponent<CFCombat>();
             if (null == CFCombat)
             {

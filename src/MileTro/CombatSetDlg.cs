@@ -201,6 +201,7 @@ namespace MileTro
                 tp.PlayReverse();
                 tp.AddOnFinished(()=>
                 {
+                    cfCob.Suspend(false);
                     DlgMgr.Instance.CloseDlg("CombatSetDlg");                  
                 });
             }
