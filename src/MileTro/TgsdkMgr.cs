@@ -1,17 +1,26 @@
+using Together;
+
 namespace MileTro
 {
     /// <summary>
-    /// The ad network (TGSDK) the rewarded videos come from. This build links no ad network, so
-    /// no video is ever ready: asking for one says so. A network would call OnVideoFinished when
-    /// its video closes.
+    /// The ad network (TGSDK) the rewarded videos come from: asks it for a video of the reward
+    /// scene, and hears from it when the video closes.
     /// </summary>
     public class TgsdkMgr
     {
         public static TgsdkMgr Instance = new TgsdkMgr();
 
+        // The ad scene of the rewarded videos.
+        const string RewardScene = "reward";
+
+        public TgsdkMgr()
+        {
+            TGSDK.AdCloseCallback = (scene, network, couldReward) => OnVideoFinished(couldReward);
+        }
+
         public bool IsAdReady
         {
-            get { return false; }
+            get { return TGSDK.CouldShowAd(RewardScene); }
         }
 
         public void ShowAd()
@@ -21,6 +30,7 @@ namespace MileTro
                 WarningMgr.Instance.WarningTip(LanguageMgr.Instance.GetValue("AdNotReady"));
                 return;
             }
+            TGSDK.ShowAd(RewardScene);
         }
 
         /// <summary>

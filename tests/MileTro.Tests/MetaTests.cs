@@ -609,20 +609,32 @@ namespace MileTro.Tests
             Assert.True(Player.Profile.IsTutorialComplete("Guide1"));
             Assert.False(TutorialMgr.Instance.EnterCombat(new Dbase("stage", 1002)));
 
-            // No ad network: no video, no reward; a video watched to the end is paid.
-            Assert.NotNull(CommonLayerExtra.GetAdReward(Player));
+            // The main screen's dragon offers an ad reward: a video closed early pays nothing, one
+            // watched to the end pays the reward of the player's ad record, until the day's count
+            // is used and the dragon goes; a video finished after that pays nothing.
             int times = Player.AdReward.Values.Sum(a => a.RewardTimes);
-            ClearTip();
-            TgsdkMgr.Instance.ShowAd();
-            Assert.Equal(Text("AdNotReady"), Tip());
+            int left = ConfigMgr.Instance.GetAdRewards().Values.Sum(a => a.dailyTime) - times;
             string before = Canon(Player.Export());
-            TgsdkMgr.Instance.OnVideoFinished(false);
+            Together.TGSDK.closeNextEarly = true;
+            Host.Run("click MainDlg/ADDragon");
+            Host.Run("click AdvertisementDlg/Panel/PlayBtn");
             Host.Run("wait 10");
             Assert.Equal(before, Canon(Player.Export()));
-            AdvertisementMgr.Instance.ShowAdDragon();
+            for (int i = 1; i <= left; i++)
+            {
+                before = Canon(Player.Export());
+                Host.Run("click MainDlg/ADDragon");
+                Assert.Contains("[AdvertisementDlg]", Host.ScreenText());
+                Host.Run("click AdvertisementDlg/Panel/PlayBtn");
+                Assert.True(Until(() => Player.AdReward.Values.Sum(a => a.RewardTimes) == times + i));
+                Assert.True(Until(() => Host.ScreenText().Contains("| Coin | " + Player.Profile.Coin + " | Gem | " + Player.Profile.GemTotal + " |")));
+                Assert.NotEqual(before, Canon(Player.Export()));
+            }
+            Assert.False(ADDragon.Current.gameObject.activeSelf);
+            before = Canon(Player.Export());
             TgsdkMgr.Instance.OnVideoFinished(true);
-            Assert.True(Until(() => Player.AdReward.Values.Sum(a => a.RewardTimes) == times + 1));
-            Assert.NotEqual(before, Canon(Player.Export()));
+            Host.Run("wait 10");
+            Assert.Equal(before, Canon(Player.Export()));
             AssertInStep();
 
             // A free draw used: the reminder for the next one, none while reminders are off.
