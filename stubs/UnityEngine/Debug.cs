@@ -6,7 +6,8 @@ namespace UnityEngine {
         [ThreadStatic]
         static bool s_InHandler;
 
-        public static bool isDebugBuild { get { return true; } }
+        // The game runs as a release player (no development build).
+        public static bool isDebugBuild { get { return false; } }
 
         public static void Log(object message) {
             Write(LogType.Log, ToText(message), "");

@@ -672,19 +672,25 @@ namespace MileTro.Tests
                 EnterWorld();
                 Assert.Equal("http://127.0.0.1:" + port + "/res/error", Global.ErrorReportUrl);
 
-                // An error logged is not sent from a debug build; a notified one is, once.
-                Debug.LogError("a logged error");
-                BugsnagHelper.Notify(new InvalidOperationException("the meta test error"));
+                // The player is a release build: an error logged is sent, once however often it is
+                // logged; one that can't be delivered doesn't stop the code that logged it.
+                for (int i = 0; i < 2; i++)
+                {
+                    Debug.LogError("the meta test error");
+                }
                 Assert.True(Until(() => { lock (posted) { return posted.Count > 0; } }, 5), "nothing posted");
                 Host.Run("wait 10");
                 lock (posted)
                 {
                     Assert.Single(posted);
                     Dbase report = Dbase.RestoreJson(posted[0]);
-                    Assert.Equal("System.InvalidOperationException the meta test error", report.QueryString("message"));
+                    Assert.Equal("the meta test error", report.QueryString("message"));
                     Assert.Equal(Global.LoginAccount, report.QueryString("account"));
                     Assert.Equal(GlobalConst.Client_Ver, report.QueryString("version"));
                 }
+                listener.Close();
+                Debug.LogError("an error nobody hears");
+                Host.Run("wait 10");
             }
             finally
             {
