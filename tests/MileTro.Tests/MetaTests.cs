@@ -592,20 +592,32 @@ namespace MileTro.Tests
             Assert.True(Player.Profile.IsTutorialComplete("Guide1"));
             Assert.False(TutorialMgr.Instance.EnterCombat(new Dbase("stage", 1002)));
 
-            // No ad network: no video, no reward; a video watched to the end is paid.
-            Assert.NotNull(CommonLayerExtra.GetAdReward(Player));
+            // The main screen's dragon offers an ad reward: a video closed early pays nothing, one
+            // watched to the end pays the reward of the player's ad record, until the day's count
+            // is used and the dragon goes; a video finished after that pays nothing.
             int times = Player.AdReward.Values.Sum(a => a.RewardTimes);
-            ClearTip();
-            TgsdkMgr.Instance.ShowAd();
-            Assert.Equal(Text("AdNotReady"), Tip());
+            int left = ConfigMgr.Instance.GetAdRewards().Values.Sum(a => a.dailyTime) - times;
             string before = Canon(Player.Export());
-            TgsdkMgr.Instance.OnVideoFinished(false);
+            Together.TGSDK.closeNextEarly = true;
+            Host.Run("click MainDlg/ADDragon");
+            Host.Run("click AdvertisementDlg/Panel/PlayBtn");
             Host.Run("wait 10");
             Assert.Equal(before, Canon(Player.Export()));
-            AdvertisementMgr.Instance.ShowAdDragon();
+            for (int i = 1; i <= left; i++)
+            {
+                before = Canon(Player.Export());
+                Host.Run("click MainDlg/ADDragon");
+                Assert.Contains("[AdvertisementDlg]", Host.ScreenText());
+                Host.Run("click AdvertisementDlg/Panel/PlayBtn");
+                Assert.True(Until(() => Player.AdReward.Values.Sum(a => a.RewardTimes) == times + i));
+                Assert.True(Until(() => Host.ScreenText().Contains("| Coin | " + Player.Profile.Coin + " | Gem | " + Player.Profile.GemTotal + " |")));
+                Assert.NotEqual(before, Canon(Player.Export()));
+            }
+            Assert.False(ADDragon.Current.gameObject.activeSelf);
+            before = Canon(Player.Export());
             TgsdkMgr.Instance.OnVideoFinished(true);
-            Assert.True(Until(() => Player.AdReward.Values.Sum(a => a.RewardTimes) == times + 1));
-            Assert.NotEqual(before, Canon(Player.Export()));
+            Host.Run("wait 10");
+            Assert.Equal(before, Canon(Player.Export()));
             AssertInStep();
 
             // A free draw used: the reminder for the next one, none while reminders are off.
@@ -641,19 +653,25 @@ namespace MileTro.Tests
                 EnterWorld();
                 Assert.Equal("http://127.0.0.1:" + port + "/res/error", Global.ErrorReportUrl);
 
-                // An error logged is not sent from a debug build; a notified one is, once.
-                Debug.LogError("a logged error");
-                BugsnagHelper.Notify(new InvalidOperationException("the meta test error"));
+                // The player is a release build: an error logged is sent, once however often it is
+                // logged; one that can't be delivered doesn't stop the code that logged it.
+                for (int i = 0; i < 2; i++)
+                {
+                    Debug.LogError("the meta test error");
+                }
                 Assert.True(Until(() => { lock (posted) { return posted.Count > 0; } }, 5), "nothing posted");
                 Host.Run("wait 10");
                 lock (posted)
                 {
                     Assert.Single(posted);
                     Dbase report = Dbase.RestoreJson(posted[0]);
-                    Assert.Equal("System.InvalidOperationException the meta test error", report.QueryString("message"));
+                    Assert.Equal("the meta test error", report.QueryString("message"));
                     Assert.Equal(Global.LoginAccount, report.QueryString("account"));
                     Assert.Equal(GlobalConst.Client_Ver, report.QueryString("version"));
                 }
+                listener.Close();
+                Debug.LogError("an error nobody hears");
+                Host.Run("wait 10");
             }
             finally
             {
