@@ -402,5 +402,23 @@ namespace MileTro.Tests
                 MessageDispatcher.hooks.Remove(Pushed);
             }
         }
+
+        [Fact]
+        public void AWarningTipGoesWhenItsAnimationEndsAndANewOneStartsItOver()
+        {
+            // Its animator's clip raises WarningTipCtrl.OnPlayEnd at 2 s, in real time.
+            WarningMgr.Instance.WarningTip("Not yet");
+            GameObject tip = Last(DlgMgr.Instance.FindDlg("WarningDlg").transform.Find("Panel")).gameObject;
+            Assert.Equal("Not yet", tip.GetComponent<Text>().text);
+            Time.timeScale = 100;
+            RunFrames(50);
+            Time.timeScale = 1;
+            WarningMgr.Instance.WarningTip("Again");
+            RunFrames(50);
+            Assert.True(tip.activeInHierarchy);
+            Assert.Equal("Again", tip.GetComponent<Text>().text);
+            RunFrames(12);
+            Assert.False(tip.activeInHierarchy);
+        }
     }
 }

@@ -1,9 +1,22 @@
-// Stand-in for the Unity engine (UnityEngine.Animation, AnimationClip, RuntimeAnimatorController): animation assets and the legacy animation component; named by the game's loaders and the Lua binding only.
+// Stand-in for the Unity engine (UnityEngine.Animation, AnimationClip, AnimationEvent, RuntimeAnimatorController): animation assets and the legacy animation component; a clip holds only its length and its events, which an Animator raises as it plays the clip.
 namespace UnityEngine {
     public class Animation : Behaviour {
     }
 
+    // As a view names it inside an Animator's clips: {"m_Name": "start", "length": 2, "events": [{"time": 2, "functionName": "OnPlayEnd"}]}.
     public class AnimationClip : Object {
+        internal float length;
+        internal AnimationEvent[] events;
+    }
+
+    // Calls the function of that name on the scripts of the animator's GameObject when the clip reaches time
+    // (seconds); a function taking one parameter gets intParameter, floatParameter or stringParameter by its type.
+    public class AnimationEvent {
+        public float time;
+        public string functionName;
+        public int intParameter;
+        public float floatParameter;
+        public string stringParameter;
     }
 
     public class RuntimeAnimatorController : Object {
