@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.GameObject): named objects holding components, with active state, layer and Find.
+// Stand-in for the Unity engine (UnityEngine.GameObject): named objects holding components, with active state, layer, tag and Find.
 using System;
 using System.Collections.Generic;
 
@@ -39,6 +39,9 @@ namespace UnityEngine {
         public GameObject gameObject { get { return this; } }
 
         public int layer { get; set; }
+
+        // A view names it ("tag"); Camera.main looks for "MainCamera".
+        public string tag { get; set; } = "Untagged";
 
         public bool activeSelf { get { return m_ActiveSelf; } }
 

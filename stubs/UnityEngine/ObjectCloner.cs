@@ -49,6 +49,7 @@ namespace UnityEngine {
         static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map) {
             GameObject copy = new GameObject(source.name, source.transform is RectTransform, false);
             copy.layer = source.layer;
+            copy.tag = source.tag;
             map[source] = copy;
             map[source.transform] = copy.transform;
             copy.transform.CopyLocalValues(source.transform);

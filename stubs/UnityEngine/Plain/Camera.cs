@@ -7,8 +7,7 @@ namespace UnityEngine {
         // Unity's default near clip distance; a screen ray starts on this plane.
         private const float NearClipPlane = 0.3f;
 
-        // The first enabled camera in the scene (Unity picks the first one tagged "MainCamera"; nothing
-        // here is tagged), or null.
+        // The first enabled camera in the scene tagged "MainCamera", or null.
         public static Camera main {
             get {
                 Object[] cameras = FindObjectsOfType(typeof(Camera));
@@ -17,7 +16,7 @@ namespace UnityEngine {
                 }
                 for (int i = 0; i < cameras.Length; i++) {
                     Camera camera = cameras[i] as Camera;
-                    if (camera != null && camera.isActiveAndEnabled) {
+                    if (camera != null && camera.isActiveAndEnabled && camera.gameObject.tag == "MainCamera") {
                         return camera;
                     }
                 }
