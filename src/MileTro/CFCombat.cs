@@ -724,6 +724,7 @@ namespace MileTro
             cob.onCardEffectCast = OnCardEffectCast;
             cob.onCastAction = OnCastAction;
             cob.onChangeStage = OnChangeStage;
+            cob.onCombo = OnCombo;
         }
 
         void OnLimitChange()
@@ -959,6 +960,14 @@ namespace MileTro
                 staticCanvas.RefreshLimit();
             }
             CLocalDataUtil.SaveToLocal(this);
+        }
+
+        void OnCombo(int combo)
+        {
+            if (null != combineCanvas)
+            {
+                combineCanvas.PlayComboEffect(combo);
+            }
         }
 
         void OnDizzy()

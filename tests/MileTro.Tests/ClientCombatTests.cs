@@ -207,6 +207,23 @@ namespace MileTro.Tests
         }
 
         [Fact]
+        public void AMoveWithAComboShowsTheComboLabel()
+        {
+            EnterWorldAsNewGuest(port, "Neo");
+            seed = WinningSeed;
+            Click(OpenStage(1), "Bottom/StartBtn");
+            Combat cob = Started();
+
+            Play(cob, () => cob.Prop.MaxCombo > 0);
+
+            int combo = cob.Prop.MaxCombo;
+            string shown = string.Format(LanguageMgr.Instance.GetValue("Comb"), combo, CombatUtil.SafeAccessArray(GlobalConst.ComboDamageAmp, combo));
+            Assert.True(Frames(() => Array.Exists(CF.GetComponentsInChildren<ComboLabelBhr>(),
+                label => label.GetComponent<Text>().text == shown)), "no combo label " + shown);
+            NothingThrown();
+        }
+
+        [Fact]
         public void ALostCampaignStageIsGivenUpFromTheDefeatDialog()
         {
             EnterWorldAsNewGuest(port, "Neo");

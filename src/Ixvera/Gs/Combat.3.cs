@@ -162,6 +162,7 @@ namespace Ixvera.Gs
                     {
                         prop.MaxCombo = combo;
                     }
+                    OnCombo(combo);
                 }
                 // Attacks added by the attack events themselves strike in this same volley.
                 for (int i = 0; i < attackInfos.Count; i++)

@@ -40,6 +40,7 @@ namespace Ixvera.Gs
         public Action<int> onMoveEnd;
         public Action onRoundEnd;
         public Action<int> onMoveBegin;
+        public Action<int> onCombo;
         public Action<BlockData> onReplace;
         public Action onReplaceReady;
         public Action onFrozenBegin;
@@ -235,6 +236,17 @@ namespace Ixvera.Gs
             if (onReceiveDamage != null)
             {
                 onReceiveDamage(containerList, damage);
+            }
+        }
+
+        /// <summary>
+        /// A volley struck with a combo (its normal attacks and the extra combo of the cards).
+        /// </summary>
+        public void OnCombo(int combo)
+        {
+            if (onCombo != null)
+            {
+                onCombo(combo);
             }
         }
 
@@ -497,6 +509,7 @@ namespace Ixvera.Gs
             onMoveEnd = null;
             onRoundEnd = null;
             onMoveBegin = null;
+            onCombo = null;
             onReplace = null;
             onReplaceReady = null;
             onFrozenBegin = null;
