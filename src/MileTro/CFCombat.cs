@@ -420,6 +420,19 @@ namespace MileTro
             Cob.AddOperate(new UserOperate((int)UserOperate.Type.UseCard, paras));
         }
 
+        /// <summary>
+        /// The lost combat goes on with more rounds or time (the lost dialog's buy).
+        /// </summary>
+        public bool BuyLimit()
+        {
+            if (null == Cob || !Cob.BuyLimit())
+            {
+                return false;
+            }
+            ending = false;
+            return true;
+        }
+
         public void Suspend(bool suspend)
         {
             if (null != Cob)

@@ -454,9 +454,8 @@ namespace MileTro
         }
 
         /// <summary>
-        /// The rounds or the time ran out. More of them cannot be bought here: the rules' record
-        /// of the combat would not hold the purchase, so the lost dialog only leads on to the
-        /// defeat dialog.
+        /// The rounds or the time ran out: the lost dialog offers more of them for gems
+        /// (Combat_LeftBuyLimitRoundTimes times a combat), or leads on to the defeat dialog.
         /// </summary>
         void OpenLostDlg(Combat cob)
         {
@@ -469,11 +468,35 @@ namespace MileTro
             }
             bool isTime = cob.StageInfo.CheckType == StageCheckType.Time;
             dlg.SetData(LanguageMgr.Instance.GetValue(isTime ? "CombatLostTime" : "CombatLostRound"),
-                GlobalConst.Combat_Buy_Limit_Cost, 0, null, () =>
+                GlobalConst.Combat_Buy_Limit_Cost, GlobalConst.Combat_LeftBuyLimitRoundTimes - cob.BuyTimes, BuyLimit, () =>
                 {
                     DlgMgr.Instance.CloseDlg("CombatLostDlg");
                     OpenUpgradeDlg(stage);
                 });
+        }
+
+        /// <summary>
+        /// The lost dialog's buy: the gems of every purchase of the combat must be there (the
+        /// server takes them when the combat ends, from its record), then the combat goes on.
+        /// </summary>
+        void BuyLimit()
+        {
+            var cfCob = CFCombat;
+            if (null == cfCob || null == cfCob.Cob)
+            {
+                return;
+            }
+            int cost = GlobalConst.Combat_Buy_Limit_Cost * (cfCob.Cob.BuyTimes + 1);
+            Dbase error = CommonLayerExtra.CheckCashEnough(PlayerMgr.Instance.Player, (int)MoneyType.Gem, cost);
+            if (null != error)
+            {
+                WarningMgr.Instance.WarningTip(LanguageMgr.Instance.GetValue(RpcResponseUtil.Desc(error)));
+                return;
+            }
+            if (cfCob.BuyLimit())
+            {
+                DlgMgr.Instance.CloseDlg("CombatLostDlg");
+            }
         }
 
         void OpenUpgradeDlg(int stage)

@@ -323,7 +323,9 @@ namespace MileTroServer
         /// ach, task...) -> {result: {type, stage, subStage, win, score, stat {maxDamage}, reward,
         /// isPassLatest, cup}}. The rules play the record again and their outcome counts, with the
         /// stage achievements and daily-task events of that play (a GM quick win, and a sub-stage
-        /// mode's combat, is taken as sent). A pvp win's cups also count towards today's.
+        /// mode's combat, is taken as sent). A pvp win's cups also count towards today's. The
+        /// rounds or time bought after a loss are Buy operations of the record: the replay goes on
+        /// with them, and their gems are taken.
         /// </summary>
         Dbase Finish(ClientSession session, Account acc, PlayerData player, List<Dbase> refresh, Dbase args)
         {
@@ -339,6 +341,7 @@ namespace MileTroServer
             long maxDamage = 0;
             string[] ach = args.QueryArray<string>("ach");
             Dbase tasks = args.QueryDbase("task");
+            int bought = CountBuys(args);
             if (!args.QueryBoolean("quickWin") && IsChecked(type))
             {
                 Combat cob = Replay(sOper, args);
@@ -351,7 +354,11 @@ namespace MileTroServer
                 maxDamage = cob.Prop.MaxDamage;
                 ach = type == (int)COD.CombatType.Campaign ? cob.Achievement.BuildFinishAchievements() : null;
                 tasks = cob.ExportDailyTask();
+                bought = cob.BuyTimes;
             }
+            string payError = PayBuys(player, bought, refresh);
+            if (payError != null)
+                return RpcResponseUtil.CommonError(payError);
             running.Remove(acc);
 
             var result = new Dbase();
@@ -597,10 +604,14 @@ namespace MileTroServer
 
         /// <summary>
         /// {cGuid, type, stage, subStage, lost, oper, task}: the combat is given up, as lost; the
-        /// daily-task events of its play count (task, as in the finish).
+        /// daily-task events of its play count (task, as in the finish), and the gems of the
+        /// record's purchases are taken.
         /// </summary>
         Dbase Cancel(ClientSession session, Account acc, PlayerData player, List<Dbase> refresh, Dbase args)
         {
+            string payError = PayBuys(player, CountBuys(args), refresh);
+            if (payError != null)
+                return RpcResponseUtil.CommonError(payError);
             RunningCombat held;
             if (running.TryGetValue(acc, out held) && held.server.QueryInt("cGuid") == args.QueryInt("cGuid"))
                 running.Remove(acc);
@@ -608,6 +619,40 @@ namespace MileTroServer
             refresh.Add(Record("profile", new Dbase("curCombat", null)));
             TriggerTasks(player, args.QueryDbase("task"), refresh);
             GameServer.Log("{0} gave up combat {1} ({2})", acc.Guid, args.QueryInt("cGuid"), args.QueryBoolean("lost") ? "lost" : "quit");
+            return null;
+        }
+
+        /// <summary>
+        /// The Buy operations of a record (more rounds or time after a loss), at most
+        /// GlobalConst.Combat_LeftBuyLimitRoundTimes.
+        /// </summary>
+        static int CountBuys(Dbase args)
+        {
+            object oper = args.Query("oper");
+            List<UserOperate> operates = CombatUtil.BuildOperateListFromString(oper as byte[] ?? args.QueryArray<byte>("oper"));
+            int count = 0;
+            for (int i = 0; operates != null && i < operates.Count; i++)
+            {
+                if (operates[i].type == (int)UserOperate.Type.Buy)
+                    count++;
+            }
+            return Math.Min(count, GlobalConst.Combat_LeftBuyLimitRoundTimes);
+        }
+
+        /// <summary>
+        /// The gems of a combat's purchases (Combat_Buy_Limit_Cost each) are taken when it ends or
+        /// is given up; too few gems refuse the end (GemNotEnough).
+        /// </summary>
+        static string PayBuys(PlayerData player, int bought, List<Dbase> refresh)
+        {
+            int cost = bought * GlobalConst.Combat_Buy_Limit_Cost;
+            if (cost <= 0)
+                return null;
+            if (player.Profile.GemTotal < cost)
+                return "GemNotEnough";
+            var changes = new Dbase();
+            CostGem(player, cost, changes);
+            refresh.Add(Record("profile", changes));
             return null;
         }
 

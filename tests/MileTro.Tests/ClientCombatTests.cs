@@ -19,7 +19,7 @@ namespace MileTro.Tests
     // the combat it holds, gets it), so that the swipes below win or lose as chosen.
     public class ClientCombatTests : IDisposable
     {
-        const int WinningSeed = 10, LosingSeed = 1, ChallengeSeed = 2;
+        const int WinningSeed = 10, LosingSeed = 1, ChallengeSeed = 2, BoughtSeed = 4;
 
         readonly GameServer server;
         readonly int port;
@@ -256,6 +256,36 @@ namespace MileTro.Tests
                 Assert.Equal(heart - 5, p.Profile.Heart);
                 Assert.Equal(1000, p.Profile.CurrentStage);
                 Assert.Null(p.GetStageData(1001));
+            }
+            NothingThrown();
+        }
+
+        [Fact]
+        public void ALostCampaignStageBoughtOnWithGemsIsWonAndTheServerTakesTheGems()
+        {
+            EnterWorldAsNewGuest(port, "Neo");
+            PlayerData player = PlayerMgr.Instance.Player;
+            int gem = player.Profile.GemTotal;
+            seed = BoughtSeed;
+            Click(OpenStage(1), "Bottom/StartBtn");
+            Combat cob = Started();
+            Play(cob, () => cob.IsEnd);
+            Assert.True(Frames(() => Dlg("CombatLostDlg") != null), "no lost dialog with seed " + seed);
+
+            // The lost dialog's buy: more moves, and the combat goes on to a win.
+            Click(Dlg("CombatLostDlg"), "BuyBtn");
+            Assert.Null(Dlg("CombatLostDlg"));
+            Assert.Equal(GlobalConst.Combat_Buy_Round_Count, cob.LeftRound);
+            Play(cob, () => cob.IsEnd);
+            Assert.True(cob.Result.IsWin, "lost after the purchase with seed " + seed);
+
+            // The server's replay of the record, with its purchase, won as well; it took the gems.
+            Assert.True(Frames(() => replies.Exists(r => r.ContainsKey("result"))), "no reply to the combat's end");
+            Dbase result = replies.Find(r => r.ContainsKey("result")).QueryDbase("result");
+            Assert.True(result.QueryBoolean("win"));
+            foreach (PlayerData p in new PlayerData[] { player, Stored() })
+            {
+                Assert.Equal(gem - GlobalConst.Combat_Buy_Limit_Cost + Given(result, BonusType.Gem), p.Profile.GemTotal);
             }
             NothingThrown();
         }

@@ -263,8 +263,63 @@ namespace Ixvera.Gs
                     return paras != null && paras.Length > 1 && Replace(paras[0], paras[1]);
                 case (int)UserOperate.Type.UseCard:
                     return paras != null && paras.Length > 0 && UseCard(paras);
+                case (int)UserOperate.Type.Buy:
+                    return Buy();
             }
             return false;
+        }
+
+        /// <summary>
+        /// A lost combat bought on (the lost dialog's buy, its gems checked by the caller): a Buy
+        /// operation joins the record, so that a replay goes on at the same tick. Returns whether
+        /// the combat runs again.
+        /// </summary>
+        public bool BuyLimit()
+        {
+            if (IsInReplay || !CanBuyLimit)
+            {
+                return false;
+            }
+            var operate = new UserOperate((int)UserOperate.Type.Buy, new int[] { GlobalConst.Combat_Buy_Limit_Cost });
+            operate.frame = frame;
+            Record(operate);
+            return IsRunning;
+        }
+
+        /// <summary>
+        /// Combat_Buy_Round_Count more rounds (Combat_Buy_Time_Count more seconds on a time
+        /// stage), and the combat runs on from now.
+        /// </summary>
+        private bool Buy()
+        {
+            if (!CanBuyLimit)
+            {
+                return false;
+            }
+            BuyTimes++;
+            if (IsTimeStage)
+            {
+                LeftTime += GlobalConst.Combat_Buy_Time_Count * 1000;
+            }
+            else
+            {
+                LeftRound += GlobalConst.Combat_Buy_Round_Count;
+            }
+            ChangeState(CombatState.Running);
+            if (getCurTime != null)
+            {
+                lastTime = getCurTime();
+            }
+            OnLimitChange();
+            return true;
+        }
+
+        /// <summary>
+        /// The combat's state takes the operation: a running combat any, a lost one a Buy.
+        /// </summary>
+        private bool Takes(UserOperate operate)
+        {
+            return state == CombatState.Running || (operate.type == (int)UserOperate.Type.Buy && CanBuyLimit);
         }
 
         private void ApplyReplayOperates()
@@ -273,7 +328,7 @@ namespace Ixvera.Gs
             {
                 return;
             }
-            while (replayIndex < replayOperates.Count && state == CombatState.Running && !suspended)
+            while (replayIndex < replayOperates.Count && Takes(replayOperates[replayIndex]) && !suspended)
             {
                 var operate = replayOperates[replayIndex];
                 if (operate.frame > frame)
@@ -298,13 +353,13 @@ namespace Ixvera.Gs
             }
             var old = state;
             ChangeState(CombatState.Running);
-            for (int i = 0; i < list.Count && state == CombatState.Running; i++)
+            for (int i = 0; i < list.Count && Takes(list[i]); i++)
             {
                 while (list[i].frame > frame && state == CombatState.Running)
                 {
                     Tick();
                 }
-                if (state != CombatState.Running)
+                if (!Takes(list[i]))
                 {
                     break;
                 }
@@ -798,6 +853,19 @@ namespace Ixvera.Gs
         public bool IsSuspend
         {
             get { return suspended; }
+        }
+
+        /// <summary>
+        /// Times more rounds or time were bought in this combat.
+        /// </summary>
+        public int BuyTimes { get; private set; }
+
+        /// <summary>
+        /// Lost, and bought on fewer than Combat_LeftBuyLimitRoundTimes times.
+        /// </summary>
+        public bool CanBuyLimit
+        {
+            get { return state == CombatState.End && !combatResult.IsWin && BuyTimes < GlobalConst.Combat_LeftBuyLimitRoundTimes; }
         }
 
         public int LeftRound { get; set; }

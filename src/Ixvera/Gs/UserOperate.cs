@@ -13,6 +13,8 @@ namespace Ixvera.Gs
             Select = 1,
             Replace = 5,
             UseCard = 6,
+            // More rounds or time bought after a loss; paras[0] is the gems it costs.
+            Buy = 7,
         }
 
         public int type;
