@@ -31,6 +31,9 @@ namespace MileTro
         public CStaticCanvas staticCanvas;
         public Transform elementLabelCanvas;
         public Button setBtn;
+        public Button storeBtn;
+        public Text storePiece;
+        public Text storeCd;
 
         private CardEffectPlayer cardEffectPlayer;
         private bool inited = false;
@@ -136,6 +139,10 @@ namespace MileTro
             if (null != setBtn)
             {
                 setBtn.onClick.AddListener(OnSetBtn);
+            }
+            if (null != storeBtn)
+            {
+                storeBtn.onClick.AddListener(OnStoreBtn);
             }
         }
 
@@ -276,6 +283,7 @@ namespace MileTro
                 staticCanvas.SetData();
             }
 
+            RefreshStore();
             if (Cob.IsInReplay)
             {
                 OpenReplayDlg();
@@ -681,6 +689,33 @@ namespace MileTro
         }
 
         /// <summary>
+        /// A tap on the storage slot once its cooldown is over: the cell to swap with the slot is
+        /// chosen as a card's targets are (a piece goes in, the stored piece comes back out), and
+        /// the Replace goes to the combat as a swipe does. A second tap lets the choice go.
+        /// </summary>
+        void OnStoreBtn()
+        {
+            if (null != Selector && Selector.IsSelecting)
+            {
+                Selector.TryCancel();
+                return;
+            }
+            if (!CanMove() || !Cob.IsReplaceReady)
+            {
+                return;
+            }
+            BlockData store = Cob.GetTempData(0, 0);
+            var info = new SelectionInfo(1, data => !(data.IsEmpty && store.IsEmpty) && (null == data.Terrain || data.Terrain.CanPutToStorage()), true);
+            Selector.Start(info, targets =>
+            {
+                if (IsCombatEnable() && null != targets)
+                {
+                    Cob.AddOperate(new UserOperate((int)UserOperate.Type.Replace, new int[] { targets[0] / 10, targets[0] % 10 }));
+                }
+            });
+        }
+
+        /// <summary>
         /// A tap on a cell picks it while a card's targets are being chosen.
         /// </summary>
         void OnBlockClick(CBlock block)
@@ -722,7 +757,10 @@ namespace MileTro
             cob.onAddEnergy = OnAddEnergy;
             cob.onMoveBegin = OnMoveBegin;
             cob.onMoveEnd = OnMoveEnd;
-            cob.onReplace = OnBlockRefresh;
+            cob.onReplace = OnReplace;
+            cob.onReplaceReady = RefreshStore;
+            cob.onReduceReplaceCD = cd => RefreshStore();
+            cob.onRoundEnd += RefreshStore;
             cob.onDizzy = OnDizzy;
             cob.onDizzyEnd = OnDizzyEnd;
             cob.onSurviveChangeStage = OnSurviveChangeStage;
@@ -980,6 +1018,42 @@ namespace MileTro
             if (null != combineCanvas)
             {
                 combineCanvas.PlayComboEffect(combo);
+            }
+        }
+
+        /// <summary>
+        /// A piece went into the storage slot, or the stored one came out onto its cell (on an
+        /// empty cell it appears there).
+        /// </summary>
+        void OnReplace(BlockData data)
+        {
+            if (null != map && null != map.Blocks && !data.IsEmpty && null == map.GetCBlock(data).Element)
+            {
+                map.AppearNew(data);
+            }
+            else
+            {
+                OnBlockRefresh(data);
+            }
+            RefreshStore();
+        }
+
+        /// <summary>
+        /// The storage slot shows the stored piece and the moves left before it can be used again.
+        /// </summary>
+        void RefreshStore()
+        {
+            if (null == Cob)
+            {
+                return;
+            }
+            if (null != storePiece)
+            {
+                storePiece.text = CCombatUtil.GetElementResKey(Cob.GetTempData(0, 0));
+            }
+            if (null != storeCd)
+            {
+                storeCd.text = Cob.ReplaceCD > 0 ? Cob.ReplaceCD.ToString() : string.Empty;
             }
         }
 

@@ -6,6 +6,7 @@ using Ixvera.Gs;
 using MileTroServer;
 using Swift.Lib;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using static MileTro.Tests.SessionTests;
@@ -288,6 +289,48 @@ namespace MileTro.Tests
                 Assert.Equal(gem - GlobalConst.Combat_Buy_Limit_Cost + Given(result, BonusType.Gem), p.Profile.GemTotal);
             }
             NothingThrown();
+        }
+
+        [Fact]
+        public void APieceIsStoredAndTakenBackWithTheMagicBoxsCooldown()
+        {
+            // The new player's magic box is at level 2: the slot waits ReplaceCD - 2 moves after a use.
+            server.Settings.QueryDbase("newPlayer")["talents"] = Dbase.RestoreJson("{\"2\": {\"level\": 2}}");
+            EnterWorldAsNewGuest(port, "Neo");
+            seed = WinningSeed;
+            Click(OpenStage(1), "Bottom/StartBtn");
+            Combat cob = Started();
+            CBlock piece = Array.Find(Array.ConvertAll(CF.map.Blocks, row => Array.Find(row, b => !b.Data.IsEmpty)), b => b != null);
+            string key = CCombatUtil.GetElementResKey(piece.Data);
+
+            // The slot tapped, then the piece: it goes into the slot.
+            Click(CF.gameObject, "StoreSlot");
+            Tap(piece);
+            Assert.True(Frames(() => CF.storePiece.text == key), "not stored: " + CF.storePiece.text);
+            Assert.True(piece.Data.IsEmpty);
+            Assert.Equal((GlobalConst.ReplaceCD - 2).ToString(), CF.storeCd.text);
+
+            // One move later the slot is ready, and the stored piece comes back onto an empty cell.
+            Play(cob, () => cob.TotalMoveCount > 0);
+            Assert.True(Frames(() => cob.IsReplaceReady && CF.storeCd.text == ""), "the slot stays in its cooldown");
+            CBlock empty = Array.Find(Array.ConvertAll(CF.map.Blocks, row => Array.Find(row, b => b.Data.IsEmpty)), b => b != null);
+            Click(CF.gameObject, "StoreSlot");
+            Tap(empty);
+            Assert.True(Frames(() => CF.storePiece.text == ""), "not taken back");
+            Assert.Equal(key, CCombatUtil.GetElementResKey(empty.Data));
+            Assert.True(Frames(() => null != empty.Element && empty.Element.ElementKey == key), "the piece is not shown on its cell");
+            NothingThrown();
+        }
+
+        /// <summary>A tap on a cell of the board (its background that is shown).</summary>
+        static void Tap(CBlock block)
+        {
+            Transform back = block.transform.Find("BigBack");
+            if (!back.gameObject.activeInHierarchy)
+            {
+                back = block.transform.Find("SmallBack");
+            }
+            ExecuteEvents.ExecuteHierarchy(back.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
         }
 
         [Fact]
