@@ -6,6 +6,7 @@ using Ixvera.Gs;
 using MileTroServer;
 using Swift.Lib;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using static MileTro.Tests.SessionTests;
@@ -19,7 +20,7 @@ namespace MileTro.Tests
     // the combat it holds, gets it), so that the swipes below win or lose as chosen.
     public class ClientCombatTests : IDisposable
     {
-        const int WinningSeed = 10, LosingSeed = 1, ChallengeSeed = 2;
+        const int WinningSeed = 10, LosingSeed = 1, ChallengeSeed = 2, BoughtSeed = 4;
 
         readonly GameServer server;
         readonly int port;
@@ -207,6 +208,23 @@ namespace MileTro.Tests
         }
 
         [Fact]
+        public void AMoveWithAComboShowsTheComboLabel()
+        {
+            EnterWorldAsNewGuest(port, "Neo");
+            seed = WinningSeed;
+            Click(OpenStage(1), "Bottom/StartBtn");
+            Combat cob = Started();
+
+            Play(cob, () => cob.Prop.MaxCombo > 0);
+
+            int combo = cob.Prop.MaxCombo;
+            string shown = string.Format(LanguageMgr.Instance.GetValue("Comb"), combo, CombatUtil.SafeAccessArray(GlobalConst.ComboDamageAmp, combo));
+            Assert.True(Frames(() => Array.Exists(CF.GetComponentsInChildren<ComboLabelBhr>(),
+                label => label.GetComponent<Text>().text == shown)), "no combo label " + shown);
+            NothingThrown();
+        }
+
+        [Fact]
         public void ALostCampaignStageIsGivenUpFromTheDefeatDialog()
         {
             EnterWorldAsNewGuest(port, "Neo");
@@ -241,6 +259,78 @@ namespace MileTro.Tests
                 Assert.Null(p.GetStageData(1001));
             }
             NothingThrown();
+        }
+
+        [Fact]
+        public void ALostCampaignStageBoughtOnWithGemsIsWonAndTheServerTakesTheGems()
+        {
+            EnterWorldAsNewGuest(port, "Neo");
+            PlayerData player = PlayerMgr.Instance.Player;
+            int gem = player.Profile.GemTotal;
+            seed = BoughtSeed;
+            Click(OpenStage(1), "Bottom/StartBtn");
+            Combat cob = Started();
+            Play(cob, () => cob.IsEnd);
+            Assert.True(Frames(() => Dlg("CombatLostDlg") != null), "no lost dialog with seed " + seed);
+
+            // The lost dialog's buy: more moves, and the combat goes on to a win.
+            Click(Dlg("CombatLostDlg"), "BuyBtn");
+            Assert.Null(Dlg("CombatLostDlg"));
+            Assert.Equal(GlobalConst.Combat_Buy_Round_Count, cob.LeftRound);
+            Play(cob, () => cob.IsEnd);
+            Assert.True(cob.Result.IsWin, "lost after the purchase with seed " + seed);
+
+            // The server's replay of the record, with its purchase, won as well; it took the gems.
+            Assert.True(Frames(() => replies.Exists(r => r.ContainsKey("result"))), "no reply to the combat's end");
+            Dbase result = replies.Find(r => r.ContainsKey("result")).QueryDbase("result");
+            Assert.True(result.QueryBoolean("win"));
+            foreach (PlayerData p in new PlayerData[] { player, Stored() })
+            {
+                Assert.Equal(gem - GlobalConst.Combat_Buy_Limit_Cost + Given(result, BonusType.Gem), p.Profile.GemTotal);
+            }
+            NothingThrown();
+        }
+
+        [Fact]
+        public void APieceIsStoredAndTakenBackWithTheMagicBoxsCooldown()
+        {
+            // The new player's magic box is at level 2: the slot waits ReplaceCD - 2 moves after a use.
+            server.Settings.QueryDbase("newPlayer")["talents"] = Dbase.RestoreJson("{\"2\": {\"level\": 2}}");
+            EnterWorldAsNewGuest(port, "Neo");
+            seed = WinningSeed;
+            Click(OpenStage(1), "Bottom/StartBtn");
+            Combat cob = Started();
+            CBlock piece = Array.Find(Array.ConvertAll(CF.map.Blocks, row => Array.Find(row, b => !b.Data.IsEmpty)), b => b != null);
+            string key = CCombatUtil.GetElementResKey(piece.Data);
+
+            // The slot tapped, then the piece: it goes into the slot.
+            Click(CF.gameObject, "StoreSlot");
+            Tap(piece);
+            Assert.True(Frames(() => CF.storePiece.text == key), "not stored: " + CF.storePiece.text);
+            Assert.True(piece.Data.IsEmpty);
+            Assert.Equal((GlobalConst.ReplaceCD - 2).ToString(), CF.storeCd.text);
+
+            // One move later the slot is ready, and the stored piece comes back onto an empty cell.
+            Play(cob, () => cob.TotalMoveCount > 0);
+            Assert.True(Frames(() => cob.IsReplaceReady && CF.storeCd.text == ""), "the slot stays in its cooldown");
+            CBlock empty = Array.Find(Array.ConvertAll(CF.map.Blocks, row => Array.Find(row, b => b.Data.IsEmpty)), b => b != null);
+            Click(CF.gameObject, "StoreSlot");
+            Tap(empty);
+            Assert.True(Frames(() => CF.storePiece.text == ""), "not taken back");
+            Assert.Equal(key, CCombatUtil.GetElementResKey(empty.Data));
+            Assert.True(Frames(() => null != empty.Element && empty.Element.ElementKey == key), "the piece is not shown on its cell");
+            NothingThrown();
+        }
+
+        /// <summary>A tap on a cell of the board (its background that is shown).</summary>
+        static void Tap(CBlock block)
+        {
+            Transform back = block.transform.Find("BigBack");
+            if (!back.gameObject.activeInHierarchy)
+            {
+                back = block.transform.Find("SmallBack");
+            }
+            ExecuteEvents.ExecuteHierarchy(back.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
         }
 
         [Fact]
