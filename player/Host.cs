@@ -66,8 +66,9 @@ public static class Host
 
     /// <summary>
     /// Runs one command: click PATH, toggle PATH, type PATH TEXT, key NAME, swipe up|down|left|right [PATH],
-    /// mouse X Y, wait N, quit. PATH starts with the name of an active object, e.g. LoginDlg/StartBtn;
-    /// X Y is a screen point in pixels from the bottom left, where the left mouse button is pressed and released.
+    /// mouse X Y, pause, resume, wait N, quit. PATH starts with the name of an active object, e.g. LoginDlg/StartBtn;
+    /// X Y is a screen point in pixels from the bottom left, where the left mouse button is pressed and released;
+    /// pause and resume send the app to the background and bring it back.
     /// </summary>
     public static void Run(string line)
     {
@@ -102,6 +103,10 @@ public static class Host
                 Input.SetMouseButton(0, true);
                 RunFrames(1);
                 Input.SetMouseButton(0, false);
+                break;
+            case "pause":
+            case "resume":
+                PlayerLoop.SendApplicationPause(words[0] == "pause");
                 break;
             case "wait":
                 RunFrames(int.Parse(words[1]));

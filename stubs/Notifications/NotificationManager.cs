@@ -1,4 +1,4 @@
-// Stand-in for SimpleAndroidNotifications (Assets.SimpleAndroidNotifications): schedules nothing, keeps a list of the notifications asked for.
+// Stand-in for SimpleAndroidNotifications (Assets.SimpleAndroidNotifications): schedules nothing, keeps a list of the notifications asked for and logs each one scheduled or cancelled.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -30,13 +30,15 @@ namespace Assets.SimpleAndroidNotifications {
             get { return s_Requested.AsReadOnly(); }
         }
 
-        // Records the notification and returns its id.
+        // Records the notification, logs it and returns its id.
         public static int SendCustom(NotificationParams notificationParams) {
             s_Requested.Add(notificationParams);
+            Debug.Log("Notification scheduled in " + (long)notificationParams.Delay.TotalSeconds + " s: " + notificationParams.Title + ": " + notificationParams.Message);
             return notificationParams.Id;
         }
 
         public static void CancelAll() {
+            foreach (NotificationParams n in s_Requested) Debug.Log("Notification cancelled: " + n.Title + ": " + n.Message);
             s_Requested.Clear();
         }
     }

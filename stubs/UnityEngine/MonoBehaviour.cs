@@ -137,9 +137,10 @@ namespace UnityEngine {
     // The lifecycle messages a script class declares (private or public, anywhere in its class chain).
     internal sealed class ScriptMethods {
         static readonly Dictionary<Type, ScriptMethods> s_Cache = new Dictionary<Type, ScriptMethods>();
+        static readonly Type[] s_Bool = { typeof(bool) };
 
         internal MethodInfo Awake, Start, Update, LateUpdate, FixedUpdate, OnEnable, OnDisable, OnDestroy;
-        internal MethodInfo OnApplicationQuit, OnTransformChildrenChanged, OnGUI, OnDrawGizmos;
+        internal MethodInfo OnApplicationPause, OnApplicationFocus, OnApplicationQuit, OnTransformChildrenChanged, OnGUI, OnDrawGizmos;
 
         internal static ScriptMethods For(Type type) {
             ScriptMethods m;
@@ -153,6 +154,8 @@ namespace UnityEngine {
             m.OnEnable = Find(type, "OnEnable", Type.EmptyTypes);
             m.OnDisable = Find(type, "OnDisable", Type.EmptyTypes);
             m.OnDestroy = Find(type, "OnDestroy", Type.EmptyTypes);
+            m.OnApplicationPause = Find(type, "OnApplicationPause", s_Bool);
+            m.OnApplicationFocus = Find(type, "OnApplicationFocus", s_Bool);
             m.OnApplicationQuit = Find(type, "OnApplicationQuit", Type.EmptyTypes);
             m.OnTransformChildrenChanged = Find(type, "OnTransformChildrenChanged", Type.EmptyTypes);
             m.OnGUI = Find(type, "OnGUI", Type.EmptyTypes);

@@ -85,6 +85,16 @@ namespace UnityEngine {
             Input.Reset();
         }
 
+        // Sends the messages of the app going to the background (pause true) or coming back, in Unity's order on
+        // a device: OnApplicationFocus(false) then OnApplicationPause(true); OnApplicationPause(false) then
+        // OnApplicationFocus(true). The host's entry (not Unity API).
+        public static void SendApplicationPause(bool pause) {
+            object[] paused = { pause }, focused = { !pause };
+            if (pause) SendMessage(m => m.OnApplicationFocus, focused);
+            SendMessage(m => m.OnApplicationPause, paused);
+            if (!pause) SendMessage(m => m.OnApplicationFocus, focused);
+        }
+
         internal static void SendMessage(Func<ScriptMethods, MethodInfo> pick, object[] args) {
             foreach (MonoBehaviour s in s_Scripts.ToArray()) {
                 if (s.m_Destroyed || !s.m_Awoken || !s.gameObject.activeInHierarchy) continue;

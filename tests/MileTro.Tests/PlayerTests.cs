@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Assets.SimpleAndroidNotifications;
 using MileTroServer;
+using Swift;
+using Swift.Lib;
 using UnityEngine;
 using Xunit;
 
@@ -19,7 +22,10 @@ namespace MileTro.Tests
         public PlayerTests()
         {
             GameData.Load();
-            server = new GameServer(GameServer.LoadSettings(Path.Combine(AppContext.BaseDirectory, "settings.json")), AppContext.BaseDirectory);
+            Dbase settings = GameServer.LoadSettings(Path.Combine(AppContext.BaseDirectory, "settings.json"));
+            // A new player's hearts (20 of 32) last grew now, so they stay below the maximum.
+            settings.QueryDbase("newPlayer").QueryDbase("profile")["lastGetHeartTime"] = TimeUtil.GetTime();
+            server = new GameServer(settings, AppContext.BaseDirectory);
             int port = server.Start(0);
             string cfg = Path.Combine(save, "LocalPatch", "Configs", "Client");
             Directory.CreateDirectory(cfg);
@@ -70,8 +76,8 @@ namespace MileTro.Tests
             return screen;
         }
 
-        [Fact]
-        public void ANewGuestReachesTheMainScreenAndComesBackAsTheSamePlayer()
+        /// <summary>A first start as a new guest named Tester, up to the main screen; the screen.</summary>
+        string NewGuestOnMainScreen()
         {
             StartPlayer();
             WaitFor("[LoginDlg] Tap to start");
@@ -82,7 +88,13 @@ namespace MileTro.Tests
             WaitFor("[NamedDlg]");
             Host.Run("type NamedDlg/Input Tester");
             Host.Run("click NamedDlg/ConfirmBtn");
-            string screen = WaitFor("[MainTopDlg] Level | 1 |");
+            return WaitFor("[MainTopDlg] Level | 1 |");
+        }
+
+        [Fact]
+        public void ANewGuestReachesTheMainScreenAndComesBackAsTheSamePlayer()
+        {
+            string screen = NewGuestOnMainScreen();
             Assert.Contains("Coin | 500 |", screen);
             Assert.Contains("[MainDlg] Settings | Cards |", screen);
             Assert.DoesNotContain("[LoginDlg]", screen);
@@ -98,6 +110,23 @@ namespace MileTro.Tests
             Assert.DoesNotContain("[NamedDlg]", screen);
             Assert.Equal(guid, PlayerMgr.Instance.Player.Guid);
             Assert.Equal("Tester", PlayerMgr.Instance.Player.Profile.Name);
+        }
+
+        // Job: the app goes to the background on the main screen with hearts below the maximum: the
+        // hearts-full reminder is scheduled, and cancelled when it comes back.
+        [Fact]
+        public void APauseSchedulesTheHeartReminderAndAResumeCancelsIt()
+        {
+            NewGuestOnMainScreen();
+            string heartsFull = LanguageMgr.Instance.GetValue("HeartIsFull");
+
+            Host.Run("pause");
+            Assert.True(Game.IsInBackGround);
+            Assert.Contains(NotificationManager.Requested, n => n.Message == heartsFull && n.Delay.TotalSeconds > 0);
+
+            Host.Run("resume");
+            Assert.False(Game.IsInBackGround);
+            Assert.Empty(NotificationManager.Requested);
         }
     }
 }
