@@ -166,7 +166,7 @@ namespace MileTro.Tests
             PlayerData player = PlayerMgr.Instance.Player;
             player.Profile.UpdateHeart();
             int heart = player.Profile.Heart;
-            int coin = player.Profile.Coin, gem = player.Profile.GemTotal, exp = player.Profile.Exp;
+            int coin = player.Profile.Coin, gem = player.Profile.GemTotal, exp = player.Profile.Exp, level = player.Profile.Level;
 
             Combat cob;
             Dbase result = WinStage1001(out cob);
@@ -185,7 +185,11 @@ namespace MileTro.Tests
                 Assert.Equal(CombatUtil.CalcStar(1001, cob.GetScore()), p.GetStageData(1001).BestStar);
                 Assert.Equal(coin + Given(result, BonusType.Coin), p.Profile.Coin);
                 Assert.Equal(gem + Given(result, BonusType.Gem), p.Profile.GemTotal);
-                Assert.Equal(exp + Given(result, BonusType.Exp), p.Profile.Exp);
+                // Exp past a level's need moves the player up a level and starts over.
+                int total = p.Profile.Exp;
+                for (int l = level; l < p.Profile.Level; l++)
+                    total += GlobalConst.GetNextLevelExp(l);
+                Assert.Equal(exp + Given(result, BonusType.Exp), total);
             }
 
             LeaveCombat(result);
