@@ -25,6 +25,8 @@ namespace MileTro.Tests
             Dbase settings = GameServer.LoadSettings(Path.Combine(AppContext.BaseDirectory, "settings.json"));
             // A new player's hearts (20 of 32) last grew now, so they stay below the maximum.
             settings.QueryDbase("newPlayer").QueryDbase("profile")["lastGetHeartTime"] = TimeUtil.GetTime();
+            // Stages 1 to 5 passed: stage 6, the first that the device keeps while it is played, is open.
+            settings.QueryDbase("newPlayer").QueryDbase("profile")["currentStage"] = 1005;
             server = new GameServer(settings, AppContext.BaseDirectory);
             int port = server.Start(0);
             string cfg = Path.Combine(save, "LocalPatch", "Configs", "Client");
@@ -127,6 +129,42 @@ namespace MileTro.Tests
             Host.Run("resume");
             Assert.False(Game.IsInBackGround);
             Assert.Empty(NotificationManager.Requested);
+        }
+
+        // The player quits in the middle of a combat on a stage that the device keeps: the next start
+        // offers it back, and it goes on from its saved moves and board.
+        [Fact]
+        public void ACombatQuitMidwayIsOfferedBackAtTheNextStartAndGoesOn()
+        {
+            NewGuestOnMainScreen();
+            MapMgr.Instance.GetFlagScript(6).OpenStageViewDlg();
+            Host.Run("click StageViewDlg/Bottom/StartBtn");
+            WaitFor("[board]");
+            if (Host.ScreenText().Contains("[EffectDescDlg]"))
+                Host.Run("click EffectDescDlg/ContentBack/CloseBtn");
+            foreach (string key in new[] { "UpArrow", "LeftArrow", "DownArrow", "RightArrow" })
+                Host.Run("key " + key);
+            int moves = CombatMgr.Instance.CFCombat.Cob.TotalMoveCount;
+            Assert.True(moves > 0, "no move was taken");
+            string board = Board(WaitFor("Moves left | " + (30 - moves) + " |"));
+
+            GameSession.Instance.Dispose();
+            StartPlayer();
+            WaitFor("[LoginDlg]");
+            Host.Run("click LoginDlg/Back");
+            WaitFor("[ConfirmDlg] " + LanguageMgr.Instance.GetValue("LastCombatTip"));
+            Host.Run("click ConfirmDlg/ContentBack/Confirm/CfmCfmBtn");
+            WaitFor("Moves left | " + (30 - moves) + " |");
+            string screen = WaitFor("[board]");
+
+            Assert.Equal(board, Board(screen));
+            Assert.Equal(1006, CombatMgr.Instance.CFCombat.Cob.StageInfo.id);
+            Assert.True(CombatMgr.Instance.CFCombat.Cob.IsRunning);
+        }
+
+        static string Board(string screen)
+        {
+            return string.Join("\n", Array.FindAll(screen.Split('\n'), l => l.StartsWith("[board]")));
         }
     }
 }
