@@ -370,6 +370,7 @@ namespace MileTro.Tests
 
             // Quit from the combat's settings, confirmed: the server drops it, back on the main screen.
             Click(CF.gameObject, "SetBtn");
+            Assert.True(cob.IsSuspend, "the combat goes on behind its menu");
             Click(Dlg("CombatSetDlg"), "Bar/CloseBtn");
             Assert.Equal(LanguageMgr.Instance.GetValue("ExitConfirm"), Prompted());
             Click(Dlg("ConfirmDlg"), "ContentBack/Confirm/CfmCfmBtn");
