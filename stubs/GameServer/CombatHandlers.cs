@@ -139,8 +139,9 @@ namespace MileTroServer
         /// <summary>
         /// {type, stage, cardGroup, buyHeart, cVersion} (or {type, stage, resume} to go on with the
         /// combat held) -> {server: the combat}. A campaign stage must be open and costs its
-        /// hearts (the missing ones bought with gems when buyHeart). The profile keeps the
-        /// combat as curCombat until it ends.
+        /// hearts (the missing ones bought with gems when buyHeart); a survive stage must be the
+        /// next of the day's progress (stage 1 at first) and takes one of the week's
+        /// MAX_SURVIVE_MODE_TIMES. The profile keeps the combat as curCombat until it ends.
         /// </summary>
         Dbase Start(ClientSession session, Account acc, PlayerData player, List<Dbase> refresh, Dbase args)
         {
@@ -166,8 +167,14 @@ namespace MileTroServer
             Dbase myData = null;
             if (type == (int)COD.CombatType.Survive)
             {
-                if (ConfigMgr.Instance.GetSurviveStage(stage) == null)
+                SurviveStageInfo survive = ConfigMgr.Instance.GetSurviveStage(stage);
+                if (survive == null)
                     return RpcResponseUtil.CommonError("NoExistStage");
+                if (profile.CurrentStageSurvive > 0 ? stage != profile.CurrentStageSurvive + 1 : survive.stage != 1)
+                    return RpcResponseUtil.CommonError("StageLocked");
+                if (profile.SurviveTimes >= GlobalConst.MAX_SURVIVE_MODE_TIMES)
+                    return RpcResponseUtil.CommonError("SurviveTimesOver");
+                profileChanges["surviveTimes"] = profile.SurviveTimes = profile.SurviveTimes + 1;
                 progress = profile.CurrentStage;
             }
             else
@@ -459,9 +466,11 @@ namespace MileTroServer
         }
 
         /// <summary>
-        /// A won stage's record: best score and stars, the stage achievements done (ach, the keys
-        /// the combat gives; each one done for the first time adds its reward to rewards), the
-        /// progress of its mode, and whether it was the newest stage passed (isPassLatest).
+        /// A won stage's record, sent whole (a new one must reach the client with its card drops):
+        /// best score and stars, a card drop of the day taken (campaign), the stage achievements
+        /// done (ach, the keys the combat gives; each one done for the first time adds its reward
+        /// to rewards), the progress of its mode, and whether it was the newest stage passed
+        /// (isPassLatest). A survive stage has no record: StoreSurvive.
         /// </summary>
         static void StoreStage(PlayerData player, Dbase sOper, int score, string[] ach, Dbase result, Dbase profileChanges, List<Dbase> rewards, List<Dbase> refresh)
         {
@@ -469,6 +478,8 @@ namespace MileTroServer
             int stage = sOper.QueryInt("stage");
             var profile = player.Profile;
             var info = ConfigMgr.Instance.GetStage(stage);
+            if (type == (int)COD.CombatType.Survive)
+                StoreSurvive(player, stage, result, profileChanges, rewards);
             if (type == (int)COD.CombatType.Survive || info == null)
                 return;
             StageContainer container = CommonLayerExtra.GetStageContainer(player, info.Difficulty);
@@ -493,11 +504,13 @@ namespace MileTroServer
                 changes["achievements"] = achieved.ToArray();
                 rewards.AddRange(BonusUtil.ParseBonusFromString(achInfo.reward, "combat") ?? new Dbase[0]);
             }
-            if (changes.Count > 0)
+            if (type == (int)COD.CombatType.Campaign)
             {
-                data.Refresh(changes);
-                refresh.Add(Record(container.RefreshKey, new Dbase(index.ToString(), changes)));
+                data.UpdateGetCardsTimes();
+                changes["getCardsTimes"] = Math.Max(0, data.GetCardsTimes - 1);
             }
+            data.Refresh(changes);
+            refresh.Add(Record(container.RefreshKey, new Dbase(index.ToString(), data.Export())));
 
             bool latest = false;
             switch (info.Difficulty)
@@ -529,6 +542,37 @@ namespace MileTroServer
                     break;
             }
             result["isPassLatest"] = latest;
+        }
+
+        /// <summary>
+        /// A won survive stage: the day's progress (currentStageSurvive) and the reward the
+        /// SurviveDlg shows, each entry of the stage's bonus pool rolled between its min and max,
+        /// times the bonusCount of the campaign progress's SurviveProgress band.
+        /// </summary>
+        static void StoreSurvive(PlayerData player, int stage, Dbase result, Dbase profileChanges, List<Dbase> rewards)
+        {
+            var profile = player.Profile;
+            bool latest = stage > profile.CurrentStageSurvive;
+            if (latest)
+                profileChanges["currentStageSurvive"] = profile.CurrentStageSurvive = stage;
+            result["isPassLatest"] = latest;
+            int multiple = 1;
+            foreach (SurviveProgressInfo band in ConfigMgr.Instance.GetSurviveProgressList())
+            {
+                if (profile.CurrentStage - 1000 < band.progress)
+                {
+                    multiple = band.bonusCount;
+                    break;
+                }
+            }
+            Dbase pool = ConfigMgr.Instance.GetBonusPool(ConfigMgr.Instance.GetSurviveStage(stage).bonus);
+            foreach (KeyValuePair<string, object> kv in pool ?? new Dbase())
+            {
+                Dbase entry = pool.QueryDbase(kv.Key);
+                int min = entry.QueryInt("min");
+                int num = RandomUtil.Instance.RandomRange(min, Math.Max(min, entry.QueryInt("max")) + 1);
+                rewards.Add(BonusUtil.BuildSimpleBonus(entry.QueryInt("type"), num * multiple, "combat"));
+            }
         }
 
         /// <summary>

@@ -139,7 +139,7 @@ namespace MileTroServer
                     session.Conn.Close();
                 sessions.Clear();
                 foreach (Account account in accounts.Values)
-                    account.Session = null;
+                    account.EndSession();
             }
             Log("stopped");
         }
@@ -224,7 +224,7 @@ namespace MileTroServer
             // Closed from the loop a little later, so the push is read before the connection goes.
             session.CloseAt = DateTime.UtcNow.AddMilliseconds(500);
             if (session.Account != null && session.Account.Session == session)
-                session.Account.Session = null;
+                session.Account.EndSession();
             session.Account = null;
         }
 
@@ -331,7 +331,7 @@ namespace MileTroServer
         {
             sessions.Remove(session);
             if (session.Account != null && session.Account.Session == session)
-                session.Account.Session = null;
+                session.Account.EndSession();
             session.Account = null;
         }
     }
@@ -387,6 +387,18 @@ namespace MileTroServer
         public string Guid
         {
             get { return Player == null ? null : Player.QueryString("guid"); }
+        }
+
+        /// <summary>
+        /// The account's game connection ended: the player keeps when (seconds) as its profile's
+        /// lastOfflineTime, which the next login sends.
+        /// </summary>
+        internal void EndSession()
+        {
+            Dbase profile = Session == null || Player == null ? null : Player.QueryDbase("profile");
+            if (profile != null)
+                profile["lastOfflineTime"] = (int)(TimeUtil.GetTime() / 1000);
+            Session = null;
         }
     }
 }

@@ -302,7 +302,8 @@ namespace MileTroServer
         /// <summary>
         /// Wraps the login (1002) or re-login (1003) handler: once it has answered with the
         /// player, the work due is done on it (missing records, the resets, the activities; a new
-        /// player gets the welcome mail) and the reply carries the player as it is then.
+        /// player gets the welcome mail) and the reply carries the player as it is then; the
+        /// day's sign-in dialog counts as opened from then on until the daily reset.
         /// </summary>
         void WrapLogin(ushort id)
         {
@@ -324,6 +325,8 @@ namespace MileTroServer
                 if (reply.QueryBoolean("newCreate"))
                     AddWelcomeMail(acc);
                 reply.CopyDbase(acc.Player);
+                // The client opens the day's sign-in dialog once it has this reply (hasOpenSign).
+                acc.Player.QueryDbase("profile")["hasOpenSign"] = true;
                 return reply;
             });
         }
