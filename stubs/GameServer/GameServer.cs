@@ -390,14 +390,15 @@ namespace MileTroServer
         }
 
         /// <summary>
-        /// The account's game connection ended: the player keeps when (seconds) as its profile's
-        /// lastOfflineTime, which the next login sends.
+        /// When (seconds) the account's last game connection ended; the next login (1002) gives
+        /// it to the player as its profile's lastOfflineTime.
         /// </summary>
+        public int OfflineTime;
+
         internal void EndSession()
         {
-            Dbase profile = Session == null || Player == null ? null : Player.QueryDbase("profile");
-            if (profile != null)
-                profile["lastOfflineTime"] = (int)(TimeUtil.GetTime() / 1000);
+            if (Session != null)
+                OfflineTime = (int)(TimeUtil.GetTime() / 1000);
             Session = null;
         }
     }

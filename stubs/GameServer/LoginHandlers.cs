@@ -105,7 +105,8 @@ namespace MileTroServer
         /// <summary>
         /// {distId, logincookie, seed, account, platform, ..., clientVersion} -> the player (the
         /// PlayerData layout) plus {guid, newCreate, serTime, timeZone}. A new account gets a new
-        /// player from settings "newPlayer"; a known one gets its player back.
+        /// player from settings "newPlayer"; a known one gets its player back, with the end of its
+        /// last session as lastOfflineTime.
         /// </summary>
         static Dbase LoginGS(GameServer server, ClientSession session, Dbase args)
         {
@@ -120,6 +121,8 @@ namespace MileTroServer
                 GameServer.Log("new player {0} for {1}", acc.Guid, acc.Name);
             }
             server.Bind(session, acc);
+            if (acc.OfflineTime > 0)
+                acc.Player.QueryDbase("profile")["lastOfflineTime"] = acc.OfflineTime;
             Dbase reply = PlayerReply(acc);
             reply["newCreate"] = newCreate;
             return reply;
