@@ -144,6 +144,7 @@ namespace MileTro.Tests
                 Host.Run("click EffectDescDlg/ContentBack/CloseBtn");
             foreach (string key in new[] { "UpArrow", "LeftArrow", "DownArrow", "RightArrow" })
                 Host.Run("key " + key);
+            Host.Run("wait 30");  // the last move ends and the combat is kept on the device
             int moves = CombatMgr.Instance.CFCombat.Cob.TotalMoveCount;
             Assert.True(moves > 0, "no move was taken");
             string board = Board(WaitFor("Moves left | " + (30 - moves) + " |"));
