@@ -10,13 +10,10 @@ namespace UnityEngine {
     }
 
     // Calls the function of that name on the scripts of the animator's GameObject when the clip reaches time
-    // (seconds); a function taking one parameter gets intParameter, floatParameter or stringParameter by its type.
+    // (seconds).
     public class AnimationEvent {
         public float time;
         public string functionName;
-        public int intParameter;
-        public float floatParameter;
-        public string stringParameter;
     }
 
     public class RuntimeAnimatorController : Object {

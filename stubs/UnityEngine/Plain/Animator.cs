@@ -123,15 +123,9 @@ namespace UnityEngine {
             bool received = false;
             foreach (MonoBehaviour script in gameObject.GetComponents<MonoBehaviour>()) {
                 MethodInfo method = ScriptMethods.Find(script.GetType(), e.functionName, Type.EmptyTypes);
-                object[] args = null;
-                foreach (object arg in new object[] { e.intParameter, e.floatParameter, e.stringParameter ?? "" }) {
-                    if (method != null) break;
-                    method = ScriptMethods.Find(script.GetType(), e.functionName, new Type[] { arg.GetType() });
-                    args = new object[] { arg };
-                }
                 if (method == null) continue;
                 received = true;
-                script.Call(method, args);
+                script.Call(method, null);
             }
             if (!received) Debug.LogError("AnimationEvent '" + e.functionName + "' on animation '" + m_State + "' has no receiver!");
         }
