@@ -212,12 +212,16 @@ namespace MileTro.Tests
         }
 
         [Fact]
-        public void AMoveWithAComboShowsTheComboLabel()
+        public void AMoveWithAComboShowsTheComboLabelAndTheElementIconItsHelp()
         {
             EnterWorldAsNewGuest(port, "Neo");
             seed = WinningSeed;
             Click(OpenStage(1), "Bottom/StartBtn");
             Combat cob = Started();
+
+            // The monster's element icon opens the help bubble at the icon, on the combat's canvas.
+            Click(CF.gameObject, "StaticCanvas/EffectContainer/PropImg");
+            Assert.Equal(LanguageMgr.Instance.GetValue("Property_Fire"), Dlg("HelpDlg").GetComponent<UICtrlPair>().GetCtrlComponent<Text>("Desc").text);
 
             Play(cob, () => cob.Prop.MaxCombo > 0);
 
