@@ -251,14 +251,21 @@ namespace MileTro.Tests
                 Assert.Equal(coin - needCoins, Player.Profile.Coin);
             }
 
-            // CardSkillItemCtrl: the main skill's upgrade (4023) and the hidden skill of slot 1 (4020).
+            // CardSkillItemCtrl: the main skill's upgrade (4023), then the hidden skill of slot 1
+            // unlocked from the card's panel: the panel turns once the unlock has played.
             int rune = Player.Profile.Rune;
             int skillCost, subCost;
             Assert.Equal(string.Empty, CommonLayerExtra.CheckUpgradeSkill(Player, 1002, out skillCost));
             Assert.True(RpcResponseUtil.IsSuccessAll(Send(4023, new Dbase("cardId", 1002))));
             Assert.Equal(2, Player.Cards.GetCard(1002).SkillLevel);
             Assert.Equal(string.Empty, CommonLayerExtra.CheckUnlockSubSkill(Player, 1002, 1, false, out subCost));
-            Assert.True(RpcResponseUtil.IsSuccessAll(Send(4020, new Dbase("cardId", 1002, "slot", 1, "isPvp", false))));
+            Host.Run("click MainDlg/CardRoomBtn");
+            Host.Run("click CardDlg/Panel/ScrollView/Content/CardPanel/EquipGrid/Equip1");
+            Assert.Contains("| " + subCost + " | Unlock |", Host.ScreenText());
+            Host.Run("click CardInfoDlg/Panel/Skill_2/UnlockBtn");
+            string shown = "| " + (rune - skillCost - subCost) + " |\n";
+            Assert.True(Until(() => Host.ScreenText().Contains(shown)), Host.ScreenText());
+            Assert.DoesNotContain("| Unlock |", Host.ScreenText());
             Assert.True(Player.Cards.GetCard(1002).IsSkillUnlock(1));
             Assert.Equal(rune - skillCost - subCost, Player.Profile.Rune);
 

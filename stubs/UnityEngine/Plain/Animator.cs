@@ -16,6 +16,10 @@ namespace UnityEngine {
         // UnscaledTime plays the clips in real time, whatever Time.timeScale is.
         [SerializeField]
         private AnimatorUpdateMode m_UpdateMode;
+        // Serialized, as a view sets them: the controller's transitions, each entering its state when its
+        // integer parameter is set to its value.
+        [SerializeField]
+        private AnimatorTransition[] m_Transitions;
 
         private string m_State;
         private AnimationClip m_Clip;
@@ -45,6 +49,9 @@ namespace UnityEngine {
 
         public void SetInteger(string name, int value) {
             m_Integers[name] = value;
+            foreach (AnimatorTransition t in m_Transitions ?? new AnimatorTransition[0]) {
+                if (t.parameter == name && t.value == value) Play(t.state);
+            }
         }
 
         // The trigger stays set until the state of its name is entered at the next step.
@@ -129,6 +136,13 @@ namespace UnityEngine {
             }
             if (!received) Debug.LogError("AnimationEvent '" + e.functionName + "' on animation '" + m_State + "' has no receiver!");
         }
+    }
+
+    [Serializable]
+    public class AnimatorTransition {
+        public string parameter;
+        public int value;
+        public string state;
     }
 
     public enum AnimatorUpdateMode {
