@@ -114,7 +114,7 @@ namespace MileTro.Tests
             Assert.Equal("Tester", PlayerMgr.Instance.Player.Profile.Name);
         }
 
-        // Job: the app goes to the background on the main screen with hearts below the maximum: the
+        // The app goes to the background on the main screen with hearts below the maximum: the
         // hearts-full reminder is scheduled, and cancelled when it comes back.
         [Fact]
         public void APauseSchedulesTheHeartReminderAndAResumeCancelsIt()
@@ -141,10 +141,17 @@ namespace MileTro.Tests
             Host.Run("click StageViewDlg/Bottom/StartBtn");
             WaitFor("[board]");
             if (Host.ScreenText().Contains("[EffectDescDlg]"))
-                Host.Run("click EffectDescDlg/ContentBack/CloseBtn");
+                Host.Run("click EffectDescDlg/ContentBack/BackBtn");
             foreach (string key in new[] { "UpArrow", "LeftArrow", "DownArrow", "RightArrow" })
                 Host.Run("key " + key);
-            Host.Run("wait 30");  // the last move ends and the combat is kept on the device
+            // The last move ends and the combat is kept on the device (CLocalDataUtil's key of a
+            // campaign combat): the kept moves are the combat's.
+            string kept = Global.LoginAccount + "_lcdk_1";
+            string moveList = CombatMgr.Instance.CFCombat.ExportOperate().ToString();
+            moveList = moveList.Substring(moveList.IndexOf(",\"oper\":"));
+            Stopwatch clock = Stopwatch.StartNew();
+            while (!PlayerPrefs.GetString(kept, "").EndsWith(moveList) && clock.Elapsed.TotalSeconds < 20)
+                Host.Run("wait 3");
             int moves = CombatMgr.Instance.CFCombat.Cob.TotalMoveCount;
             Assert.True(moves > 0, "no move was taken");
             string board = Board(WaitFor("Moves left | " + (30 - moves) + " |"));
