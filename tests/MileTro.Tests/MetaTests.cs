@@ -266,6 +266,9 @@ namespace MileTro.Tests
             string shown = "| " + (rune - skillCost - subCost) + " |\n";
             Assert.True(Until(() => Host.ScreenText().Contains(shown)), Host.ScreenText());
             Assert.DoesNotContain("| Unlock |", Host.ScreenText());
+            Host.Run("click CardInfoDlg/Panel/CloseBtn");
+            Host.Run("click CardDlg/Bottom/CloseBtn");
+            Assert.DoesNotContain("[CardDlg]", Host.ScreenText());
             Assert.True(Player.Cards.GetCard(1002).IsSkillUnlock(1));
             Assert.Equal(rune - skillCost - subCost, Player.Profile.Rune);
 
