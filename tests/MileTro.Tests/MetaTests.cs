@@ -82,13 +82,7 @@ namespace MileTro.Tests
         /// <summary>A start of the program with the saved data of the folder save, up to the login screen.</summary>
         void StartPlayer()
         {
-            PlayerLoop.Reset();
-            ResourceLoadMgr.Instance = new ResourceLoadMgr();
-            DlgMgr.Instance = new DlgMgr();
-            StageMgr.Instance = new StageMgr();
-            TriggerMgr.Instance = new TriggerMgr();
-            GameSession.onEvBackToLogin = null;
-            Host.Start("Prepare", save);
+            PlayerTests.StartPlayer(save);
             Assert.True(Until(() => Host.ScreenText().Contains("[LoginDlg]"), 20), Host.ScreenText());
         }
 
@@ -170,24 +164,6 @@ namespace MileTro.Tests
             }
         }
 
-        /// <summary>The text of the message box on screen, or null.</summary>
-        static string Prompted()
-        {
-            GameObject box = DlgMgr.Instance.FindDlg("ConfirmDlg");
-            if (box == null || !box.activeInHierarchy)
-            {
-                return null;
-            }
-            foreach (string path in new string[] { "ContentBack/Tip/TipContent", "ContentBack/Confirm/CfmContent" })
-            {
-                Transform text = box.transform.Find(path);
-                if (text.gameObject.activeInHierarchy)
-                {
-                    return text.GetComponent<Text>().text;
-                }
-            }
-            return null;
-        }
 
         /// <summary>
         /// The connection drops and the session logs in again (1001/1003): the player is made anew
@@ -408,8 +384,8 @@ namespace MileTro.Tests
 
             // The store stand-in answers unpaid.
             Press(() => ShopMgr.Instance.PurchaseProduct(102));
-            Assert.True(Until(() => Prompted() != null));
-            Assert.Equal(Text("PurchasingUnavailable"), Prompted());
+            Assert.True(Until(() => SessionTests.Prompted() != null));
+            Assert.Equal(Text("PurchasingUnavailable"), SessionTests.Prompted());
             Assert.Equal(gem, Player.Profile.GemTotal);
 
             // Paid: IAPMgr sends the receipt to the server (4024); its handler of push 1805 grants
@@ -561,8 +537,8 @@ namespace MileTro.Tests
             ExchangeCodeMgr.Instance.UseExchangeCode("GEMS50");
             Assert.True(Until(() => Player.Profile.GemTotal == gem + 50));
             ExchangeCodeMgr.Instance.UseExchangeCode("GEMS50");
-            Assert.True(Until(() => Prompted() != null));
-            Assert.Equal(Text("BonusHasReceived"), Prompted());
+            Assert.True(Until(() => SessionTests.Prompted() != null));
+            Assert.Equal(Text("BonusHasReceived"), SessionTests.Prompted());
             Assert.Equal(gem + 50, Player.Profile.GemTotal);
             AssertInStep();
 

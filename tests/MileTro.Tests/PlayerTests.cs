@@ -53,7 +53,7 @@ namespace MileTro.Tests
         }
 
         /// <summary>A new start of the program with the saved data of the folder save: a fresh engine world and managers.</summary>
-        void StartPlayer()
+        internal static void StartPlayer(string save)
         {
             PlayerLoop.Reset();
             ResourceLoadMgr.Instance = new ResourceLoadMgr();
@@ -81,7 +81,7 @@ namespace MileTro.Tests
         /// <summary>A first start as a new guest named Tester, up to the main screen; the screen.</summary>
         string NewGuestOnMainScreen()
         {
-            StartPlayer();
+            StartPlayer(save);
             WaitFor("[LoginDlg] Tap to start");
 
             Host.Run("click LoginDlg/Back");
@@ -103,7 +103,7 @@ namespace MileTro.Tests
             string guid = PlayerMgr.Instance.Player.Guid;
 
             GameSession.Instance.Dispose();
-            StartPlayer();
+            StartPlayer(save);
             WaitFor("[LoginDlg]");
             Host.Run("click LoginDlg/Back");
             screen = WaitFor("[MainTopDlg]");
@@ -157,7 +157,7 @@ namespace MileTro.Tests
             string board = Board(WaitFor("Moves left | " + (30 - moves) + " |"));
 
             GameSession.Instance.Dispose();
-            StartPlayer();
+            StartPlayer(save);
             WaitFor("[LoginDlg]");
             Host.Run("click LoginDlg/Back");
             WaitFor("[ConfirmDlg] " + LanguageMgr.Instance.GetValue("LastCombatTip"));
