@@ -788,14 +788,15 @@ public static class CommonLayerExtra {
         if (card != null) {
             int curLevel = card.Level;
             int rarity = card.Info.rarity;
-            // Arena field config is assumed to exist when the player owns the card.
-            maxCardLv = info.cardLimits[rarity - 1];
+            // Without an arena field config the rarity cap applies.
+            maxCardLv = info != null ? info.cardLimits[rarity - 1] : GlobalConst.GetCardMaxLevel(rarity);
             //实际卡牌等级
             if (curLevel > maxCardLv) {
                 curLevel = maxCardLv;
             }
             //重新计算技能
             int skillFlag = card.SkillFlag;
+            if (card.Info.subSkills != null)
             foreach (Dictionary<string, object> skill in card.Info.subSkills.Values) {
                 int tempSkillFlag = 1 << (int)skill["slot"];
                 int baseLevel = (int)skill["baseLv"];
@@ -816,7 +817,8 @@ public static class CommonLayerExtra {
                 }
             }
 
-            // maxSkillLv stays 1 when the field cap reaches every requirement.
+            // maxSkillLv is the full table length when the field cap reaches every requirement.
+            maxSkillLv = skillLvRequired.Length;
             for (int i = 0; i < skillLvRequired.Length; i++) {
                 if (maxCardLv < skillLvRequired[i]) {
                     maxSkillLv = i;
@@ -881,6 +883,7 @@ public static class CommonLayerExtra {
         CardInfo info = ConfigMgr.Instance.GetCard(cardId);
         if (info != null) {
             int cardLevel = GetSelectCardLevel(cardId);
+            if (info.subSkills != null)
             foreach (Dictionary<string, object> so in info.subSkills.Values) {
                 int slot = (int)so["slot"];
                 int baseLv = (int)so["baseLv"];
