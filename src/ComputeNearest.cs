@@ -56,6 +56,9 @@ public partial class ComputeNearest
         q[tailqueue].y = nowxindex;
         tailqueue++;
         done[nowzindex, nowxindex] = 1;
+        if (rectmesh[nowzindex, nowxindex].Count > 0)
+            if (ComputeNear(ref g, ref mesh, ref rectmesh, ref position, ref nowzindex, ref nowxindex, ref start, ref isstart))
+                return;
         while (headqueue < tailqueue)
         {
             for (int i = 0; i <= 3; i++)
@@ -70,8 +73,8 @@ public partial class ComputeNearest
                     q[tailqueue].x = x;
                     q[tailqueue].y = y;
                     tailqueue++;
-                    // Only neighbours are tested here; the starting cell is enqueued but never
-                    // passed to ComputeNear.
+                    // Only neighbours are tested here; the starting cell is tested before the
+                    // loop.
                     if (rectmesh[x, y].Count > 0)
                         if (ComputeNear(ref g, ref mesh, ref rectmesh, ref position, ref x, ref y,ref start,ref isstart))
                             return;
