@@ -29,6 +29,7 @@ public class DistServerSelecter
         //2.否则通过ping选择一台合适的服务器
         if (string.IsNullOrEmpty(targetInfo))
         {
+            bool answered = true;
             if (count == 1)
             {
                 targetInfo = BuildInfo(Channel.Instance.Servers[0]);
@@ -91,8 +92,21 @@ public class DistServerSelecter
                 {
                     targetInfo = BuildInfo(Channel.Instance.Servers[index]);
                 }
+                else if (count > 0)
+                {
+                    // No ping answered: the first server is tried, and not kept for the next start.
+                    targetInfo = BuildInfo(Channel.Instance.Servers[0]);
+                    answered = false;
+                }
             }
-            PlayerPrefs.SetString("distLoginInfo", targetInfo);
+            if (string.IsNullOrEmpty(targetInfo))
+            {
+                yield break;
+            }
+            if (answered)
+            {
+                PlayerPrefs.SetString("distLoginInfo", targetInfo);
+            }
         }
         string[] paras = targetInfo.Split(':');
         Global.LoginIp = paras[0];
