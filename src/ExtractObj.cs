@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -29,13 +30,13 @@ public class ExtractObj
         {
             char[] symbols = line.ToCharArray();
             if (symbols.Length == 0) continue;
-            if (symbols[0] == 'v')
+            if (symbols[0] == 'v' && symbols.Length > 1 && symbols[1] == ' ')
             {
                 string limitline = line.Substring(2);
                 string[] linedouble = limitline.Split(new char[] { ' ' });
-                float x = float.Parse(linedouble[0]);
-                float y = float.Parse(linedouble[1]);
-                float z = float.Parse(linedouble[2]);
+                float x = float.Parse(linedouble[0], CultureInfo.InvariantCulture);
+                float y = float.Parse(linedouble[1], CultureInfo.InvariantCulture);
+                float z = float.Parse(linedouble[2], CultureInfo.InvariantCulture);
                 vertices.Add(new Vector3(x, y, z));
             }
             if(symbols[0] == 'f')
@@ -46,7 +47,8 @@ public class ExtractObj
                 for(int i = 0; i < lineint.Length; ++i)
                 {
                     
-                    index = int.Parse(lineint[i]);
+                    // A face entry such as 1/1/1 names the vertex first.
+                    index = int.Parse(lineint[i].Split('/')[0]);
                     indices.Add(index);
                 }
             }
