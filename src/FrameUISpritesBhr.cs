@@ -133,8 +133,8 @@ public class FrameUISpritesBhr : MonoBehaviour
 				if (cartoons != null)
 				{
 					CartoonInfo info = null;
-					cartoons.TryGetValue(sp.name, out info);
-					imageRt.anchoredPosition = new Vector2(info.centerDeltaX, info.centerDeltaY);
+					if (cartoons.TryGetValue(sp.name, out info) && info != null)
+						imageRt.anchoredPosition = new Vector2(info.centerDeltaX, info.centerDeltaY);
 					image.SetNativeSize();
 				}
 			}
