@@ -14,8 +14,8 @@ public class InputModelTest : MonoBehaviour
     public Action<PointerEventData> onEndDrag;
 
     /// <summary>
-    /// Overwritten every frame at the end of TestScroll, so offsets passed to OnDrag are per-frame
-    /// deltas, not totals since the press.
+    /// Overwritten every frame at the end of TestScroll, except while waiting for the threshold,
+    /// so offsets passed to OnDrag are per-frame deltas, not totals since the press.
     /// </summary>
     Vector2 lastPressPos = Vector2.zero;
 
@@ -88,7 +88,7 @@ public class InputModelTest : MonoBehaviour
             {
                 // isDraging becomes true one frame after the drag begins, so the first OnDrag
                 // comes the following frame.
-                if(this.isDraging)
+                if(this.isDraging && TouchPhase.Ended != touch.phase && TouchPhase.Canceled != touch.phase)
                 {
                     Vector2 offset = touch.position - this.lastPressPos;
                     this.OnDrag(touch.position, offset);
@@ -117,7 +117,8 @@ public class InputModelTest : MonoBehaviour
 
             // Must stay after the end check so that the end offset is still measured from the
             // previous frame.
-            this.lastPressPos = touch.position;
+            if(!this.isInitDrag)
+                this.lastPressPos = touch.position;
         }
         else
         {
@@ -178,7 +179,8 @@ public class InputModelTest : MonoBehaviour
                 }
             }
 
-            this.lastPressPos = Input.mousePosition;
+            if(!this.isInitDrag)
+                this.lastPressPos = Input.mousePosition;
         }
         else
         {
