@@ -247,7 +247,7 @@ namespace Ixvera.Gs
                         {
                             operate.type = subArrayTypeNumber;
                             var subSubArray = subArray[1].Split(',');
-                            if (subSubArray != null && subSubArray.Length > 0)
+                            if (subSubArray != null && subArray[1].Length > 0)
                             {
                                 operate.paras = new int[subSubArray.Length];
                                 for (int j = 0; j < subSubArray.Length; j++)
@@ -293,10 +293,10 @@ namespace Ixvera.Gs
                 }
                 else
                 {
+                    str.Append(operate.type);
+                    str.Append(":");
                     if (operate.paras != null && operate.paras.Length > 0)
                     {
-                        str.Append(operate.type);
-                        str.Append(":");
                         for (int j = 0; j < operate.paras.Length; j++)
                         {
                             str.Append(operate.paras[j]);
