@@ -32,8 +32,8 @@ namespace Ixvera.Gs.Monster_Effect
         {
             var existFire = cob.HasAttackProperty(PropertyType.Fire);
             var existIce = cob.HasAttackProperty(PropertyType.Ice);
-            // The reduction applies unless both fire and ice attack together this turn.
-            if (!existFire || !existIce)
+            // The reduction applies only when exactly one of fire or ice attacks this turn.
+            if (existFire != existIce)
             {
                 for (var i = 0; i < damageList.Count; i++)
                 {
