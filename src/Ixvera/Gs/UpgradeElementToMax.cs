@@ -15,9 +15,9 @@ namespace Ixvera.Gs
         protected override void OnInit()
         {
             this.elementType = base.GetArg<int>("elementType");
-            // This filter does not exclude empty blocks, while the check below does. Both use
+            // This filter excludes empty blocks, as does the check below. Both use
             // exact type equality.
-            this.filter = (Func<BlockData, bool>) (data => (data.Type == this.elementType) && !data.IsMaxLevel);
+            this.filter = (Func<BlockData, bool>) (data => (data.Type == this.elementType) && !data.IsEmpty && !data.IsMaxLevel);
         }
 
         public override bool CheckCastSkill(int[] args, out string msg)
