@@ -13,9 +13,8 @@ namespace MileTro
 
         void Update()
         {
-            // GetKey is true on every frame the key is held, so a single long press can also reach
-            // the quit branch.
-            if (Input.GetKey(KeyCode.Escape))
+            // GetKeyDown is true only on the frame the key goes down, so holding the key counts once.
+            if (Input.GetKeyDown(KeyCode.Escape))
             {
                 this.exitTip = LanguageMgr.Instance.GetValue("ExitCfm");
                 this.escapeTimes++;
