@@ -101,6 +101,12 @@ namespace MileTro
             {
                 return;
             }
+            if (Data != null)
+            {
+                Data.onAddBuff -= OnAddBuff;
+                Data.onRemoveBuff -= OnRemoveBuff;
+                Data.onRefreshBuffRound -= OnRefreshBuffRound;
+            }
             Data = data;
             skillInfo = ConfigMgr.Instance.GetCardSkill(Data.Info.skill);
             data.onAddBuff += OnAddBuff;
