@@ -26,6 +26,10 @@ namespace MileTro
         // 变换缓存
         Transform transCache;
 
+        // The holder's scale before modifyParentScale changed it, restored by Clean.
+        Vector3 scaleBeforeParentScale;
+        bool parentScaleModified;
+
         public CEffect()
         {
             effectKey = string.Empty;
@@ -89,8 +93,13 @@ namespace MileTro
 
             // 状态复位
             this.Loaded = false;
-            // Only rotation is reset; a parent scale changed by modifyParentScale stays as it is.
+            // Rotation is reset, and a parent scale changed by modifyParentScale is restored.
             this.transCache.localEulerAngles = Vector3.zero;
+            if (this.parentScaleModified)
+            {
+                this.transCache.localScale = this.scaleBeforeParentScale;
+                this.parentScaleModified = false;
+            }
         }
 
         /// <summary>
@@ -159,6 +168,11 @@ namespace MileTro
             trans.localScale = ElementEffectBhr.scale;
             if (ElementEffectBhr.modifyParentScale)
             {
+                if (!parentScaleModified)
+                {
+                    scaleBeforeParentScale = transCache.localScale;
+                    parentScaleModified = true;
+                }
                 transCache.localScale = ElementEffectBhr.parentScale;
             }
 
