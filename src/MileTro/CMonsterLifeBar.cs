@@ -37,6 +37,7 @@ namespace MileTro
 			this.life = monster.Life;
 			this.maxLife = monster.MaxLife;
 
+			CancelInvoke("_repeatBrightBar");
 			progressBright.color = Color.clear;
 			brightCount = 0;
 
