@@ -212,13 +212,13 @@ namespace MileTro
 
             // SetActive is only called when the state actually differs, to avoid redundant
             // activation changes.
-            if (this.lockOb.activeInHierarchy != locked)
+            if (this.lockOb.activeSelf != locked)
             {
                 this.lockOb.SetActive(locked);
             }
 
             // The panel is the inverse of the lock: visible only while unlocked.
-            if (this.panel.activeInHierarchy == locked)
+            if (this.panel.activeSelf == locked)
             {
                 this.panel.SetActive(!locked);
             }
