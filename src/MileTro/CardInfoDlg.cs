@@ -137,9 +137,13 @@ namespace MileTro
             {
                 for (int i = 0; i < skills.Length; i++)
                     skills[i].ResetAnimation();
-                // Hiding the dialog stops the upgrade coroutine mid-way. The mask or particles may
-                // then stay active until the next _RefreshData resets them.
+                // Hiding the dialog stops the upgrade coroutine mid-way, so the mask, particles
+                // and flash are reset here.
                 StopAllCoroutines();
+                ItweenUtils.StopTween(gameObject);
+                SetMonsterFlashAmount(0f);
+                DisableAllPartical();
+                mask.SetActive(false);
             }
         }
 
