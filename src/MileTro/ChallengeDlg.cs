@@ -44,6 +44,7 @@ namespace MileTro
         private List<GameObject> allCards = new List<GameObject>();
         private Dictionary<int, CardCtrlBhr> cardCtrls = new Dictionary<int, CardCtrlBhr>();
         private LinkedList<GameObject> cardsPool = new LinkedList<GameObject>();
+        private HashSet<CardCtrlBhr> clickBoundCards = new HashSet<CardCtrlBhr>();
 
         protected override void Awake()
         {
@@ -567,12 +568,15 @@ namespace MileTro
                     }
                 }
 
-                // A click handler is added each time a card is laid out, including cards that come
-                // back from the pool.
-                ctrl.onClick += delegate ()
+                // A click handler is added once per card; cards that come back from the pool keep
+                // the handler they already have.
+                if (this.clickBoundCards.Add(ctrl))
                 {
-                    this.OnCardClick(ctrl);
-                };
+                    ctrl.onClick += delegate ()
+                    {
+                        this.OnCardClick(ctrl);
+                    };
+                }
 
                 // Cards are laid out left to right from CardStartPos, 130 units apart. Example:
                 // slot 3 sits 390 units to the right of slot 0.
