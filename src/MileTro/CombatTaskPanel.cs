@@ -59,8 +59,10 @@ namespace MileTro
         {
             if(true)
             {
-                // A second call starts another sequence without stopping the first; only the
+                // A second call stops the previous sequence before starting another; only the
                 // latest is kept for Hide to stop.
+                if (_coroutine != null)
+                    StopCoroutine(_coroutine);
                 _coroutine = StartCoroutine(Play(list));
             }
         }
