@@ -1042,6 +1042,11 @@ namespace MileTro
         }
         private void OnReturnBtn()
         {
+            if (combatResult == null)
+            {
+                LeavaComabat();
+                return;
+            }
             int stageId = combatResult.QueryInt("stage");
             StageInfo info = ConfigMgr.Instance.GetStage(stageId);
             // Stages with achievements show the achievement panel first, and that panel's callback
