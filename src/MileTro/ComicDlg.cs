@@ -15,6 +15,7 @@ namespace MileTro
         public GameObject[] pageObs;
         private GameObject backOb;
         private GameObject clickTip;
+        private bool closing;
 
         void Awake()
         {
@@ -96,6 +97,11 @@ namespace MileTro
 
         void OnClose()
         {
+            if (closing)
+            {
+                return;
+            }
+            closing = true;
             // Unsubscribed first so a late page event cannot reopen a page during the scene
             // change.
             ComicMgr.Instance.onPageComplete -= this.OpenNextPage;
