@@ -23,8 +23,8 @@ namespace MileTro
 
             if (grid.constraint == GridLayoutGroup.Constraint.FixedRowCount)
             {
-                var width = ccc / grid.constraintCount;
-                var height = 1;
+                var width = (ccc + grid.constraintCount - 1) / grid.constraintCount;
+                var height = (ccc >= grid.constraintCount) ? grid.constraintCount : ccc;
                 // Spacing only goes between cells: n cells take n - 1 gaps, and zero cells take
                 // none.
                 var width2 = ((width > 0) ? ((width - 1) * grid.spacing.x) : 0);
