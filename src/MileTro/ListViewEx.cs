@@ -173,7 +173,7 @@ namespace MileTro
                 // The item pool is created only on the first change from null to non-null data, so
                 // its size comes from the counts set at that moment; later changes to the show or
                 // reserved counts do not resize it.
-                if (null == datas && null != value)
+                if (null == datas && null != value && itemList.Count == 0 && unUsedItemList.Count == 0)
                 {
                     // 没有数据时只做一次创建Item
                     CreateItems();
@@ -674,7 +674,7 @@ namespace MileTro
                     int c = index / CountIn_A_Col;
                     int r = index % CountIn_A_Col;
                     float posX = c * ItemWidth + (c != 0 ? c * ItemSpaceX : 0);
-                    float posY = r * ItemHeight - (r != 0 ? r * ItemSpaceY : 0) + startY;
+                    float posY = -r * ItemHeight - (r != 0 ? r * ItemSpaceY : 0) + startY;
                     item.itemTrans.anchoredPosition3D = new Vector3(posX, posY, 0);
                     index++;
 
@@ -767,7 +767,7 @@ namespace MileTro
                 if (frist.dataIndex % CountIn_A_Col == 0)
                 {
                     posX = frist.itemTrans.anchoredPosition.x - (ItemSpaceX + ItemWidth);
-                    posY = (CountIn_A_Col - 1) * (ItemHeight + ItemSpaceY) + GetHorizontalItemStartYPos();
+                    posY = GetHorizontalItemStartYPos() - (CountIn_A_Col - 1) * (ItemHeight + ItemSpaceY);
                 }
                 else
                 {
@@ -819,7 +819,7 @@ namespace MileTro
                 else
                 {
                     posX = last.itemTrans.anchoredPosition.x;
-                    posY = last.itemTrans.anchoredPosition.y + ItemSpaceY + ItemHeight;
+                    posY = last.itemTrans.anchoredPosition.y - (ItemSpaceY + ItemHeight);
                 }
             }
             return new Vector2(posX, posY);
