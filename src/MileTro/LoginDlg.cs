@@ -46,6 +46,8 @@ namespace MileTro {
         bool accEmpty;
         bool isDebug;
         bool fromInitStage;
+        bool checkingVersion;
+        bool versionOk;
 
         public LoginDlg() {
             account = string.Empty;
@@ -82,6 +84,7 @@ namespace MileTro {
         }
 
         void OnDisable() {
+            checkingVersion = false;
             if (null != SdkMgr.ShareSDK) {
                 SdkMgr.ShareSDK.authHandler -= OnAuthResultHandler;
             }
@@ -219,7 +222,7 @@ namespace MileTro {
         /// </summary>
         IEnumerator _BeginLogin(string account, int platform, Dbase extra = null) {
             //登录请求中
-            if (loginReq == null) {
+            if (loginReq == null && !checkingVersion) {
                 if (string.IsNullOrEmpty(account)) {
                     MessageBox.Prompt(LanguageMgr.Instance.GetValue("InputAccount"));
                     yield break;
@@ -228,7 +231,12 @@ namespace MileTro {
                 // The version check and any patch download must finish before the request is
                 // built, because server selection inside it sets Global.LoginIp and
                 // Global.LoginPort, which the request reads.
+                checkingVersion = true;
                 yield return StartCoroutine(CheckVersion());
+                checkingVersion = false;
+                if (!versionOk) {
+                    yield break;
+                }
 
                 //请求登录
                 loginReq = new AsynLoginRequest(account, Global.LoginPwd, platform, extra,
@@ -241,6 +249,7 @@ namespace MileTro {
         }
 
         IEnumerator CheckVersion() {
+            versionOk = Channel.Instance == null;
             if (Channel.Instance != null) {
                 GameSession.WaitingNetwork(true);
                 //清理补丁
@@ -307,6 +316,7 @@ namespace MileTro {
                 //取得补丁数
                 if (versionChecker != null && (versionChecker.CompareResult == 0 || versionChecker.CompareResult == 1)) {
                     Debug.Log("client is latest...run");
+                    versionOk = true;
                 }
                 else {
                     //开始自动更新
@@ -378,6 +388,7 @@ namespace MileTro {
                             // patched files take effect.
                             GlobalConst.LoadConstDb();
                             Debug.Log("auto update complete!");
+                            versionOk = true;
                         }
                     }
                 }
