@@ -1840,12 +1840,12 @@ namespace MileTro
                 if(index == (int)CardSkillSlot.MainSlot)
                 {
                     int condition = 0;
-                    if (skillLv < cardInfo.skillUpgradeCost.Length)
+                    if (null != cardInfo.skillUpgradeCost && skillLv < cardInfo.skillUpgradeCost.Length)
                     {
                         condition = CombatUtil.SafeAccessArray<int>(cardInfo.skillUpgradeLvRequired, skillLv);
                     }
                     int cost = 0;
-                    if (skillLv < cardInfo.skillUpgradeCost.Length)
+                    if (null != cardInfo.skillUpgradeCost && skillLv < cardInfo.skillUpgradeCost.Length)
                     {
                         cost = CombatUtil.SafeAccessArray<int>(cardInfo.skillUpgradeCost, skillLv);
                     }
