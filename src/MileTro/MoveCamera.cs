@@ -463,6 +463,7 @@ namespace MileTro
                // Zoom to cameraMinSize runs along with the move; edges are refreshed before each
                // clamp.
                moveCamera.orthographicSize = Mathf.Lerp(startFocusCameraSize, cameraMinSize, v);
+               mouseSensitivity = moveCamera.orthographicSize / cameraMinSize;
                UpdateChildObject();
 
                var curPos = Vector3.Lerp(startFocusPos, targetFlagPos, v);
@@ -486,6 +487,7 @@ namespace MileTro
             ItweenUtils.Value0To1(this.gameObject, FocusDuration, v =>
             {
                 moveCamera.orthographicSize = Mathf.Lerp(startFocusCameraSize, orgiCameraSize, v);
+                mouseSensitivity = moveCamera.orthographicSize / cameraMinSize;
                 UpdateChildObject();
 
                 CheckCameraPos(cameraTrans.position);
@@ -503,6 +505,7 @@ namespace MileTro
         {
             ItweenUtils.StopTween(this.gameObject);
             moveCamera.orthographicSize = orgiCameraSize;
+            mouseSensitivity = moveCamera.orthographicSize / cameraMinSize;
             UpdateChildObject();
             CheckCameraPos(cameraTrans.position);
         }
