@@ -124,6 +124,16 @@ namespace MileTro
 			if (rpcClient != null)
 				rpcClient.Update();
 
+			long now = TimerMgr.GetTickCount();
+			for (int i = _requestLists.Count - 1; i >= 0; --i)
+			{
+				RpcRequestInfo req = _requestLists[i];
+				// A request past its deadline is dropped; the login requests' own timers report
+				// the timeout.
+				if (now >= req.Deadline)
+					_requestLists.RemoveAt(i);
+			}
+
 			if (OnUpdate != null)
 				OnUpdate();
 		}
