@@ -1473,6 +1473,7 @@ namespace MileTro
                 }
             }).Delay(0.7f).Start();
 
+            bool overflowCoinShown = false;
             ItweenUtils.Value0To1(progressPanelCg.gameObject, 0.3f, (a) =>
             {
                 if (null != progressCoinCg)
@@ -1495,9 +1496,13 @@ namespace MileTro
                     progressTextCg.alpha = a;
                 }
 
-                // This runs inside the per-frame tween callback, so ShowCardOverflowCoin is called
-                // on every tick. Each call adds addCount to lastCoin in the record again.
-                ShowCardOverflowCoin(addCount);
+                // This runs inside the per-frame tween callback, so the flag limits
+                // ShowCardOverflowCoin to the first tick.
+                if (!overflowCoinShown)
+                {
+                    overflowCoinShown = true;
+                    ShowCardOverflowCoin(addCount);
+                }
             }).Delay(1f).Start();
         }
 
