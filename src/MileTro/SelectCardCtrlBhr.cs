@@ -113,10 +113,10 @@ namespace MileTro {
         /// </summary>
         public void SetLock(bool locked) {
             IsLocked = locked;
-            if (lockOb.activeInHierarchy != locked) {
+            if (lockOb.activeSelf != locked) {
                 lockOb.SetActive(locked);
             }
-            if (panel.activeInHierarchy == locked) {
+            if (panel.activeSelf == locked) {
                 panel.SetActive(!locked);
             }
         }
