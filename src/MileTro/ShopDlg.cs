@@ -60,6 +60,7 @@ namespace MileTro
         /// </summary>
         private void OnDailyRefresh()
         {
+            base.StopAllCoroutines();
             base.StartCoroutine(this.ReCreateAllItems());
         }
 
@@ -79,6 +80,7 @@ namespace MileTro
 
         private void OnShoppingActivityRefresh()
         {
+            base.StopAllCoroutines();
             base.StartCoroutine(this.ReCreateAllItems());
         }
 
