@@ -111,11 +111,12 @@ namespace MileTro
         }
 
         /// <summary>
-        /// Every child of the list is enqueued, including ones already in the pool. Calling this
-        /// twice without GetItem in between puts the same object in the queue twice.
+        /// The pool is emptied and every child of the list is enqueued once, so each object is
+        /// in the queue only once.
         /// </summary>
         private void ClearItemList()
         {
+            this.itemPool.Clear();
             int childCount = this.list.childCount;
             for (int i = 0; i < childCount; i++)
             {
