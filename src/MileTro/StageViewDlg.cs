@@ -381,7 +381,7 @@ namespace MileTro
                 else
                 {
                     cardTimes.text = string.Format("{0}/{1}", stageData.GetCardsTimes, getCardMaxTimes);
-                    resetBtn.SetActive(false);
+                    resetBtn.SetActive(stageData.GetCardsTimes <= 0);
                 }
             }
 
