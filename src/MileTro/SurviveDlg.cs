@@ -43,6 +43,7 @@ namespace MileTro
         private List<GameObject> allCards = new List<GameObject>();
         private Dictionary<int, CardCtrlBhr> cardCtrls = new Dictionary<int, CardCtrlBhr>();
         private LinkedList<GameObject> cardsPool = new LinkedList<GameObject>();
+        private HashSet<CardCtrlBhr> clickBoundCards = new HashSet<CardCtrlBhr>();
 
         protected override void Awake()
         {
@@ -539,9 +540,12 @@ namespace MileTro
                         cardCtrls.Add(cardId, ctrl);
                     }
                 }
-                // This adds a new handler each time the card is reused. Pooled objects keep any
-                // handlers added to them earlier.
-                ctrl.onClick += () => OnCardClick(ctrl);
+                // The handler is added once per card. Pooled objects keep any handlers added to
+                // them earlier.
+                if (clickBoundCards.Add(ctrl))
+                {
+                    ctrl.onClick += () => OnCardClick(ctrl);
+                }
 
                 // Cards are laid out left to right, cardSpace units apart, starting at
                 // cardStartPos.
