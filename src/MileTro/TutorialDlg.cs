@@ -25,6 +25,7 @@ namespace MileTro
 
         private TweenScale pageTweenScale;
         private TweenAnchoredPosition heroTp;
+        private Coroutine endTalkCoroutine;
 
         // Click Guide
         private GameObject leftArrow;
@@ -135,6 +136,12 @@ namespace MileTro
                     }
                 }
             }
+            if (null != endTalkCoroutine)
+            {
+                StopCoroutine(endTalkCoroutine);
+                endTalkCoroutine = null;
+                talkPanel.SetActive(false);
+            }
             // The open tween plays only the first time. Later lines just swap the text and play a
             // click sound.
             if (false == talkPanel.activeInHierarchy)
@@ -163,7 +170,7 @@ namespace MileTro
             heroTp.PlayReverse();
             back.SetActive(false);
 
-            StartCoroutine(_EndTalk());
+            endTalkCoroutine = StartCoroutine(_EndTalk());
             CFStaticSound.Instance.PlayClick();
         }
 
@@ -173,6 +180,7 @@ namespace MileTro
             // hidden.
             yield return new WaitForSeconds(0.4f);
             talkPanel.SetActive(false);
+            endTalkCoroutine = null;
         }
 
         /// <summary>
