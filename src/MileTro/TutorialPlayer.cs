@@ -224,10 +224,15 @@ namespace MileTro
                 if (excuteNode != null)
                 {
                     excuteNodes.Add(excuteNode);
-                    // Run is called as each node is added; a node that finishes immediately can
-                    // trigger PlayNextStep before the remaining nodes of this step exist.
-                    excuteNode.Run();
                 }
+            }
+
+            // Run is called only after every node of this step exists, so a node that finishes
+            // immediately cannot move the step forward while others are still missing.
+            var stepNodes = excuteNodes.ToArray();
+            for (int i = 0; i < stepNodes.Length; i++)
+            {
+                stepNodes[i].Run();
             }
         }
     }
