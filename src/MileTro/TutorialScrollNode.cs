@@ -47,7 +47,7 @@ namespace MileTro
 
 			float offsetY =  posTotal.y - (-svHeight) / 2;
 			// The list only scrolls when the item sits below the bottom edge; otherwise the step
-			// neither finishes nor advances.
+			// finishes at once and advances.
 			if (offsetY < 0)
 			{
 				Vector2 ctSize = contentObj.GetComponent<RectTransform>().sizeDelta;
@@ -67,6 +67,11 @@ namespace MileTro
 					IsFinish = true;
 					TutorialMgr.Instance.PlayNextStep();
 				}).Start();
+			}
+			else
+			{
+				IsFinish = true;
+				TutorialMgr.Instance.PlayNextStep();
 			}
 		}
 
