@@ -148,7 +148,7 @@ public class PathSmooth
                         if (Vector3.Magnitude(leftpoint) <= Vector3.Magnitude(rightpoint))
                         {
                             breakpoints.Add(leftvertex);
-                            passfaces.Add(nodeCount - 1);
+                            passfaces.Add(rightindex);
                             rightIndex = rightindex;
                             isReset = false;
                             if (rightIndex == nodeCount - 1)
@@ -161,7 +161,7 @@ public class PathSmooth
                         else
                         {
                             breakpoints.Add(rightvertex);
-                            passfaces.Add(nodeCount - 1);
+                            passfaces.Add(leftindex);
                             rightIndex = leftindex;
                             isReset = false;
                             if (rightIndex == nodeCount - 1)
@@ -172,10 +172,10 @@ public class PathSmooth
                             }
                         }
                     }
-                    if (isleft(tmp, leftpoint) == 1)
+                    else if (isleft(tmp, leftpoint) == 1)
                     {
                         breakpoints.Add(leftvertex);
-                        passfaces.Add(nodeCount - 1);
+                        passfaces.Add(rightindex);
                         rightIndex = rightindex;
                         isReset = false;
                         if (rightIndex == nodeCount - 1)
@@ -188,7 +188,7 @@ public class PathSmooth
                     else if (isleft(rightpoint, tmp) == 1)
                     {
                         breakpoints.Add(rightvertex);
-                        passfaces.Add(nodeCount - 1);
+                        passfaces.Add(leftindex);
                         rightIndex = leftindex;
                         isReset = false;
                         if (rightIndex == nodeCount - 1)
