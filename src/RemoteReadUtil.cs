@@ -182,6 +182,7 @@ public class RemoteReadUtil
 				{
 					if (exceptionNotify != null)
 						exceptionNotify(ex1.Message);
+					yield break;
 				}
 				finally
 				{
