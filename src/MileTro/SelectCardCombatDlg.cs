@@ -51,6 +51,7 @@ namespace MileTro
 
         // pool && recycle
         private LinkedList<GameObject> cardsPool = new LinkedList<GameObject>();
+        private HashSet<SelectCardCtrlBhr> clickBoundCards = new HashSet<SelectCardCtrlBhr>();
 
         private void Awake()
         {
@@ -485,12 +486,15 @@ namespace MileTro
                     equipCardLst.Add(obj);
                 }
 
-                // Each build adds a new click handler, and pooled objects keep their old ones, so
-                // one card can end up with several.
-                ctrl.onClick += () =>
+                // A click handler is added once per card; cards that come back from the pool keep
+                // the handler they already have.
+                if (clickBoundCards.Add(ctrl))
                 {
-                    OnCardClick(ctrl);
-                };
+                    ctrl.onClick += () =>
+                    {
+                        OnCardClick(ctrl);
+                    };
+                }
 
                 // Slots are laid out left to right, 130 units apart, starting at CardStartPos.
                 loaclPos.x += cardSpace;
