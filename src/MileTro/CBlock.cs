@@ -219,18 +219,18 @@ namespace MileTro {
             if(mapSize == 4) {
                 // Active state is checked first so SetActive runs only when the state actually
                 // changes.
-                if(!this.bigBack.activeInHierarchy) {
+                if(!this.bigBack.activeSelf) {
                     this.bigBack.SetActive(true);
                 }
-                if(this.smallBack.activeInHierarchy) {
+                if(this.smallBack.activeSelf) {
                     this.smallBack.SetActive(false);
                 }
                 this.backImage = this.bigImg;
             } else if(mapSize == 5) {
-                if(this.bigBack.activeInHierarchy) {
+                if(this.bigBack.activeSelf) {
                     this.bigBack.SetActive(false);
                 }
-                if(!this.smallBack.activeInHierarchy) {
+                if(!this.smallBack.activeSelf) {
                     this.smallBack.SetActive(true);
                 }
                 this.backImage = this.smallImg;

@@ -135,9 +135,8 @@ namespace MileTro
             if (isBomb)
             {
                 this.lifeIconTrans.anchoredPosition = this.bombIconPos;
-                // The activeInHierarchy checks skip redundant SetActive calls. They also mean a
-                // deactivated parent causes SetActive to be called again on every refresh.
-                if (!this.animOb.activeInHierarchy)
+                // The activeSelf checks skip redundant SetActive calls.
+                if (!this.animOb.activeSelf)
                 {
                     this.animOb.SetActive(true);
                 }
@@ -145,7 +144,7 @@ namespace MileTro
             else
             {
                 this.lifeIconTrans.anchoredPosition = this.normalIconPos;
-                if (this.animOb.activeInHierarchy)
+                if (this.animOb.activeSelf)
                 {
                     this.animOb.SetActive(false);
                 }

@@ -1329,13 +1329,12 @@ namespace MileTro
 					return;
 				}
 			
-            // The check uses activeInHierarchy. If an inactive parent hides go, activating it
-            // calls SetActive(true) on every call.
-            if (active == true && go.activeInHierarchy == false)
+            // The check uses go's own flag, so it holds while an inactive parent hides go.
+            if (active == true && go.activeSelf == false)
             {
                 go.SetActive(active);
             }
-            else if (active == false && go.activeInHierarchy == true)
+            else if (active == false && go.activeSelf == true)
             {
                 go.SetActive(active);
             }
