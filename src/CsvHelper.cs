@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using Swift;
 using System.Collections.Generic;
@@ -162,11 +163,11 @@ public static class CsvHelper
                     }
                     else if (propertyType == typeof(double))
                     {
-                        propertyInfo.SetValue(t, double.Parse(element), null);
+                        propertyInfo.SetValue(t, double.Parse(element, CultureInfo.InvariantCulture), null);
                     }
                     else if (propertyType == typeof(float))
                     {
-                        propertyInfo.SetValue(t, float.Parse(element), null);
+                        propertyInfo.SetValue(t, float.Parse(element, CultureInfo.InvariantCulture), null);
                     }
                     else if (propertyType == typeof(bool))
                     {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -52,7 +53,7 @@ public class ExtractGraph
                 string[] line_array = limitline.Split(new char[] { ' ' });
                 int first = int.Parse(line_array[0]);
                 int second = int.Parse(line_array[1]);
-                float distance_value = float.Parse(line_array[2]);
+                float distance_value = float.Parse(line_array[2], CultureInfo.InvariantCulture);
                 // Only [first, second] is set here. A symmetric graph needs both directions
                 // written as separate 'd' lines.
                 distance[first, second] = distance_value;
@@ -61,9 +62,9 @@ public class ExtractGraph
             {
                 string limitline = line.Substring(2);
                 string[] line_array = limitline.Split(new char[] { ' ' });
-                float x = float.Parse(line_array[0]);
-                float y = float.Parse(line_array[1]);
-                float z = float.Parse(line_array[2]);
+                float x = float.Parse(line_array[0], CultureInfo.InvariantCulture);
+                float y = float.Parse(line_array[1], CultureInfo.InvariantCulture);
+                float z = float.Parse(line_array[2], CultureInfo.InvariantCulture);
                 centerpoints[j++] = new Vector3(x, y, z);
             }
             else if(symbols[0] == 'b')

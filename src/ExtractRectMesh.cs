@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -29,8 +30,8 @@ public class ExtractRectMesh
                 string limitline = line.Substring(2);
                 string[] line_array = limitline.Split(new char[] { ' ' });
                 // Bounds are read in z, then x order.
-                zmin = float.Parse(line_array[0]); zmax = float.Parse(line_array[1]);
-                xmin = float.Parse(line_array[2]); xmax = float.Parse(line_array[3]);
+                zmin = float.Parse(line_array[0], CultureInfo.InvariantCulture); zmax = float.Parse(line_array[1], CultureInfo.InvariantCulture);
+                xmin = float.Parse(line_array[2], CultureInfo.InvariantCulture); xmax = float.Parse(line_array[3], CultureInfo.InvariantCulture);
                 // Minimums are truncated toward zero and maximums rounded up by +0.5. For example,
                 // zmin -3.7 gives -3 and zmax 12.2 gives 12. With blockZsize 2 that makes 15 / 2 +
                 // 20 = 27.5, or 27 rows.
@@ -53,8 +54,8 @@ public class ExtractRectMesh
             {
                 string limitline = line.Substring(2);
                 string[] line_array = limitline.Split(new char[] { ' ' });
-                blockXsize = float.Parse(line_array[0]);
-                blockZsize = float.Parse(line_array[1]);
+                blockXsize = float.Parse(line_array[0], CultureInfo.InvariantCulture);
+                blockZsize = float.Parse(line_array[1], CultureInfo.InvariantCulture);
             }
             else if(symbols[0] == 'I')
             {
