@@ -441,6 +441,10 @@ namespace MileTro.Tests
                 Assert.Equal(heart - 5, p.Profile.Heart);
                 Assert.Equal(GlobalConst.GetCardMaxTimes - 1, p.GetStageData(1001).GetCardsTimes);
             }
+
+            // With no card drops left, the stage's dialog offers their reset.
+            player.GetStageData(1001).GetCardsTimes = 0;
+            Assert.True(OpenStage(1).transform.Find("Panel/ResetBtn").gameObject.activeSelf, "no reset button");
         }
 
         static string Warned()

@@ -140,6 +140,13 @@ namespace MileTro.Tests
             // group 0: 1002 level 2 (attack 20) + 1001 level 5 (50) = 70; None|Fire cards +10%; sword level 2 doubles
             Assert.Equal(154, PlayerUtil.GetCombatEffectiveness(p, 0));
             Assert.Equal(154, CommonLayerExtra.GetCombatEffectiveness(2, new[] { 1001, 1002 }, new[] { 5, 2 }));
+
+            // arena 2 (300 cups) caps rarity 1 at level 5, which meets all five skill levels' requirements
+            p.Profile.Cup = 300;
+            bool unlock;
+            int skillLv, maxSkillLv, maxCardLv;
+            Assert.Equal(5, CommonLayerExtra.GetPvpCardLevel(p, 1001, 0, out unlock, out skillLv, out maxSkillLv, out maxCardLv));
+            Assert.Equal(5, maxSkillLv);
         }
 
         [Fact]

@@ -81,6 +81,12 @@ namespace MileTro.Tests
                 Assert.NotNull(dlg);
                 Assert.False(dlg.activeSelf, name + " is shown");
             }
+
+            // The back key held over several frames is one press: the app asks before it quits.
+            Input.SetKey(KeyCode.Escape, true);
+            RunFrames(3);
+            Input.SetKey(KeyCode.Escape, false);
+            Assert.False(Application.isQuitRequested);
         }
 
         [Fact]
