@@ -14,8 +14,8 @@ namespace Ixvera.Gs
     /// Combat_Driver_Delta_Time ms, and AddOperate applies a player action (a swipe, a card, a
     /// replace) and records it with its tick, so that replaying the record on the same input
     /// gives the same combat. This file holds the state machine, the operation record and the
-    /// result; Combat.2.cs the board, Combat.3.cs attacks, damage, energy and freezes, Combat.4.cs
-    /// the notifications.
+    /// result; Combat.Board.cs the board, Combat.Attacks.cs attacks, damage, energy and freezes,
+    /// Combat.Notifications.cs the notifications.
     /// </summary>
     public partial class Combat
     {
