@@ -1,4 +1,4 @@
-// xLua generated code (WrapPusher part): per-type push/get/update of the game's enums that ObjectTranslator.2.cs registers.
+// xLua generated code (WrapPusher part): per-type push/get/update of the game's enums that ObjectTranslator.Registration.cs registers.
 using System;
 using XLua.LuaDLL;
 

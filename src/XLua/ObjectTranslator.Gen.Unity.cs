@@ -1,4 +1,4 @@
-// xLua generated code (WrapPusher part): per-type push/get/update of the Unity, EasyTouch and NGUI value types that ObjectTranslator.2.cs registers, and the hook that adds that initer.
+// xLua generated code (WrapPusher part): per-type push/get/update of the Unity, EasyTouch and NGUI value types that ObjectTranslator.Registration.cs registers, and the hook that adds that initer.
 using System;
 using XLua.LuaDLL;
 
