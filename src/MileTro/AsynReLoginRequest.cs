@@ -224,11 +224,11 @@ namespace MileTro
             {
                 if (this.LoginResult == 1)
                 {
-                    int num = response.QueryInt("errType");
-                    if (num != 0)
+                    int errType = response.QueryInt("errType");
+                    if (errType != 0)
                     {
-                        string str = response.QueryString("errDesc");
-                        this.EndRequestWhenFail(num, str);
+                        string errDesc = response.QueryString("errDesc");
+                        this.EndRequestWhenFail(errType, errDesc);
                     }
                     else
                     {
@@ -258,17 +258,17 @@ namespace MileTro
             {
                 if (this.LoginResult == 1)
                 {
-                    int num = response.QueryInt("errType");
-                    if (num != 0)
+                    int errType = response.QueryInt("errType");
+                    if (errType != 0)
                     {
-                        string str = response.QueryString("errDesc");
-                        this.EndRequestWhenFail(num, str);
+                        string errDesc = response.QueryString("errDesc");
+                        this.EndRequestWhenFail(errType, errDesc);
                     }
                     else
                     {
                         this.Account = response.QueryString("account");
-                        string str2 = response.QueryString("ip");
-                        int num2 = response.QueryInt("port");
+                        string ip = response.QueryString("ip");
+                        int port = response.QueryInt("port");
                         string logincookie = response.QueryString("logincookie");
                         string seed = response.QueryString("seed");
                         this.Ticket = response.QueryString("tkt");
@@ -283,8 +283,8 @@ namespace MileTro
                         // Set before TryToConnect so the state check in the callback passes even
                         // if the callback runs at once.
                         this.CurState = 3;
-                        LogManager.Instance.Debug("start reconnect game server {0}:{1}", new object[] { str2, num2 });
-                        this.CurClient.TryToConnect(str2, num2, delegate (bool succ, RpcConnection conn, string errDesc) {
+                        LogManager.Instance.Debug("start reconnect game server {0}:{1}", new object[] { ip, port });
+                        this.CurClient.TryToConnect(ip, port, delegate (bool succ, RpcConnection conn, string errDesc) {
                             if (this.CurState == 3)
                             {
                                 if (this.LoginResult == 1)

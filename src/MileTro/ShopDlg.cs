@@ -41,9 +41,9 @@ namespace MileTro
             this.backTs = this.backOb.GetComponent<TweenScale>();
             this.backTa = this.backOb.GetComponent<TweenAlpha>();
             this.backMaskTa = component.GetCtrlComponent<TweenAlpha>("BackMask");
-            ScrollRectEx component2 = this.panel.GetComponent<ScrollRectEx>();
-            component2.beginScrollCallback = (Action<GameObject>) Delegate.Combine(component2.beginScrollCallback, new Action<GameObject>(g => ApplicationUtil.SetFastFrame()));
-            component2.stopScrollCallback = (Action<GameObject>) Delegate.Combine(component2.stopScrollCallback, new Action<GameObject>(g => ApplicationUtil.SetNormalFrame()));
+            ScrollRectEx scrollRect = this.panel.GetComponent<ScrollRectEx>();
+            scrollRect.beginScrollCallback += g => ApplicationUtil.SetFastFrame();
+            scrollRect.stopScrollCallback += g => ApplicationUtil.SetNormalFrame();
             component.GetCtrlComponent<Button>("CloseBtn").onClick.AddListener(new UnityAction(this.OnCloseBtn));
             DailyRefreshMgr.Instance.onDailyRefresh += new Action(this.OnDailyRefresh);
             ShopMgr.onShoppingActivityRefresh += new Action(this.OnShoppingActivityRefresh);
@@ -111,15 +111,15 @@ namespace MileTro
             for (int i = 0; i < typeLs.Length; i++)
             {
                 int type = typeLs[i];
-                if ((type == 9) && (PlayerMgr.Instance.Player.ShoppingDaily.Count == 0))
+                if ((type == ShopBuyType.BuyDaily) && (PlayerMgr.Instance.Player.ShoppingDaily.Count == 0))
                 {
                     continue;
                 }
-                if ((type == 8) && (PlayerMgr.Instance.Player.ShoppingActivity.Count == 0))
+                if ((type == ShopBuyType.BuyActivity) && (PlayerMgr.Instance.Player.ShoppingActivity.Count == 0))
                 {
                     continue;
                 }
-                if ((type == 7) && !CommonLayerExtra.HaveChapterSpecailOffer(PlayerMgr.Instance.Player))
+                if ((type == ShopBuyType.BuyChapter) && !CommonLayerExtra.HaveChapterSpecailOffer(PlayerMgr.Instance.Player))
                 {
                     continue;
                 }
@@ -150,23 +150,23 @@ namespace MileTro
         private IShopGroup CreateGroup(int type)
         {
             GameObject original = this.groupPrefab;
-            if (type == 7)
+            if (type == ShopBuyType.BuyChapter)
             {
                 original = this.chapterGroup;
             }
-            if (type == 8)
+            if (type == ShopBuyType.BuyActivity)
             {
                 original = this.chapterGroup;
             }
-            if (type == 1)
+            if (type == ShopBuyType.BuyGem)
             {
                 original = this.gemGroupPrefab;
             }
-            GameObject obj3 = UnityEngine.Object.Instantiate<GameObject>(original);
-            obj3.SetActive(true);
-            obj3.transform.SetParent(this.contentRt);
-            GameObjectUtil.Normalize(obj3);
-            return obj3.GetComponent<IShopGroup>();
+            GameObject groupOb = UnityEngine.Object.Instantiate<GameObject>(original);
+            groupOb.SetActive(true);
+            groupOb.transform.SetParent(this.contentRt);
+            GameObjectUtil.Normalize(groupOb);
+            return groupOb.GetComponent<IShopGroup>();
         }
 
         private void OnCloseBtn()
@@ -205,41 +205,40 @@ namespace MileTro
         /// </summary>
         private void RefreshAllGroup()
         {
-            bool flag = false;
+            bool changed = false;
             // Iterates over a copy because unavailable groups are removed from allGroup during the
             // loop.
             List<IShopGroup> list = new List<IShopGroup>(this.allGroup);
             for (int i = 0; i < list.Count; i++)
             {
                 IShopGroup item = list[i];
-                bool flag2 = item.CheckAvailable();
-                if (flag2)
+                if (item.CheckAvailable())
                 {
                     if (item.Refresh())
                     {
-                        flag = true;
+                        changed = true;
                     }
                 }
                 else
                 {
-                    flag = true;
+                    changed = true;
                     this.allGroup.Remove(item);
                     item.Destroy();
                 }
             }
-            if (flag)
+            if (changed)
             {
-                float num3 = 0f;
+                float height = 0f;
                 for (int j = 0; j < this.allGroup.Count; j++)
                 {
-                    IShopGroup group2 = this.allGroup[j];
-                    group2.SetAnchoredPos(new Vector2(0f, -num3));
-                    num3 += group2.GetGroupHeight();
+                    IShopGroup group = this.allGroup[j];
+                    group.SetAnchoredPos(new Vector2(0f, -height));
+                    height += group.GetGroupHeight();
                 }
                 // Adds the same 150 of bottom space as CreateShopGroups. For example, heights 300
                 // and 200 give positions 0 and -300 and a content height of 650.
-                num3 += 150f;
-                this.contentRt.sizeDelta = new Vector2(0f, num3);
+                height += 150f;
+                this.contentRt.sizeDelta = new Vector2(0f, height);
             }
         }
 

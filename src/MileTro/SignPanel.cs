@@ -140,17 +140,17 @@ namespace MileTro
                     UICtrlPair component = item.GetComponent<UICtrlPair>();
                     if (null != component)
                     {
-                        Text ctrlComponent = component.GetCtrlComponent<Text>("Count");
+                        Text countText = component.GetCtrlComponent<Text>("Count");
                         Image image = component.GetCtrlComponent<Image>("Icon");
                         GameObject ctrl = component.GetCtrl("CardItem");
                         if (null != ctrl)
                         {
                             ctrl.SetActive(false);
                         }
-                        GameObject obj4 = component.GetCtrl("NormalItem");
-                        if (null != obj4)
+                        GameObject normalItem = component.GetCtrl("NormalItem");
+                        if (null != normalItem)
                         {
-                            obj4.SetActive(false);
+                            normalItem.SetActive(false);
                         }
                         // An empty result means this day has not been signed yet and shows Mark1;
                         // otherwise Mark2 is shown.
@@ -163,10 +163,10 @@ namespace MileTro
                         {
                             bonus = bonusLs[0];
                             int num = bonus.QueryInt("num");
-                            int num2 = bonus.QueryInt("type");
+                            int bonusType = bonus.QueryInt("type");
                             // Type 6 is a card reward and uses the card item view, while every
                             // other type shows an icon in the normal item.
-                            if (num2 == 6)
+                            if (bonusType == (int)BonusType.Card)
                             {
                                 ctrl.SetActive(true);
                                 UICtrlPair pair2 = ctrl.GetComponent<UICtrlPair>();
@@ -180,11 +180,11 @@ namespace MileTro
                             }
                             else
                             {
-                                obj4.SetActive(true);
+                                normalItem.SetActive(true);
                                 image.sprite = DlgUtil.GetSignBonusIcon(bonus);
                                 image.SetNativeSize();
                             }
-                            ctrlComponent.text = "x" + num;
+                            countText.text = "x" + num;
                         }
                     }
                 }

@@ -99,9 +99,9 @@ namespace MileTro
             {
                 return this.itemPool.Dequeue();
             }
-            GameObject obj2 = UnityEngine.Object.Instantiate<GameObject>(this.itemPrefab, this.list);
-            GameObjectUtil.Normalize(obj2);
-            return obj2;
+            GameObject item = UnityEngine.Object.Instantiate<GameObject>(this.itemPrefab, this.list);
+            GameObjectUtil.Normalize(item);
+            return item;
         }
 
         private void ReleaseItem(GameObject go)

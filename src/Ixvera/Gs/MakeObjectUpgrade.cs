@@ -83,8 +83,8 @@ namespace Ixvera.Gs
                 //后两个方块有一个为空或已满级,则无效.
                 for (int i = 2; i < 4; i++)
                 {
-                    BlockData data2 = args[i] as BlockData;
-                    if ((data2 == null) || (data2.IsMaxLevel))
+                    BlockData target = args[i] as BlockData;
+                    if ((target == null) || (target.IsMaxLevel))
                     {
                         return;
                     }
