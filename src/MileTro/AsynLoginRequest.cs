@@ -132,7 +132,7 @@ namespace MileTro
             }
             // 0x2710 is 10000, the same value the two requests pass to SendAsyn. When it fires, it
             // fails the request only if it is still PROCESSING.
-            this.loginTimerId = Global.SetRealTimer("LoginTimer", (long) 0x2710L, new TimerCallback(state => 
+            this.loginTimerId = Global.SetRealTimer("LoginTimer", 0x2710L, new TimerCallback(state => 
             {
                 if (this.LoginResult == 1)
                 {

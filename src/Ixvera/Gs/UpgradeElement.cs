@@ -19,7 +19,7 @@ namespace Ixvera.Gs
             this.targetCount = base.GetPowerValue<int>(0);
             // The filter is built once at init and reads the elementType field each time it runs,
             // so it always uses the configured type.
-            this.filter = (Func<BlockData, bool>) (data => ((data.Type == this.elementType) || (this.elementType == -1)) && (!data.IsMaxLevel && !data.IsEmpty));
+            this.filter = data => ((data.Type == this.elementType) || (this.elementType == -1)) && (!data.IsMaxLevel && !data.IsEmpty);
         }
 
         public override bool CheckCastSkill(int[] args, out string msg)

@@ -17,7 +17,7 @@ namespace Ixvera.Gs
             this.elementType = base.GetArg<int>("elementType");
             // This filter excludes empty blocks, as does the check below. Both use
             // exact type equality.
-            this.filter = (Func<BlockData, bool>) (data => (data.Type == this.elementType) && !data.IsEmpty && !data.IsMaxLevel);
+            this.filter = data => (data.Type == this.elementType) && !data.IsEmpty && !data.IsMaxLevel;
         }
 
         public override bool CheckCastSkill(int[] args, out string msg)
