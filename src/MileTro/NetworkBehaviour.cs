@@ -76,10 +76,10 @@ namespace MileTro
 		public event UpdateCallback OnUpdate;
 		public event RpcConnection.ConnectionLostCallback OnConnectionLost
 		{
-			// Forwards to the current rpcClient, so handlers attach to the client made by the last
-			// Connnect.
-			add { rpcClient.OnConnectionLost += value; }
-			remove { rpcClient.OnConnectionLost -= value; }
+			// Kept here and raised by _OnConnectionLost, so handlers hear of the loss of the client
+			// made by the last Connnect, whenever they were added.
+			add { onConnectionLost += value; }
+			remove { onConnectionLost -= value; }
 		}
 
 		void OnDisable ()
@@ -117,6 +117,8 @@ namespace MileTro
 
 		void _OnConnectionLost ()
 		{
+			if (onConnectionLost != null)
+				onConnectionLost();
 		}
 
 		void Update ()
@@ -143,8 +145,8 @@ namespace MileTro
 			if (rpcClient != null)
 			{
 				// Clearing the handler before Close means any lost-connection notice raised by
-				// Close reaches no handler. This also drops handlers added through
-				// OnConnectionLost.
+				// Close reaches no handler. Handlers added through OnConnectionLost stay for the
+				// next Connnect.
 				rpcClient.OnConnectionLost = null;
 				rpcClient.Close();
 				rpcClient = null;
@@ -152,6 +154,7 @@ namespace MileTro
 		}
 
 		RpcClient rpcClient;
+		RpcConnection.ConnectionLostCallback onConnectionLost;
 		int __reqCookie = 0;
 		int __cookie = 0;
 

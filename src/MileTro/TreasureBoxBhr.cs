@@ -30,8 +30,8 @@ namespace MileTro
             var y = 0f;
             while (y > -1.1f)
             {
-                vy += -acc * Time.deltaTime;
-                y += vy * Time.deltaTime;
+                vy += -acc * Time.fixedDeltaTime;
+                y += vy * Time.fixedDeltaTime;
             }
             // The caller is notified before the drop animation starts, not when it ends.
             callback();

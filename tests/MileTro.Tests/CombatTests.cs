@@ -213,6 +213,19 @@ namespace MileTro.Tests
             Assert.True(seen.Count > 1);
         }
 
+        /// <summary>Stage 4001 made endless (enemyCount -1), resumed at its ninth monster.</summary>
+        [Fact]
+        public void AnEndlessSurviveStageBuildsMonstersPastTheEighth()
+        {
+            ConfigMgr.Instance.GetSurviveStage(4001).enemyCount = -1;
+            CombatInput input = Input(4001, 2);
+            input.Type = (int)Mer.COD.CombatType.Survive;
+            input.CampginProgress = 1003;
+            input.SubStage = 8;
+            Combat cob = Begin(new SurviveCombat(input));
+            Assert.Equal(3, ConfigMgr.Instance.GetCard(cob.StageInfo.Icon).rarity);
+        }
+
         static string Survive(int seed)
         {
             CombatInput input = Input(4001, seed);

@@ -51,6 +51,14 @@ namespace MileTro.Tests
         }
 
         [Fact]
+        public void TheStoreAreaAchievementIsDescribedByItsOwnText()
+        {
+            AchievementBase ach = AchievementMgr.Instance.CreateArchievement("UseStoreArea");
+            ach.Init(1, new string[0]);
+            Assert.Equal(LanguageMgr.Instance.GetValue("UseStoreAreaAchievementDesc"), ach.BuildDesc());
+        }
+
+        [Fact]
         public void StarsFollowTheShareOfTheLimitUsed()
         {
             // stage 1001: 20 rounds

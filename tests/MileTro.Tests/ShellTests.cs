@@ -388,6 +388,52 @@ namespace MileTro.Tests
         }
 
         [Fact]
+        public void AHandlerAddedBeforeTheNetworkConnectsHearsThatTheConnectionWasLost()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int lost = 0;
+            RpcConnection.ConnectionLostCallback handler = () => lost++;
+            try
+            {
+                NetworkBehaviour.Instance.OnConnectionLost += handler;
+                NetworkBehaviour.Instance.Connnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, null);
+                System.Threading.Tasks.Task<Socket> accept = listener.AcceptSocketAsync();
+                Assert.True(accept.Wait(5000), "the client did not connect");
+                accept.Result.Close();
+                Assert.True(SessionTests.Frames(() => lost > 0, 5));
+                Assert.Equal(1, lost);
+            }
+            finally
+            {
+                NetworkBehaviour.Instance.OnConnectionLost -= handler;
+                listener.Stop();
+            }
+        }
+
+        /// <summary>The reward chest's box drops 1.55 s (real time) into its sequence, also while the game is paused.</summary>
+        [Fact]
+        public void ATreasureBoxDropsWhileTheGameIsPaused()
+        {
+            TreasureBoxBhr box = new TreasureBoxBhr();
+            box.boxSpriteRender = new GameObject("box").AddComponent<SpriteRenderer>();
+            box.boxSpriteRenderShadow = new GameObject("shadow").AddComponent<SpriteRenderer>();
+            box.openEffect = new GameObject("open");
+            for (int i = 0; i < 4; i++)
+            {
+                new GameObject("effect").transform.SetParent(box.openEffect.transform);
+            }
+            box.dropAni = new GameObject("drop").AddComponent<Animator>();
+            bool dropped = false;
+            Time.timeScale = 0;
+            box.Play(2, () => dropped = true);
+            System.Threading.Tasks.Task frames = System.Threading.Tasks.Task.Run(() => RunFrames(60));
+            Assert.True(frames.Wait(5000), "the drop did not end");
+            Assert.True(dropped);
+            Assert.True(box.dropAni.enabled);
+        }
+
+        [Fact]
         public void AnExecutorIsRemovedByANewDelegateOfItsMethodAndAHookMayRemoveItselfWhileRunning()
         {
             MessageDispatcher.RegisterCallback(Pushed, Executor);

@@ -767,14 +767,14 @@ namespace Ixvera.Gs
             int[] rarityRatio = new int[] { 1, 1, 1, 2, 2, 2, 3, 3 };
             int rarity = -1;
             // The final monster is always rarity 3. Otherwise rarityRatio is indexed by
-            // monsterNumber - 1, so this only covers monsters 1 to 8.
+            // monsterNumber - 1; monsters past the eighth take its last entry.
             if (monsterNumber == enemyCount)
             {
                 rarity = 3;
             }
             else
             {
-                rarity = rarityRatio[monsterNumber - 1];
+                rarity = rarityRatio[Math.Min(monsterNumber, rarityRatio.Length) - 1];
             }
 
             List<int> removeList = new List<int>();

@@ -21,8 +21,7 @@ namespace Ixvera.Gs
 
         public override string BuildDesc()
         {
-            // The text comes from the "SingleDamageAchievement" key, not from a store-area key.
-            return LanguageMgr.Instance.GetValue("SingleDamageAchievement");
+            return LanguageMgr.Instance.GetValue("UseStoreAreaAchievementDesc");
         }
     }
 }

@@ -214,8 +214,8 @@ namespace XLua.CSObjectWrap
 				{
 					if (LuaAPI.xlua_is_eq_str(L, 2, "+"))
 					{
-						// Goes through the event accessor onto the current rpcClient. A later
-						// Connnect builds a new client without these handlers.
+						// Goes through the event accessor: NetworkBehaviour keeps the handler for
+						// the client of the last Connnect, whenever it connects.
 						self.OnConnectionLost += handler;
 						return 0;
 					}
